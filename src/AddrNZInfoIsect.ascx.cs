@@ -1,0 +1,69 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using Welririx.Core;
+using Welririx.Data;
+using Welririx.Logging;
+
+namespace Welririx.Property {
+	/// <summary>
+	/// Read-only intersection address view. Unlike the block and range views, it has no
+	/// street-number field.
+	/// </summary>
+	public class AddrNZInfoIsect : System.Web.UI.UserControl {
+
+        #region web controls
+		protected Welririx.UI.Web.Controls.DropDownBox StreetDropDownBox1;
+		protected Welririx.UI.Web.Controls.EditBox StreetebStName;
+		protected Welririx.UI.Web.Controls.EditBox StreetebSuffix;
+		protected Welririx.UI.Web.Controls.EditBox StreetebIsectStName;
+		protected Welririx.UI.Web.Controls.EditBox StreetebIsectSuffix;
+		protected Welririx.UI.Web.Controls.EditBox StreetebBlockStName;
+		protected Welririx.UI.Web.Controls.EditBox StreetebBlockSuffix;
+        protected Welririx.UI.Web.Controls.EditBox StreetebCity;
+		protected Welririx.UI.Web.Controls.EditBox StreetebState;
+		protected Welririx.UI.Web.Controls.EditBox StreetebZip;
+		/// <summary>
+		/// This ID is looked up by name to be hidden, so it must not be renamed.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.EditBox ebAddressLocation;
+		protected Welririx.UI.Web.Controls.GroupBox gbAddr;
+		protected Welririx.UI.Web.Controls.EditBox EditBox1;
+		/// <summary>
+		/// Found by the ID "btnAddrInfo" to be hidden in this locale.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.Button btnAddrInfo;
+        protected Welririx.UI.Web.Controls.GroupBox GroupBox1;
+        #endregion 
+
+        #region rules
+    	private void Page_Load(object sender, System.EventArgs e) {
+		}
+        #endregion 
+
+        #region controls initialisation methods(to initialise data binding and other events)
+            /// <summary>
+            /// 	Raises Init event.
+            /// </summary>
+            /// <param name="e"></param>
+        protected override void OnInit(EventArgs e) {
+            //
+            // CODEGEN: This call is required by the ASP.NET Web Form Designer.
+            //
+            InitializeComponent();
+            // The Load handler is wired in InitializeComponent just before this base call.
+            base.OnInit(e);
+        }
+
+
+		/// <summary>
+		///		Required method for Designer support - do not modify
+		///		the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+        #endregion 
+	}
+}
