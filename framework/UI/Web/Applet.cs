@@ -1,0 +1,48 @@
+using System;
+using System.Collections;
+using Welririx.Core;
+using Welririx.Core.Business;
+
+namespace Welririx.UI.Web
+{
+	/// <summary>
+	/// The root of every applet: its lifecycle and what it keeps between requests. The runtime
+	/// makes the object again on each request and hands it its session-held instance.
+	/// </summary>
+	public abstract class Applet
+	{
+		internal AppletInstance Instance { get; set; }
+
+		/// <summary>The folder of the applet's views: the web root.</summary>
+		protected string PagePath { get { return "~"; } }
+
+		/// <summary>The applet's view; by default the ascx named after its class.</summary>
+		protected internal virtual string PageUrl { get { return PagePath + "/" + GetType().Name + ".ascx"; } }
+
+		public ComponentList CompList { get { return Instance.CompList; } }
+
+		public object PrimaryKey
+		{
+			get { return Instance.PrimaryKey; }
+			set { Instance.PrimaryKey = value; }
+		}
+
+		protected internal virtual Result SetDefaultValues() { return Result.Success; }
+
+		protected internal virtual Result RetrieveStateSettings() { return Result.Success; }
+
+		/// <summary>Keeps the instance in the session; final is false while a child has control.</summary>
+		protected internal virtual void SaveStateSettings(bool final)
+		{
+			AppletRuntime.Store[Instance.Id] = Instance;
+		}
+
+		protected internal virtual void CleanUpStateSettings() { }
+
+		public object GetStateValue(string key) { return Instance.State[key]; }
+
+		public void SaveStateValue(string key, object value) { Instance.State[key] = value; }
+
+		public void ClearStateValue(string key) { Instance.State.Remove(key); }
+	}
+}

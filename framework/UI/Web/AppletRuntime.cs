@@ -1,0 +1,181 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using System.Web;
+using System.Web.Compilation;
+using Welririx.Core;
+
+namespace Welririx.UI.Web
+{
+	/// <summary>
+	/// Runs applets across requests: creates them by moniker, keeps their instances in the
+	/// browser session, restores them on each request and calls their InitView overloads and
+	/// rules by name.
+	/// </summary>
+	public static class AppletRuntime
+	{
+		public const long UnknownMoniker = 9001;
+		public const long UnknownInstance = 9002;
+		public const long UnknownRule = 9003;
+		public const long RuleFailed = 9004;
+		private const string SessionKey = "Welririx.Applets";
+		private const string RedirectKey = "Welririx.Redirect";
+
+		[ThreadStatic] private static IDictionary t_store;
+		[ThreadStatic] private static string t_redirect;
+
+		/// <summary>The running applet instances of this browser session, by id.</summary>
+		public static IDictionary Store
+		{
+			get
+			{
+				HttpContext ctx = HttpContext.Current;
+				if (ctx != null && ctx.Session != null)
+				{
+					IDictionary store = ctx.Session[SessionKey] as IDictionary;
+					if (store == null)
+						ctx.Session[SessionKey] = store = new Hashtable();
+					return store;
+				}
+				return t_store ?? (t_store = new Hashtable());
+			}
+		}
+
+		/// <summary>The page the browser goes to when this request ends, or null to stay.</summary>
+		public static string Redirect
+		{
+			get { return HttpContext.Current != null ? (string)HttpContext.Current.Items[RedirectKey] : t_redirect; }
+			set { if (HttpContext.Current != null) HttpContext.Current.Items[RedirectKey] = value; else t_redirect = value; }
+		}
+
+		public static Type FindAppletType(string moniker)
+		{
+			if (string.IsNullOrEmpty(moniker))
+				return null;
+			if (HttpContext.Current != null)
+			{
+				try { BuildManager.GetReferencedAssemblies(); }
+				catch (Exception) { }
+			}
+			foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				Type type = asm.GetType(moniker, false);
+				if (type != null && typeof(Applet).IsAssignableFrom(type) && !type.IsAbstract)
+					return type;
+			}
+			return null;
+		}
+
+		/// <summary>Creates a new applet instance; it is kept once SaveStateSettings has run.</summary>
+		public static Result Create(string moniker, string parentId, string callback, out VisualApplet applet)
+		{
+			applet = null;
+			Type type = FindAppletType(moniker);
+			if (type == null || !typeof(VisualApplet).IsAssignableFrom(type))
+				return new Result(UnknownMoniker, ResultSeverity.Error, "No applet is known by the moniker '" + moniker + "'.");
+			applet = (VisualApplet)Activator.CreateInstance(type);
+			applet.Instance = new AppletInstance { Id = Guid.NewGuid().ToString("N"), Moniker = moniker, ParentId = parentId, Callback = callback };
+			return Result.Success;
+		}
+
+		/// <summary>Create, SetDefaultValues, the InitView overload that fits args, SaveStateSettings(true).</summary>
+		public static Result Start(string moniker, string parentId, string callback, object[] args, out VisualApplet applet)
+		{
+			Result result = Create(moniker, parentId, callback, out applet);
+			if (!result.IsSuccess)
+				return result;
+			result = applet.SetDefaultValues();
+			if (result.IsSuccess)
+				result = Invoke(applet, "InitView", args ?? new object[0]);
+			if (result.IsSuccess)
+				applet.SaveStateSettings(true);
+			return result;
+		}
+
+		/// <summary>Makes the applet of a running instance again and restores its state.</summary>
+		public static Result Load(string id, out VisualApplet applet)
+		{
+			applet = null;
+			AppletInstance instance = id == null ? null : Store[id] as AppletInstance;
+			if (instance == null)
+				return new Result(UnknownInstance, ResultSeverity.Error, "This window's applet has ended or its session has expired.");
+			Type type = FindAppletType(instance.Moniker);
+			if (type == null)
+				return new Result(UnknownMoniker, ResultSeverity.Error, "No applet is known by the moniker '" + instance.Moniker + "'.");
+			applet = (VisualApplet)Activator.CreateInstance(type);
+			applet.Instance = instance;
+			return applet.RetrieveStateSettings();
+		}
+
+		/// <summary>Ends an instance: CleanUpStateSettings, then it is dropped from the session.</summary>
+		public static void End(Applet applet)
+		{
+			applet.CleanUpStateSettings();
+			Store.Remove(applet.Instance.Id);
+		}
+
+		/// <summary>
+		/// Calls the public method of that name whose parameters take args, the most derived one
+		/// first; a method of one params object[] takes any args.
+		/// </summary>
+		public static Result Invoke(object target, string name, object[] args)
+		{
+			MethodInfo method = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+				.Where(m => m.Name == name && Fits(m.GetParameters(), args))
+				.OrderByDescending(m => Depth(m.DeclaringType))
+				.ThenBy(m => IsParams(m.GetParameters()) ? 1 : 0)
+				.FirstOrDefault();
+			if (method == null)
+				return new Result(UnknownRule, ResultSeverity.Error, "'" + name + "' is not a rule of " + target.GetType().Name + ".");
+			object[] callArgs = IsParams(method.GetParameters()) && !(args.Length == 1 && args[0] is object[]) ? new object[] { args } : args;
+			try
+			{
+				return method.Invoke(target, callArgs) as Result ?? Result.Success;
+			}
+			catch (TargetInvocationException ex)
+			{
+				Exception inner = ex.InnerException ?? ex;
+				ResultException rex = inner as ResultException;
+				return rex != null && rex.Result != null ? rex.Result
+					: new Result(RuleFailed, ResultSeverity.Exception, name + " failed: " + inner.Message);
+			}
+		}
+
+		private static bool IsParams(ParameterInfo[] ps)
+		{
+			return ps.Length == 1 && ps[0].ParameterType == typeof(object[]) && ps[0].IsDefined(typeof(ParamArrayAttribute), false);
+		}
+
+		private static bool Fits(ParameterInfo[] ps, object[] args)
+		{
+			if (IsParams(ps))
+				return true;
+			if (ps.Length != args.Length)
+				return false;
+			for (int i = 0; i < ps.Length; i++)
+			{
+				Type t = ps[i].ParameterType;
+				if (args[i] == null ? t.IsValueType : !t.IsInstanceOfType(args[i]))
+					return false;
+			}
+			return true;
+		}
+
+		private static int Depth(Type type)
+		{
+			int depth = 0;
+			for (; type != null; type = type.BaseType) depth++;
+			return depth;
+		}
+
+		/// <summary>The URL of an instance's current view, with its id.</summary>
+		public static string ViewUrl(AppletInstance instance)
+		{
+			string view = instance.View ?? "";
+			if (HttpContext.Current != null && view.StartsWith("~"))
+				view = VirtualPathUtility.ToAbsolute(view);
+			return view + (view.Contains("?") ? "&" : "?") + "aid=" + instance.Id;
+		}
+	}
+}

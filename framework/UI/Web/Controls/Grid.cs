@@ -1,0 +1,109 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Welririx.Core;
+
+namespace Welririx.UI.Web.Controls
+{
+	/// <summary>
+	/// Shows the rows of its GridState in its GridColumns. A click on a row posts Rule back to the
+	/// applet with the row's key, which is then the state's SelectedKey.
+	/// </summary>
+	[ParseChildren(false), PersistChildren(true)]
+	public class Grid : WebControl, IPostedControl
+	{
+		private GridState m_local;
+
+		public Grid() : base(HtmlTextWriterTag.Table) { }
+
+		/// <summary>The rule a click on a row raises.</summary>
+		public string Rule { get; set; }
+		public string PrimaryColumn { get; set; }
+		public bool CanAdd { get; set; }
+		public bool CanDelete { get; set; }
+
+		public ColumnList Columns { get { return new ColumnList(this); } }
+
+		/// <summary>The grid's state, kept by the page's applet under the grid's ID.</summary>
+		public GridState State
+		{
+			get
+			{
+				Page page = Page as Page;
+				Hashtable states = page != null && page.Applet != null ? page.Applet.Instance.ControlStates : null;
+				GridState state = states != null ? (GridState)states[ID] : m_local;
+				if (state == null)
+				{
+					state = new GridState { ID = ID, PrimaryColumn = PrimaryColumn };
+					if (states != null) states[ID] = state; else m_local = state;
+				}
+				return state;
+			}
+		}
+
+		public Result AddData(DataTable table, bool unused = false) { return State.AddData(table); }
+
+		public object GetPostedValue(HttpRequest request, string sourceId, string argument)
+		{
+			GridState state = State;
+			if (sourceId == ID)
+				state.SelectedKey = argument;
+			return state;
+		}
+
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			GridState state = State;
+			ArrayList columns = new ArrayList();
+			foreach (Control c in Controls)
+				if (c is GridColumn && c.Visible) columns.Add(c);
+			DataTable table = state.Table;
+			writer.Write("<tr>");
+			foreach (GridColumn column in columns)
+				writer.Write("<th>" + HttpUtility.HtmlEncode(column.HeaderText ?? column.Bind) + "</th>");
+			writer.Write("</tr>");
+			if (table == null)
+				return;
+			foreach (DataRow row in table.Rows)
+			{
+				string key = Convert.ToString(state.KeyOf(row));
+				bool selected = state.SelectedKey != null && Convert.ToString(state.SelectedKey) == key;
+				writer.Write("<tr data-key=\"" + HttpUtility.HtmlAttributeEncode(key) + "\"" + (selected ? " class=\"selected\"" : ""));
+				if (!string.IsNullOrEmpty(Rule))
+					writer.Write(" onclick=\"" + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(ID, Rule, key)) + "\"");
+				writer.Write(">");
+				foreach (GridColumn column in columns)
+				{
+					object value = column.Bind != null && table.Columns.Contains(column.Bind) ? row[column.Bind] : null;
+					writer.Write("<td>" + HttpUtility.HtmlEncode(Convert.ToString(value)) + "</td>");
+				}
+				writer.Write("</tr>");
+			}
+		}
+
+		/// <summary>The grid's columns, by position or ID.</summary>
+		public class ColumnList
+		{
+			private readonly Grid m_grid;
+			internal ColumnList(Grid grid) { m_grid = grid; }
+
+			private ArrayList All
+			{
+				get
+				{
+					ArrayList list = new ArrayList();
+					foreach (Control c in m_grid.Controls)
+						if (c is GridColumn) list.Add(c);
+					return list;
+				}
+			}
+
+			public int Count { get { return All.Count; } }
+			public GridColumn this[int index] { get { return (GridColumn)All[index]; } }
+			public GridColumn this[string id] { get { foreach (GridColumn c in All) if (c.ID == id) return c; return null; } }
+		}
+	}
+}

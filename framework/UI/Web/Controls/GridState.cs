@@ -1,0 +1,41 @@
+using System;
+using System.Data;
+using Welririx.Core;
+
+namespace Welririx.UI.Web.Controls
+{
+	/// <summary>The rows of a Grid and what the user did with them; the applet keeps it between requests.</summary>
+	[Serializable]
+	public class GridState
+	{
+		public string ID { get; set; }
+		public string PrimaryColumn { get; set; }
+		public object SelectedKey { get; set; }
+		public DataTable Table { get; private set; }
+
+		public DataView Data { get { return Table == null ? null : Table.DefaultView; } }
+
+		/// <summary>Replaces the rows with those of table.</summary>
+		public Result AddData(DataTable table, bool unused = false)
+		{
+			Table = table == null ? null : table.Copy();
+			SelectedKey = null;
+			return Result.Success;
+		}
+
+		public Result AddData(DataTable table, bool unused, bool unused2) { return AddData(table); }
+
+		public void ClearData()
+		{
+			if (Table != null)
+				Table.Rows.Clear();
+			SelectedKey = null;
+		}
+
+		/// <summary>The key of a row: its PrimaryColumn, else its first column.</summary>
+		public object KeyOf(DataRow row)
+		{
+			return !string.IsNullOrEmpty(PrimaryColumn) && row.Table.Columns.Contains(PrimaryColumn) ? row[PrimaryColumn] : row[0];
+		}
+	}
+}
