@@ -74,7 +74,10 @@ namespace Welririx.UI.Web.Controls
 					string argument = Request.Form[ArgumentField];
 					applet.VContext.SourceID = source;
 					ReadControlValues(this, applet.VContext.ControlValues, source, argument);
-					result = AppletRuntime.Invoke(applet, rule, string.IsNullOrEmpty(argument) ? new object[0] : new object[] { argument });
+					// The control's argument (a row key, a tab) goes to rules that take one.
+					result = string.IsNullOrEmpty(argument) ? null : AppletRuntime.Invoke(applet, rule, new object[] { argument });
+					if (result == null || result.Code == AppletRuntime.UnknownRule)
+						result = AppletRuntime.Invoke(applet, rule, new object[0]);
 				}
 				applet.SaveStateSettings(true);
 			}

@@ -1,0 +1,84 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Collections.Generic;
+using Xunit;
+
+namespace Welririx.Tests
+{
+	/// <summary>The site as the README starts it (start.sh, already built), on a port of its own.</summary>
+	public sealed class Site : IDisposable
+	{
+		public readonly string Root;
+		public readonly string BaseUrl;
+		private readonly System.Diagnostics.Process m_process;
+		private readonly string m_port;
+
+		public Site()
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(dir, "Welririx.sln")))
+				dir = Path.GetDirectoryName(dir);
+			Root = dir;
+			m_port = (18000 + new Random().Next(1000)).ToString();
+			BaseUrl = "http://127.0.0.1:" + m_port + "/";
+			m_process = Run("start.sh");
+			using (HttpClient client = NewClient())
+			{
+				for (int i = 0; i < 90; i++)
+				{
+					try { if (client.GetAsync(BaseUrl + "Default.aspx").Result.IsSuccessStatusCode) return; }
+					catch (AggregateException) { }
+					Thread.Sleep(1000);
+				}
+			}
+			throw new InvalidOperationException("The site did not start.");
+		}
+
+		private System.Diagnostics.Process Run(string args)
+		{
+			ProcessStartInfo info = new ProcessStartInfo("bash", Path.Combine(Root, "start.sh") + (args == "start.sh" ? "" : " " + args)) { UseShellExecute = false };
+			info.EnvironmentVariables["PORT"] = m_port;
+			info.EnvironmentVariables["NO_BUILD"] = "1";
+			return System.Diagnostics.Process.Start(info);
+		}
+
+		/// <summary>A browser session of its own: cookies and redirects.</summary>
+		public HttpClient NewClient()
+		{
+			return new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true }) { Timeout = TimeSpan.FromSeconds(120) };
+		}
+
+		public static string Get(HttpClient client, string url, out Uri at)
+		{
+			HttpResponseMessage response = client.GetAsync(url).Result;
+			at = response.RequestMessage.RequestUri;
+			return response.Content.ReadAsStringAsync().Result;
+		}
+
+		/// <summary>Posts the page's form back as wxPost(source, rule, arg) does.</summary>
+		public static string PostRule(HttpClient client, Uri page, string html, string source, string rule, string arg)
+		{
+			Dictionary<string, string> form = new Dictionary<string, string>();
+			foreach (Match m in Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+				form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+			form["__WXSOURCE"] = source;
+			form["__WXRULE"] = rule;
+			form["__WXARG"] = arg;
+			return client.PostAsync(page, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+		}
+
+		public void Dispose()
+		{
+			Run("stop").WaitForExit();
+			m_process.WaitForExit(10000);
+		}
+	}
+
+	[CollectionDefinition("Site")]
+	public class SiteCollection : ICollectionFixture<Site> { }
+}
