@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds the module, then serves src/ with fastcgi-mono-server4 behind nginx on 127.0.0.1:${PORT:-8080}.
-# Ctrl-C stops both; "./start.sh stop" stops a copy running in the background.
+# Ctrl-C stops both; "./start.sh stop" stops a copy running in the background. NO_BUILD=1 skips the build.
 set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$(pwd)

@@ -50,7 +50,7 @@ namespace Welririx.Tests
 		/// <summary>A browser session of its own: cookies and redirects.</summary>
 		public HttpClient NewClient()
 		{
-			return new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true }) { Timeout = TimeSpan.FromSeconds(120) };
+			return new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true, UseProxy = false }) { Timeout = TimeSpan.FromSeconds(120) };
 		}
 
 		public static string Get(HttpClient client, string url, out Uri at)
