@@ -13,7 +13,14 @@ namespace Welririx.Core.Business
 
 		public IComponent this[string id] { set { m_items[id] = value; } }
 
+		public IComponent this[string moniker, string id] { set { m_items[id] = value; } }
+
+		/// <summary>Creates the component the moniker names and keeps it under the id.</summary>
+		public void Add(string moniker, string id) { m_items[id] = ComponentFactory.Create(moniker); }
+
 		public void Add(IComponent component, string id) { m_items[id] = component; }
+
+		public void Add(string id, IComponent component) { m_items[id] = component; }
 
 		public IComponent GetByID(string id) { return id == null ? null : (IComponent)m_items[id]; }
 
