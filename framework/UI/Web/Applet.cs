@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using Welririx.Core;
 using Welririx.Core.Business;
+using Welririx.Core.Security;
 
 namespace Welririx.UI.Web
 {
@@ -26,6 +27,17 @@ namespace Welririx.UI.Web
 			get { return Instance.PrimaryKey; }
 			set { Instance.PrimaryKey = value; }
 		}
+
+		/// <summary>The built-in user: every right, no licence.</summary>
+		public SystemUser CurrentUser { get { return SystemUser.Current; } }
+
+		public IComponent NewComponent(string moniker) { return ComponentFactory.Create(moniker); }
+
+		public IComponent NewComponent(string moniker, SystemUser user) { return ComponentFactory.Create(moniker); }
+
+		public T NewComponent<T>() where T : class { return ComponentFactory.Create<T>(); }
+
+		public T NewComponent<T>(SystemUser user) where T : class { return ComponentFactory.Create<T>(); }
 
 		protected internal virtual Result SetDefaultValues() { return Result.Success; }
 
