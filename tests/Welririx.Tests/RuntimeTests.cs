@@ -100,13 +100,13 @@ namespace Welririx.Tests
 		}
 
 		[Fact]
-		public void LauncherShowsAnUnknownMonikerAsAnError()
+		public async System.Threading.Tasks.Task LauncherShowsAnUnknownMonikerAsAnError()
 		{
 			using (HttpClient client = m_site.NewClient())
 			{
-				HttpResponseMessage response = client.GetAsync(m_site.BaseUrl + "Applet.ashx?moniker=Welririx.Property.NoSuchApplet").Result;
+				HttpResponseMessage response = await client.GetAsync(m_site.BaseUrl + "Applet.ashx?moniker=Welririx.Property.NoSuchApplet");
 				Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
-				Assert.Contains("No applet is known by the moniker", response.Content.ReadAsStringAsync().Result);
+				Assert.Contains("No applet is known by the moniker", await response.Content.ReadAsStringAsync());
 			}
 		}
 	}
