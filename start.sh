@@ -10,7 +10,7 @@ RUN=${TMPDIR:-/tmp}/welririx-$PORT
 
 stop() {
 	for p in "$RUN"/*.pid; do
-		[ -f "$p" ] && kill "$(cat "$p")" 2>/dev/null || true
+		[ -f "$p" ] && kill "$(cat "$p" 2>/dev/null)" 2>/dev/null || true
 		rm -f "$p"
 	done
 }
