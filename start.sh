@@ -21,7 +21,7 @@ if [ "${1:-}" = stop ]; then
 fi
 
 if [ "${NO_BUILD:-}" != 1 ]; then
-	dotnet build src/Welririx.Property.csproj -nologo -v q
+	dotnet build Welririx.sln -nologo -v q
 fi
 
 mkdir -p "$RUN"

@@ -10,6 +10,7 @@ using Welririx.Core.Data;
 using Welririx.Core.Presentation;
 using Welririx.Core.Influence;
 using Welririx.UI.Web.Controls;
+using Page = Welririx.UI.Web.Controls.Page;
 using Welririx.UI.Web.Events;
 using Welririx.UI.Web;
 

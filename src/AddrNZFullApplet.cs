@@ -6,6 +6,7 @@ using Welririx.Common.Validation;
 using Welririx.Core.Localization;
 using Welririx.Logging;
 using Welririx.UI.Web.Controls;
+using AddressLocaleWorkhorse = Welririx.Core.Localization.AddressLocaleWorkhorse;
 
 namespace Welririx.Property {
     /// <summary>

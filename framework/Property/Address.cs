@@ -34,6 +34,9 @@ namespace Welririx.Property
 			StreetNumber = StreetName = StreetSubDesignation = City = State = ZIP = Province = PostalCode = "";
 			Flat = HouseNumber = Suburb = HouseName = SubUnitHouseName = Locality = Locality2 = Town = County = PostCode = "";
 			CityName = SubArea = SubArea_Building_Block = LastNameFirstNameTitle = Street2Name = Street3Name = "";
+			Street2Type = Street2Suffix = Street2PreDirection = Street2PostDirection = "";
+			Street3Type = Street3Suffix = Street3PreDirection = Street3PostDirection = "";
+			Type = AddressType.Street;
 			PreDirection = new CodeValue("PreDirection");
 			Suffix = new CodeValue("Suffix");
 			PostDirection = new CodeValue("PostDirection");
@@ -50,6 +53,11 @@ namespace Welririx.Property
 
 		/// <summary>The fields of the locale, in the order AsString writes them.</summary>
 		protected abstract string[] Fields { get; }
+
+		internal string[] FieldNames { get { return Fields; } }
+
+		/// <summary>The fields that tell addresses on one street apart (house number, flat …).</summary>
+		protected abstract string[] NumberFields { get; }
 
 		public override string MonikerName { get { return ComponentFactory.AddressMoniker; } }
 
@@ -100,6 +108,14 @@ namespace Welririx.Property
 		public string LastNameFirstNameTitle { get; set; }
 		public string Street2Name { get; set; }
 		public string Street3Name { get; set; }
+		public string Street2Type { get; set; }
+		public string Street2Suffix { get; set; }
+		public string Street2PreDirection { get; set; }
+		public string Street2PostDirection { get; set; }
+		public string Street3Type { get; set; }
+		public string Street3Suffix { get; set; }
+		public string Street3PreDirection { get; set; }
+		public string Street3PostDirection { get; set; }
 
 		/// <summary>The relationships whose source is this address.</summary>
 		public IAddressRelationshipCollection RelationshipSources { get { return m_sources; } }
@@ -312,9 +328,9 @@ namespace Welririx.Property
 		/// <summary>
 		/// Puts the key (and unless keysOnly the locale's fields) into select, one Like condition per
 		/// filled field into where, and the street into order; each named prefix.Field in the family.
-		/// The last flags are not used.
+		/// With streetOnly the number fields ask for nothing, so the addresses on the street match.
 		/// </summary>
-		public Result GetSearchParams(string productFamily, string prefix, DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order, bool keysOnly, bool unused)
+		public Result GetSearchParams(string productFamily, string prefix, DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order, bool keysOnly, bool streetOnly)
 		{
 			if (select != null)
 			{
@@ -325,16 +341,16 @@ namespace Welririx.Property
 			}
 			if (where != null)
 				foreach (string field in Fields)
-					if (FieldText(field).Length > 0)
+					if (FieldText(field).Length > 0 && !(streetOnly && Array.IndexOf(NumberFields, field) >= 0))
 						where.Add(new IDOperativeByCommonID(productFamily, prefix + "." + field, ComparisonOperator.Like, FieldText(field)));
 			if (order != null && !keysOnly)
 				order.Add(new IDOperativeByCommonID(productFamily, prefix + "." + (Array.IndexOf(Fields, "StreetName") >= 0 ? "StreetName" : Fields[0])));
 			return Result.Success;
 		}
 
-		public Result GetSearchParams(string productFamily, string prefix, DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order, bool keysOnly, bool unused, bool unused2)
+		public Result GetSearchParams(string productFamily, string prefix, DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order, bool keysOnly, bool streetOnly, bool unused)
 		{
-			return GetSearchParams(productFamily, prefix, select, where, order, keysOnly, unused);
+			return GetSearchParams(productFamily, prefix, select, where, order, keysOnly, streetOnly);
 		}
 
 		public Result GetSearchParams(DBOperativeCollection select, DBOperativeCollection where, bool keysOnly)
@@ -402,8 +418,10 @@ namespace Welririx.Property
 	{
 		protected override string[] Fields
 		{
-			get { return new string[] { "StreetNumber", "PreDirection", "StreetName", "Suffix", "PostDirection", "StreetSubDesignation", "City", "State", "ZIP" }; }
+			get { return new string[] { "StreetNumber", "PreDirection", "StreetName", "Suffix", "PostDirection", "StreetSubDesignation", "City", "State", "ZIP", "Street2Name", "Street3Name" }; }
 		}
+
+		protected override string[] NumberFields { get { return new string[] { "StreetNumber", "StreetSubDesignation" }; } }
 	}
 
 	[Serializable]
@@ -411,8 +429,10 @@ namespace Welririx.Property
 	{
 		protected override string[] Fields
 		{
-			get { return new string[] { "StreetNumber", "PreDirection", "StreetName", "StreetSuffix", "PostDirection", "StreetSubDesignation", "City", "Province", "PostalCode" }; }
+			get { return new string[] { "StreetNumber", "PreDirection", "StreetName", "StreetSuffix", "PostDirection", "StreetSubDesignation", "City", "Province", "PostalCode", "Street2Name", "Street3Name" }; }
 		}
+
+		protected override string[] NumberFields { get { return new string[] { "StreetNumber", "StreetSubDesignation" }; } }
 	}
 
 	[Serializable]
@@ -420,8 +440,10 @@ namespace Welririx.Property
 	{
 		protected override string[] Fields
 		{
-			get { return new string[] { "Flat", "HouseNumber", "StreetName", "StreetType", "Suburb", "State", "PostalCode" }; }
+			get { return new string[] { "Flat", "HouseNumber", "StreetName", "StreetType", "Suburb", "State", "PostalCode", "Street2Name", "Street3Name" }; }
 		}
+
+		protected override string[] NumberFields { get { return new string[] { "Flat", "HouseNumber" }; } }
 	}
 
 	[Serializable]
@@ -429,8 +451,10 @@ namespace Welririx.Property
 	{
 		protected override string[] Fields
 		{
-			get { return new string[] { "Flat", "HouseNumber", "StreetName", "StreetType", "Suburb", "State", "PostalCode" }; }
+			get { return new string[] { "Flat", "HouseNumber", "StreetName", "StreetType", "Suburb", "State", "PostalCode", "Street2Name", "Street3Name" }; }
 		}
+
+		protected override string[] NumberFields { get { return new string[] { "Flat", "HouseNumber" }; } }
 	}
 
 	[Serializable]
@@ -440,6 +464,8 @@ namespace Welririx.Property
 		{
 			get { return new string[] { "SubUnitHouseName", "HouseName", "HouseNumber", "StreetName", "Street2Name", "Street3Name", "Locality", "Locality2", "Town", "County", "PostCode" }; }
 		}
+
+		protected override string[] NumberFields { get { return new string[] { "SubUnitHouseName", "HouseName", "HouseNumber" }; } }
 	}
 
 	/// <summary>A Japanese address: its State is a prefecture code, kept in the State column.</summary>
@@ -454,5 +480,7 @@ namespace Welririx.Property
 		{
 			get { return new string[] { "PostalCode", "State", "CityName", "SubArea", "SubArea_Building_Block", "LastNameFirstNameTitle" }; }
 		}
+
+		protected override string[] NumberFields { get { return new string[] { "SubArea_Building_Block", "LastNameFirstNameTitle" }; } }
 	}
 }

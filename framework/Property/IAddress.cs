@@ -41,8 +41,8 @@ namespace Welririx.Property
 		Result AsString(out string text);
 		Result CheckStreetNames(ref string badStreet1, ref string badStreet2, ref string badStreet3);
 
-		Result GetSearchParams(string productFamily, string prefix, DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order, bool keysOnly, bool unused);
-		Result GetSearchParams(string productFamily, string prefix, DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order, bool keysOnly, bool unused, bool unused2);
+		Result GetSearchParams(string productFamily, string prefix, DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order, bool keysOnly, bool streetOnly);
+		Result GetSearchParams(string productFamily, string prefix, DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order, bool keysOnly, bool streetOnly, bool unused);
 		Result GetSearchParams(DBOperativeCollection select, DBOperativeCollection where, bool keysOnly);
 
 		Result BeginTransaction(string name);

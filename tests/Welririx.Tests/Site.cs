@@ -53,6 +53,22 @@ namespace Welririx.Tests
 			return new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true, UseProxy = false }) { Timeout = TimeSpan.FromSeconds(120) };
 		}
 
+		/// <summary>Posts the page's form back as wxPost(source, rule, arg) does, with the given field values (name, value …); page becomes where the browser ends up.</summary>
+		public static string PostRule(HttpClient client, ref Uri page, string html, string source, string rule, string arg, params string[] fields)
+		{
+			Dictionary<string, string> form = new Dictionary<string, string>();
+			foreach (Match m in Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+				form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+			form["__WXSOURCE"] = source;
+			form["__WXRULE"] = rule;
+			form["__WXARG"] = arg;
+			for (int i = 0; i < fields.Length; i += 2)
+				form[fields[i]] = fields[i + 1];
+			HttpResponseMessage response = client.PostAsync(page, new FormUrlEncodedContent(form)).Result;
+			page = response.RequestMessage.RequestUri;
+			return response.Content.ReadAsStringAsync().Result;
+		}
+
 		public static string Get(HttpClient client, string url, out Uri at)
 		{
 			HttpResponseMessage response = client.GetAsync(url).Result;
@@ -63,13 +79,7 @@ namespace Welririx.Tests
 		/// <summary>Posts the page's form back as wxPost(source, rule, arg) does.</summary>
 		public static string PostRule(HttpClient client, Uri page, string html, string source, string rule, string arg)
 		{
-			Dictionary<string, string> form = new Dictionary<string, string>();
-			foreach (Match m in Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-				form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-			form["__WXSOURCE"] = source;
-			form["__WXRULE"] = rule;
-			form["__WXARG"] = arg;
-			return client.PostAsync(page, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+			return PostRule(client, ref page, html, source, rule, arg);
 		}
 
 		public void Dispose()

@@ -361,6 +361,8 @@ namespace Welririx.Core.Business
 				return value.CastToBool();
 			if (type == typeof(int))
 				return value.CastToInt();
+			if (type.IsEnum)
+				return value is string ? Enum.Parse(type, (string)value, true) : Enum.ToObject(type, value);
 			return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 		}
 	}

@@ -43,10 +43,11 @@ namespace Welririx.UI.Web
 
 		protected internal virtual Result RetrieveStateSettings() { return Result.Success; }
 
-		/// <summary>Keeps the instance in the session; final is false while a child has control.</summary>
+		/// <summary>Keeps the instance in the session, unless it ended; final is false while a child has control.</summary>
 		protected internal virtual void SaveStateSettings(bool final)
 		{
-			AppletRuntime.Store[Instance.Id] = Instance;
+			if (!Instance.Ended)
+				AppletRuntime.Store[Instance.Id] = Instance;
 		}
 
 		protected internal virtual void CleanUpStateSettings() { }

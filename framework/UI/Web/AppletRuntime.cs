@@ -5,13 +5,15 @@ using System.Reflection;
 using System.Web;
 using System.Web.Compilation;
 using Welririx.Core;
+using Welririx.Core.Localization.AddressLocaleWorkhorse;
 
 namespace Welririx.UI.Web
 {
 	/// <summary>
 	/// Runs applets across requests: creates them by moniker, keeps their instances in the
 	/// browser session, restores them on each request and calls their InitView overloads and
-	/// rules by name.
+	/// rules by name. The applets a web request touches are kept by id for that request, and
+	/// saved when it ends (SaveAll).
 	/// </summary>
 	public static class AppletRuntime
 	{
@@ -21,6 +23,7 @@ namespace Welririx.UI.Web
 		public const long RuleFailed = 9004;
 		private const string SessionKey = "Welririx.Applets";
 		private const string RedirectKey = "Welririx.Redirect";
+		private const string LiveKey = "Welririx.Live";
 
 		[ThreadStatic] private static IDictionary t_store;
 		[ThreadStatic] private static string t_redirect;
@@ -49,10 +52,27 @@ namespace Welririx.UI.Web
 			set { if (HttpContext.Current != null) HttpContext.Current.Items[RedirectKey] = value; else t_redirect = value; }
 		}
 
+		/// <summary>The applets this web request has made, by id; null outside a web request.</summary>
+		private static Hashtable Live
+		{
+			get
+			{
+				HttpContext ctx = HttpContext.Current;
+				if (ctx == null)
+					return null;
+				Hashtable live = ctx.Items[LiveKey] as Hashtable;
+				if (live == null)
+					ctx.Items[LiveKey] = live = new Hashtable();
+				return live;
+			}
+		}
+
+		/// <summary>The class a moniker names; a generic moniker names the configured locale's class.</summary>
 		public static Type FindAppletType(string moniker)
 		{
 			if (string.IsNullOrEmpty(moniker))
 				return null;
+			moniker = AddressLocaleHelper.GetLocaleMoniker(moniker);
 			if (HttpContext.Current != null)
 			{
 				try { BuildManager.GetReferencedAssemblies(); }
@@ -76,6 +96,8 @@ namespace Welririx.UI.Web
 				return new Result(UnknownMoniker, ResultSeverity.Error, "No applet is known by the moniker '" + moniker + "'.");
 			applet = (VisualApplet)Activator.CreateInstance(type);
 			applet.Instance = new AppletInstance { Id = Guid.NewGuid().ToString("N"), Moniker = moniker, ParentId = parentId, Callback = callback };
+			if (Live != null)
+				Live[applet.Instance.Id] = applet;
 			return Result.Success;
 		}
 
@@ -96,7 +118,9 @@ namespace Welririx.UI.Web
 		/// <summary>Makes the applet of a running instance again and restores its state.</summary>
 		public static Result Load(string id, out VisualApplet applet)
 		{
-			applet = null;
+			applet = id == null || Live == null ? null : Live[id] as VisualApplet;
+			if (applet != null)
+				return Result.Success;
 			AppletInstance instance = id == null ? null : Store[id] as AppletInstance;
 			if (instance == null)
 				return new Result(UnknownInstance, ResultSeverity.Error, "This window's applet has ended or its session has expired.");
@@ -105,13 +129,45 @@ namespace Welririx.UI.Web
 				return new Result(UnknownMoniker, ResultSeverity.Error, "No applet is known by the moniker '" + instance.Moniker + "'.");
 			applet = (VisualApplet)Activator.CreateInstance(type);
 			applet.Instance = instance;
+			if (Live != null)
+				Live[id] = applet;
 			return applet.RetrieveStateSettings();
 		}
 
-		/// <summary>Ends an instance: CleanUpStateSettings, then it is dropped from the session.</summary>
+		/// <summary>Runs work on a running applet; outside a web request it is saved at once.</summary>
+		public static Result Run(string id, Func<VisualApplet, Result> work)
+		{
+			VisualApplet applet;
+			Result result = Load(id, out applet);
+			if (!result.IsSuccess)
+				return result;
+			result = work(applet);
+			if (Live == null)
+				applet.SaveStateSettings(true);
+			return result;
+		}
+
+		/// <summary>Saves every applet this request touched, except those that ended.</summary>
+		public static void SaveAll()
+		{
+			if (Live != null)
+				foreach (VisualApplet applet in new ArrayList(Live.Values))
+					applet.SaveStateSettings(true);
+		}
+
+		/// <summary>The running instances started by the one with that id.</summary>
+		public static AppletInstance[] Children(string id)
+		{
+			return Store.Values.OfType<AppletInstance>().Where(i => i.ParentId == id && !i.Ended).ToArray();
+		}
+
+		/// <summary>Ends an instance and those it started: CleanUpStateSettings, then each is dropped from the session.</summary>
 		public static void End(Applet applet)
 		{
+			foreach (AppletInstance child in Children(applet.Instance.Id))
+				Run(child.Id, c => { End(c); return Result.Success; });
 			applet.CleanUpStateSettings();
+			applet.Instance.Ended = true;
 			Store.Remove(applet.Instance.Id);
 		}
 
@@ -167,6 +223,14 @@ namespace Welririx.UI.Web
 			int depth = 0;
 			for (; type != null; type = type.BaseType) depth++;
 			return depth;
+		}
+
+		/// <summary>The page an instance shows in: its own, or that of the applet holding its container.</summary>
+		public static AppletInstance PageOwner(AppletInstance instance)
+		{
+			while (instance != null && (instance.View == null || !instance.View.EndsWith(".aspx")))
+				instance = instance.ParentId == null ? null : Store[instance.ParentId] as AppletInstance;
+			return instance;
 		}
 
 		/// <summary>The URL of an instance's current view, with its id.</summary>

@@ -1,27 +1,87 @@
 using System;
+using System.Collections;
 using System.Web.UI;
 using Welririx.Core;
+using Welririx.Core.Data;
+using Welririx.Core.Data.Paging;
+using Welririx.UI.Web.Controls;
+using Welririx.UI.Web.Events;
 
 namespace Welririx.UI.Web
 {
-	/// <summary>An applet with a view: the page or control it shows and the rules its controls raise.</summary>
+	/// <summary>The handle of a parent or child applet.</summary>
+	public class VisualDelegate
+	{
+		public string Moniker { get; set; }
+		public object AppletID { get; set; }
+		public string Bind { get; set; }
+	}
+
+	/// <summary>
+	/// An applet with a view: the page or control it shows and the rules its controls raise. It
+	/// starts children (CallChildApplet), hands values back to its parent (CloseModalView,
+	/// CallParentDelegate) and swaps views into containers (SwapView).
+	/// </summary>
 	public abstract class VisualApplet : Applet
 	{
 		private VisualContext m_context;
+		private Welririx.UI.Web.Controls.Page m_page;
 
-		/// <summary>The view page handling this request, or null outside one.</summary>
-		public Welririx.UI.Web.Controls.Page Page { get; internal set; }
+		/// <summary>The page of this request; a page that keeps the commands for later when the view is not on it.</summary>
+		public Welririx.UI.Web.Controls.Page Page
+		{
+			get { return m_page ?? (m_page = new Welririx.UI.Web.Controls.Page(this)); }
+			internal set { m_page = value; }
+		}
+
+		/// <summary>Where the view's controls are on this request: the page, the container, or null.</summary>
+		internal Control ViewRoot { get; set; }
 
 		public VisualContext VContext
 		{
-			get { return m_context ?? (m_context = new VisualContext { InstanceId = Instance.Id, Page = Page }); }
+			get { return m_context ?? (m_context = new VisualContext { InstanceId = Instance.Id, Page = m_page }); }
 			internal set { m_context = value; }
+		}
+
+		/// <summary>Control IDs are unique within a view, so they need no prefix.</summary>
+		public string ControlDecorator { get { return ""; } }
+
+		public string GetDecoratedName(string id) { return ControlDecorator + id; }
+
+		public bool IsClean { get; set; }
+
+		public VisualDelegate ParentDelegate
+		{
+			get
+			{
+				AppletInstance parent = Instance.ParentId == null ? null : AppletRuntime.Store[Instance.ParentId] as AppletInstance;
+				return parent == null ? new VisualDelegate() : Delegate(parent);
+			}
+		}
+
+		public ArrayList ChildDelegates
+		{
+			get { return new ArrayList(Array.ConvertAll(AppletRuntime.Children(Instance.Id), Delegate)); }
+		}
+
+		private static VisualDelegate Delegate(AppletInstance instance)
+		{
+			return new VisualDelegate { Moniker = instance.Moniker, AppletID = instance.Id, Bind = instance.Container };
 		}
 
 		/// <summary>Opens the applet's view: by default PageUrl.</summary>
 		public virtual Result InitView() { return SetViewPage(PageUrl); }
 
 		protected internal virtual Result InitialLoad() { return Result.Success; }
+
+		/// <summary>The check a container's form runs before it saves (ValidateChildApplets).</summary>
+		public virtual Result OnValidate() { return Result.Success; }
+
+		/// <summary>Adds this applet's search conditions; the module's address applets give theirs.</summary>
+		public virtual Result GetSearchParams(DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order, bool keysOnly)
+		{
+			return Result.Success;
+		}
 
 		/// <summary>Makes url the applet's page; the browser goes there when the request ends.</summary>
 		public Result SetViewPage(string url)
@@ -33,17 +93,23 @@ namespace Welririx.UI.Web
 
 		public Result SetViewPage(string url, bool unused) { return SetViewPage(url); }
 
+		/// <summary>Windows and modal windows are the browser's one window: the view opens there.</summary>
+		public Result OpenWindow(string url, int width, int height) { return SetViewPage(url); }
+
+		public Result OpenModalWindow(string url, int width, int height, string title) { return SetViewPage(url); }
+
 		/// <summary>The server control of the current view with that ID, or null when it is not on this request.</summary>
 		public Control FindControl(string id)
 		{
-			return Page == null ? null : Find(Page, id);
+			Control found = ViewRoot == null ? null : Find(ViewRoot, id);
+			return found != null || ViewRoot == null || ViewRoot == m_page ? found : Find(m_page, id);
 		}
 
-		private static Control Find(Control parent, string id)
+		internal static Control Find(Control parent, string id)
 		{
 			foreach (Control child in parent.Controls)
 			{
-				if (child.ID == id)
+				if (child.ID == id || child.ID != null && child.ClientID == id)
 					return child;
 				Control found = Find(child, id);
 				if (found != null)
@@ -57,6 +123,149 @@ namespace Welririx.UI.Web
 		{
 			object value = VContext.ControlValues[id];
 			return value ?? Instance.ControlStates[id];
+		}
+
+		/// <summary>Checks the view's fields: a required box must not be empty.</summary>
+		public bool ValidatePageControls()
+		{
+			bool valid = true;
+			if (ViewRoot != null)
+				foreach (EditBox box in Controls.Page.Descendants<EditBox>(ViewRoot))
+					if (box.Required && box.Visible && box.Enabled && string.IsNullOrEmpty(box.Text))
+					{
+						box.ValidationMessage = "Required";
+						valid = false;
+					}
+			return valid;
+		}
+
+		/// <summary>Loads a view into a container of this applet's view; it shows there from now on.</summary>
+		public Result SwapView(string uccId, string path)
+		{
+			CmdSwapView cmd;
+			return SwapView(uccId, path, out cmd);
+		}
+
+		public Result SwapView(string uccId, string path, out CmdSwapView cmd)
+		{
+			cmd = new CmdSwapView();
+			if (uccId == Instance.Container)
+				Instance.View = path;
+			else
+				Instance.Swaps[uccId] = path;
+			UserControlContainer ucc = m_page == null || m_page.Form == null ? null : Find(m_page, uccId) as UserControlContainer;
+			if (ucc == null)
+				return Result.Success;
+			Result result = ucc.LoadContent(path);
+			cmd.Content = ucc.Content;
+			return result;
+		}
+
+		/// <summary>
+		/// Starts a child applet (its InitView overload that takes args); its CloseModalView values
+		/// come back to onClose, a method of this applet.
+		/// </summary>
+		public Result CallChildApplet(string moniker, EventDelegate onClose, params object[] args)
+		{
+			VisualApplet child;
+			return AppletRuntime.Start(moniker, Instance.Id, onClose == null ? null : onClose.Method.Name, args, out child);
+		}
+
+		/// <summary>
+		/// Ends this applet and hands the values to the parent: to the method the first value
+		/// names, when the parent has one, else to the parent's callback. The browser goes back to
+		/// the parent's page.
+		/// </summary>
+		public Result CloseModalView(params object[] values)
+		{
+			AppletRuntime.End(this);
+			AppletInstance parent = Instance.ParentId == null ? null : AppletRuntime.Store[Instance.ParentId] as AppletInstance;
+			AppletInstance page = AppletRuntime.PageOwner(parent);
+			AppletRuntime.Redirect = page == null ? "~/Default.aspx" : AppletRuntime.ViewUrl(page);
+			if (parent == null)
+				return Result.Success;
+			string callback = Instance.Callback;
+			return AppletRuntime.Run(parent.Id, applet =>
+			{
+				string named = values.Length > 0 ? values[0] as string : null;
+				if (named != null && applet.GetType().GetMethod(named) != null)
+				{
+					object[] rest = new object[values.Length - 1];
+					Array.Copy(values, 1, rest, 0, rest.Length);
+					return AppletRuntime.Invoke(applet, named, rest.Length == 1 && rest[0] is object[] ? (object[])rest[0] : rest);
+				}
+				return callback == null ? Result.Success : AppletRuntime.Invoke(applet, callback, values);
+			});
+		}
+
+		public Result CloseWindow() { return CloseModalView(); }
+
+		/// <summary>Runs the parent's handler of that name with the args.</summary>
+		public Result CallParentDelegate(string name, params object[] args)
+		{
+			return Instance.ParentId == null ? Result.Success : AppletRuntime.Run(Instance.ParentId, p => AppletRuntime.Invoke(p, name, args));
+		}
+
+		/// <summary>Tells the parent, when it has a handler of that name; nobody else listens here.</summary>
+		public Result PublishMessages(object sender, string message, object arg1, object arg2)
+		{
+			AppletInstance parent = Instance.ParentId == null ? null : AppletRuntime.Store[Instance.ParentId] as AppletInstance;
+			Type type = parent == null ? null : AppletRuntime.FindAppletType(parent.Moniker);
+			if (type == null || type.GetMethod(message) == null)
+				return Result.Success;
+			return AppletRuntime.Run(parent.Id, p => AppletRuntime.Invoke(p, message, new object[] { sender, arg1, arg2 }));
+		}
+
+		public VisualDelegate FindChild(string moniker)
+		{
+			foreach (VisualDelegate child in ChildDelegates)
+				if (child.Moniker == moniker)
+					return child;
+			return null;
+		}
+
+		/// <summary>A public property of the child applet the handle names.</summary>
+		public object GetDelegateProperty(VisualDelegate child, string property)
+		{
+			object value = null;
+			AppletRuntime.Run((string)child.AppletID, c => { value = Welririx.Core.MethodSet.GetObjectProperty(c, property); return Result.Success; });
+			return value;
+		}
+
+		/// <summary>Runs OnValidate of each applet contained in this one's view; the results add up.</summary>
+		public Result ValidateChildApplets()
+		{
+			Result result = Result.Success;
+			foreach (AppletInstance child in AppletRuntime.Children(Instance.Id))
+				if (child.Container != null)
+					result += AppletRuntime.Run(child.Id, c => c.OnValidate());
+			return result;
+		}
+
+		/// <summary>Runs the query of the select and where lists.</summary>
+		public Result GetSearchResults(out DataSetPager data, DBOperativeCollection select, DBOperativeCollection where)
+		{
+			SqlBuilder query = new SqlBuilder(CurrentUser.GetProvider());
+			query.SetAllSelectColumns(select);
+			query.SetAllWhereOperatives(where);
+			data = null;
+			return query.ExecuteSql(ref data);
+		}
+
+		public Result OpenMessageBox(string message)
+		{
+			return Page.AddCommand(new CmdShowMessageBox(this, message, null, CmdShowMessageBox.MessageBoxType.Ok));
+		}
+
+		public Result OpenMessageBox(string message, CmdShowMessageBox.MessageBoxType type)
+		{
+			return OpenMessageBox(message);
+		}
+
+		/// <summary>A box whose buttons ("Yes"/"No", or OK) post the answer to the callback.</summary>
+		public Result OpenMessageBox(string message, CmdShowMessageBox.MessageBoxType type, EventDelegate callback, params CmdShowMessageBox.MessageBoxButton[] defaultButton)
+		{
+			return Page.AddCommand(new CmdShowMessageBox(this, message, callback == null ? null : callback.Method.Name, type));
 		}
 	}
 }

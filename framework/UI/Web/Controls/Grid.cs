@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -33,7 +34,8 @@ namespace Welririx.UI.Web.Controls
 			get
 			{
 				Page page = Page as Page;
-				Hashtable states = page != null && page.Applet != null ? page.Applet.Instance.ControlStates : null;
+				VisualApplet applet = page == null ? null : page.AppletOf(this);
+				Hashtable states = applet != null ? applet.Instance.ControlStates : null;
 				GridState state = states != null ? (GridState)states[ID] : m_local;
 				if (state == null)
 				{
@@ -49,7 +51,7 @@ namespace Welririx.UI.Web.Controls
 		public object GetPostedValue(HttpRequest request, string sourceId, string argument)
 		{
 			GridState state = State;
-			if (sourceId == ID)
+			if (sourceId == UniqueID)
 				state.SelectedKey = argument;
 			return state;
 		}
@@ -61,6 +63,9 @@ namespace Welririx.UI.Web.Controls
 			foreach (Control c in Controls)
 				if (c is GridColumn && c.Visible) columns.Add(c);
 			DataTable table = state.Table;
+			// Columns the data has no values for are left out.
+			if (table != null)
+				columns = new ArrayList(columns.ToArray().Where(c => ((GridColumn)c).Bind == null || table.Columns.Contains(((GridColumn)c).Bind)).ToArray());
 			writer.Write("<tr>");
 			foreach (GridColumn column in columns)
 				writer.Write("<th>" + HttpUtility.HtmlEncode(column.HeaderText ?? column.Bind) + "</th>");
@@ -73,7 +78,7 @@ namespace Welririx.UI.Web.Controls
 				bool selected = state.SelectedKey != null && Convert.ToString(state.SelectedKey) == key;
 				writer.Write("<tr data-key=\"" + HttpUtility.HtmlAttributeEncode(key) + "\"" + (selected ? " class=\"selected\"" : ""));
 				if (!string.IsNullOrEmpty(Rule))
-					writer.Write(" onclick=\"" + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(ID, Rule, key)) + "\"");
+					writer.Write(" onclick=\"" + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, Rule, key)) + "\"");
 				writer.Write(">");
 				foreach (GridColumn column in columns)
 				{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Text;
 using System.Web;
 using System.Web.UI;
@@ -19,10 +20,20 @@ namespace Welririx.UI.Web.Controls
 		object GetPostedValue(HttpRequest request, string sourceId, string argument);
 	}
 
+	/// <summary>A control that shows a value of the applet's components: Bind is "component id.property path".</summary>
+	public interface IBoundControl
+	{
+		string Bind { get; }
+		object Value { get; set; }
+	}
+
 	/// <summary>
-	/// A view page. It finds its applet from the query string ("aid"), calls InitialLoad on the
-	/// first render, and on a postback reads the posted control values and runs the rule that
-	/// the control raised. Then it saves the applet and shows what went wrong, if anything.
+	/// A view page. It finds its applet from the query string ("aid"), starts or restores the
+	/// applets of its containers, loads their views and calls their InitialLoad, calls the page
+	/// applet's InitialLoad when the page is opened (not posted back), and on a postback reads the posted control values into the components
+	/// they are bound to and runs the rule that the control raised on the applet that owns it.
+	/// Then it saves the applets, shows the components' values in the bound controls and shows
+	/// what went wrong, if anything.
 	/// </summary>
 	public class Page : System.Web.UI.Page
 	{
@@ -32,17 +43,29 @@ namespace Welririx.UI.Web.Controls
 
 		private readonly ArrayList m_commands = new ArrayList();
 		private readonly ArrayList m_messages = new ArrayList();
+		private readonly List<VisualApplet> m_applets = new List<VisualApplet>();
+		private readonly VisualApplet m_keeper;
+
+		public Page() { }
+
+		/// <summary>A page for an applet whose view is not on this request: it keeps the commands for later.</summary>
+		internal Page(VisualApplet keeper) { m_keeper = keeper; }
 
 		/// <summary>The applet of this view.</summary>
 		public VisualApplet Applet { get; private set; }
 
 		public string HeaderTitle { get; set; }
 
+		public bool HasMenu { get; set; }
+
 		public string ViewPage { get { return VirtualPathUtility.GetFileName(Request.Path); } }
 
 		public Result AddCommand(object cmd)
 		{
-			m_commands.Add(cmd);
+			if (m_keeper != null)
+				m_keeper.Instance.Pending.Add(cmd);
+			else
+				m_commands.Add(cmd);
 			return Result.Success;
 		}
 
@@ -50,8 +73,11 @@ namespace Welririx.UI.Web.Controls
 		public void ShowMessage(string text)
 		{
 			if (!string.IsNullOrEmpty(text))
-				m_messages.Add(text);
+				m_messages.Add(HttpUtility.HtmlEncode(text));
 		}
+
+		/// <summary>Shows html (a message box) at the top of the page.</summary>
+		internal void ShowHtml(string html) { m_messages.Add(html); }
 
 		protected override void OnLoad(EventArgs e)
 		{
@@ -59,27 +85,31 @@ namespace Welririx.UI.Web.Controls
 			AppletRuntime.Redirect = null;
 			VisualApplet applet;
 			Result result = AppletRuntime.Load(Request.QueryString["aid"], out applet);
+			string rule = Request.Form[RuleField];
 			if (result.IsSuccess)
 			{
 				Applet = applet;
-				applet.Page = this;
-				string rule = Request.Form[RuleField];
+				result = Attach(applet, this);
 				if (rule == null)
 				{
-					result = applet.InitialLoad();
+					result += applet.InitialLoad();
 				}
 				else
 				{
 					string source = Request.Form[SourceField];
 					string argument = Request.Form[ArgumentField];
-					applet.VContext.SourceID = source;
-					ReadControlValues(this, applet.VContext.ControlValues, source, argument);
+					foreach (VisualApplet a in m_applets)
+						result += ReadControlValues(a.ViewRoot, a, source, argument);
+					Control sourceControl = string.IsNullOrEmpty(source) ? null : FindControl(source);
+					VisualApplet owner = sourceControl == null ? applet : AppletOf(sourceControl);
+					owner.VContext.SourceID = sourceControl == null ? source : sourceControl.ID;
 					// The control's argument (a row key, a tab) goes to rules that take one.
-					result = string.IsNullOrEmpty(argument) ? null : AppletRuntime.Invoke(applet, rule, new object[] { argument });
-					if (result == null || result.Code == AppletRuntime.UnknownRule)
-						result = AppletRuntime.Invoke(applet, rule, new object[0]);
+					Result ran = string.IsNullOrEmpty(argument) ? null : AppletRuntime.Invoke(owner, rule, new object[] { argument });
+					if (ran == null || ran.Code == AppletRuntime.UnknownRule)
+						ran = AppletRuntime.Invoke(owner, rule, new object[0]);
+					result += ran;
 				}
-				applet.SaveStateSettings(true);
+				AppletRuntime.SaveAll();
 			}
 			if (!result.IsSuccess)
 				ShowMessage(result.Description);
@@ -87,20 +117,150 @@ namespace Welririx.UI.Web.Controls
 				Response.Redirect(AppletRuntime.Redirect, false);
 		}
 
-		private void ReadControlValues(Control parent, Hashtable values, string source, string argument)
+		/// <summary>
+		/// Puts an applet on this page with its controls under root, then the applets of the
+		/// containers there: a container with a Moniker holds its own applet (started here the
+		/// first time, with the container's bound value), one without shows what the applet
+		/// swapped into it.
+		/// </summary>
+		private Result Attach(VisualApplet applet, Control root)
 		{
-			foreach (Control child in parent.Controls)
+			applet.Page = this;
+			applet.ViewRoot = root;
+			m_applets.Add(applet);
+			foreach (object cmd in applet.Instance.Pending)
+				m_commands.Add(cmd);
+			applet.Instance.Pending.Clear();
+			return AttachContainers(applet, root);
+		}
+
+		private Result AttachContainers(VisualApplet applet, Control root)
+		{
+			Result result = Result.Success;
+			foreach (UserControlContainer ucc in Containers(root))
 			{
-				IPostedControl posted = child as IPostedControl;
-				if (posted != null && child.ID != null)
-					values[child.ID] = posted.GetPostedValue(Request, source, argument);
-				ReadControlValues(child, values, source, argument);
+				if (string.IsNullOrEmpty(ucc.Moniker))
+				{
+					string swapped = applet.Instance.Swaps[ucc.ClientID] as string;
+					if (swapped != null)
+						result += ucc.LoadContent(swapped);
+					result += AttachContainers(applet, ucc);
+					continue;
+				}
+				VisualApplet child = null;
+				foreach (AppletInstance instance in AppletRuntime.Children(applet.Instance.Id))
+					if (instance.Container == ucc.ClientID)
+						result += AppletRuntime.Load(instance.Id, out child);
+				bool started = child == null;
+				if (started)
+				{
+					Result made = AppletRuntime.Create(ucc.Moniker, applet.Instance.Id, null, out child);
+					if (!made.IsSuccess)
+					{
+						result += made;
+						continue;
+					}
+					child.Instance.Container = ucc.ClientID;
+					child.Page = this;
+					child.ViewRoot = ucc;
+					result += child.SetDefaultValues();
+					result += ((ContainedVisualApplet)child).InitViewEx(ReadBind(applet, ucc.Bind), ucc);
+					child.SaveStateSettings(true);
+				}
+				ucc.Applet = child;
+				result += ucc.LoadContent(child.Instance.View);
+				result += Attach(child, ucc);
+				// Its view's controls are made anew on each request, so the applet sets them up each time.
+				result += child.InitialLoad();
 			}
+			return result;
+		}
+
+		/// <summary>The containers under root, not those inside another container.</summary>
+		private static IEnumerable<UserControlContainer> Containers(Control root)
+		{
+			foreach (Control child in root.Controls)
+			{
+				UserControlContainer ucc = child as UserControlContainer;
+				if (ucc != null)
+					yield return ucc;
+				else
+					foreach (UserControlContainer inner in Containers(child))
+						yield return inner;
+			}
+		}
+
+		/// <summary>The controls of type T under root, not those of a container's own applet.</summary>
+		internal static IEnumerable<T> Descendants<T>(Control root) where T : class
+		{
+			foreach (Control child in root.Controls)
+			{
+				if (child is T)
+					yield return child as T;
+				UserControlContainer ucc = child as UserControlContainer;
+				if (ucc == null || ucc.Applet == null)
+					foreach (T inner in Descendants<T>(child))
+						yield return inner;
+			}
+		}
+
+		/// <summary>The applet a control belongs to: that of the nearest container holding an applet, else the page's.</summary>
+		public VisualApplet AppletOf(Control control)
+		{
+			for (; control != null; control = control.Parent)
+			{
+				UserControlContainer ucc = control as UserControlContainer;
+				if (ucc != null && ucc.Applet != null)
+					return ucc.Applet;
+			}
+			return Applet;
+		}
+
+		/// <summary>The value a bind names: a property of a component of the applet ("Address.StreetName"), or of the applet.</summary>
+		internal static object ReadBind(VisualApplet applet, string bind)
+		{
+			if (string.IsNullOrEmpty(bind))
+				return null;
+			int dot = bind.IndexOf('.');
+			if (dot < 0)
+				return Welririx.Core.MethodSet.GetObjectProperty(applet, bind);
+			Welririx.Core.Business.IComponent component = applet.CompList.GetByID(bind.Substring(0, dot));
+			return component == null ? null : component.GetProperty(bind.Substring(dot + 1));
+		}
+
+		private Result ReadControlValues(Control root, VisualApplet applet, string source, string argument)
+		{
+			Result result = Result.Success;
+			foreach (IPostedControl posted in Descendants<IPostedControl>(root))
+			{
+				Control control = (Control)posted;
+				object value = posted.GetPostedValue(Request, source, argument);
+				if (control.ID != null)
+					applet.VContext.ControlValues[control.ID] = value;
+				IBoundControl bound = posted as IBoundControl;
+				int dot = bound == null || bound.Bind == null ? -1 : bound.Bind.IndexOf('.');
+				Welririx.Core.Business.IComponent component = dot < 0 || !(value is string) ? null : applet.CompList.GetByID(bound.Bind.Substring(0, dot));
+				try
+				{
+					if (component != null)
+						component.SetProperty(bound.Bind.Substring(dot + 1), value);
+				}
+				catch (Exception ex)
+				{
+					result += new Result(AppletRuntime.RuleFailed, ResultSeverity.Error, control.ID + ": " + ex.Message);
+				}
+			}
+			return result;
 		}
 
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
+			foreach (VisualApplet applet in m_applets)
+				if (!applet.Instance.Ended)
+					foreach (IBoundControl bound in Descendants<IBoundControl>(applet.ViewRoot))
+						if (!string.IsNullOrEmpty(bound.Bind))
+							bound.Value = ReadBind(applet, bound.Bind);
 			foreach (object cmd in m_commands)
 			{
 				IPageCommand pageCommand = cmd as IPageCommand;
@@ -119,7 +279,7 @@ namespace Welririx.UI.Web.Controls
 			{
 				StringBuilder html = new StringBuilder();
 				foreach (string text in m_messages)
-					html.Append("<div class=\"wx-message\">").Append(HttpUtility.HtmlEncode(text)).Append("</div>");
+					html.Append("<div class=\"wx-message\">").Append(text).Append("</div>");
 				Form.Controls.AddAt(0, new LiteralControl(html.ToString()));
 			}
 		}

@@ -1,0 +1,30 @@
+using Welririx.Core;
+using Welririx.UI.Web.Controls;
+
+namespace Welririx.UI.Web
+{
+	/// <summary>An applet shown in a container (UserControlContainer) of its parent's view.</summary>
+	public abstract class ContainedVisualApplet : VisualApplet
+	{
+		/// <summary>Starts in the container with its bound value; the view shown there is PageUrl.</summary>
+		public virtual Result InitViewEx(object key, UserControlContainer ucc)
+		{
+			Instance.View = PageUrl;
+			return Result.Success;
+		}
+
+		/// <summary>The script by which the container's form tells that nothing was entered.</summary>
+		protected virtual string IsEmptyScript { get { return "return false;"; } }
+
+		/// <summary>Puts the applet's columns into a grid in place of the column at index; the locale applets add theirs.</summary>
+		public virtual Result InsertColumns(Grid grid, int index, string mode)
+		{
+			return Result.Success;
+		}
+	}
+
+	/// <summary>An applet opened as a dialog of its parent.</summary>
+	public abstract class ChildVisualApplet : VisualApplet
+	{
+	}
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace Welririx.UI.Web.Controls
+{
+	/// <summary>A labelled text box; a change posts Rule, when it has one.</summary>
+	public class EditBox : WebControl, IPostedControl, IBoundControl
+	{
+		public enum TextFormats { Text, Integer, IntegerNN, MoneyWholeNumber, Money, Decimal, Date, DateTime }
+
+		public EditBox() { Text = ""; }
+
+		public string Text { get; set; }
+		public string Bind { get; set; }
+		public string Moniker { get; set; }
+		public string LabelText { get; set; }
+		public string LabelTip { get; set; }
+		public Unit LabelOffset { get; set; }
+		public string Left { get; set; }
+		public bool Required { get; set; }
+		public bool DisabledCanEdit { get; set; }
+		public string Rule { get; set; }
+		public string ValidationMessage { get; set; }
+
+		public event EventHandler TextChanged;
+
+		public object Value
+		{
+			get { return Text; }
+			set { Text = value is Enum ? Convert.ToInt32(value).ToString() : Convert.ToString(value).Trim(); }
+		}
+
+		public object GetPostedValue(HttpRequest request, string sourceId, string argument)
+		{
+			string posted = request.Form[UniqueID];
+			if (posted != null && posted != Text && TextChanged != null)
+				TextChanged(this, EventArgs.Empty);
+			if (posted != null)
+				Text = posted;
+			return posted;
+		}
+
+		protected override void Render(HtmlTextWriter writer)
+		{
+			writer.Write("<span class=\"wx-field\"><label for=\"" + ClientID + "\" title=\"" + HttpUtility.HtmlAttributeEncode(LabelTip) + "\">"
+				+ HttpUtility.HtmlEncode(LabelText ?? ID) + (Required ? " *" : "") + "</label> <input type=\"text\" name=\"" + UniqueID
+				+ "\" id=\"" + ClientID + "\" value=\"" + HttpUtility.HtmlAttributeEncode(Text) + "\"" + (Enabled ? "" : " disabled=\"disabled\""));
+			if (!string.IsNullOrEmpty(Rule))
+				writer.Write(" onchange=\"" + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, Rule, "")) + "\"");
+			writer.Write(" />");
+			if (!string.IsNullOrEmpty(ValidationMessage))
+				writer.Write(" <span class=\"wx-invalid\">" + HttpUtility.HtmlEncode(ValidationMessage) + "</span>");
+			writer.Write("</span>");
+		}
+	}
+}

@@ -1,0 +1,28 @@
+<%@ Control Language="C#" Inherits="Welririx.Property.AddrAUInfoIsect" %>
+<%@ Register TagPrefix="w" Namespace="Welririx.UI.Web.Controls" Assembly="Welririx.Framework" %>
+<w:GroupBox ID="gbAddr" runat="server" GroupBoxTitle="Intersection address">
+  <div>
+    <w:DropDownBox ID="StreetDropDownBox1" runat="server" LabelText="Type" Bind="Address.Type" Rule="Rule_AddrPanelDropdown" Enabled="false">
+      <w:DropDownItem runat="server" Text="Street" Value="1" />
+      <w:DropDownItem runat="server" Text="Block" Value="2" />
+      <w:DropDownItem runat="server" Text="Intersection" Value="3" />
+      <w:DropDownItem runat="server" Text="Range" Value="4" />
+    </w:DropDownBox>
+  </div>
+  <div><w:EditBox ID="StreetebStName" runat="server" LabelText="Street name" Bind="Address.StreetName" Enabled="false" /></div>
+  <div><w:EditBox ID="StreetebSuffix" runat="server" LabelText="Street type" Bind="Address.StreetType.Code" Enabled="false" /></div>
+  <div><w:EditBox ID="StreetebIsectStName" runat="server" LabelText="Cross street name" Bind="Address.Street2Name" Enabled="false" /></div>
+  <div><w:EditBox ID="StreetebIsectSuffix" runat="server" LabelText="Cross street type" Bind="Address.Street2Type" Enabled="false" /></div>
+  <div><w:EditBox ID="StreetebCity" runat="server" LabelText="Suburb" Bind="Address.Suburb" Enabled="false" /></div>
+  <div><w:EditBox ID="StreetebState" runat="server" LabelText="State" Bind="Address.State" Enabled="false" /></div>
+  <div><w:EditBox ID="StreetebZip" runat="server" LabelText="Postcode" Bind="Address.PostalCode" Enabled="false" /></div>
+  <div>
+    <w:GroupBox ID="GroupBox1" runat="server" GroupBoxTitle="Location">
+      <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" Enabled="false" /></div>
+    </w:GroupBox>
+  </div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /></div>
+  <w:EditBox ID="StreetebBlockStName" runat="server" Enabled="false" Visible="false" />
+  <w:EditBox ID="StreetebBlockSuffix" runat="server" Enabled="false" Visible="false" />
+  <w:EditBox ID="EditBox1" runat="server" Enabled="false" Visible="false" />
+</w:GroupBox>

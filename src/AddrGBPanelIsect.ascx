@@ -1,0 +1,25 @@
+<%@ Control Language="C#" Inherits="System.Web.UI.UserControl" %>
+<%@ Register TagPrefix="w" Namespace="Welririx.UI.Web.Controls" Assembly="Welririx.Framework" %>
+<w:GroupBox ID="gbAddr" runat="server" GroupBoxTitle="Intersection address">
+  <div>
+    <w:DropDownBox ID="StreetDropDownBox1" runat="server" LabelText="Type" Bind="Address.Type" Rule="Rule_AddrPanelDropdown">
+      <w:DropDownItem runat="server" Text="Street" Value="1" />
+      <w:DropDownItem runat="server" Text="Block" Value="2" />
+      <w:DropDownItem runat="server" Text="Intersection" Value="3" />
+      <w:DropDownItem runat="server" Text="Range" Value="4" />
+    </w:DropDownBox>
+  </div>
+  <div><w:EditBox ID="StreetebStName" runat="server" LabelText="Street" Bind="Address.StreetName" /></div>
+  <div><w:EditBox ID="StreetebIsectStName" runat="server" LabelText="Cross street" Bind="Address.Street2Name" /></div>
+  <div><w:EditBox ID="StreetebLocality" runat="server" LabelText="Locality" Bind="Address.Locality" /></div>
+  <div><w:EditBox ID="ebLocality2" runat="server" LabelText="Locality 2" Bind="Address.Locality2" /></div>
+  <div><w:EditBox ID="StreetebTown" runat="server" LabelText="Town" Bind="Address.Town" /></div>
+  <div><w:EditBox ID="StreetebCounty" runat="server" LabelText="County" Bind="Address.County" /></div>
+  <div><w:EditBox ID="StreetebPostCode" runat="server" LabelText="Postcode" Bind="Address.PostCode" /></div>
+  <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" /></div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /></div>
+  <w:EditBox ID="ebSubHouseName" runat="server" Visible="false" />
+  <w:EditBox ID="StreetebBlockStName" runat="server" Visible="false" />
+  <w:EditBox ID="StreetebStNum" runat="server" Visible="false" />
+  <w:EditBox ID="StreetebHouseName" runat="server" Visible="false" />
+</w:GroupBox>

@@ -1,0 +1,55 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Welririx.Tests
+{
+	[Collection("Site")]
+	public class AddressFormSiteTests
+	{
+		private readonly Site m_site;
+		public AddressFormSiteTests(Site site) { m_site = site; }
+
+		private string Link(HttpClient client, string text)
+		{
+			Uri at;
+			string start = Site.Get(client, m_site.BaseUrl + "Default.aspx", out at);
+			return m_site.BaseUrl + WebUtility.HtmlDecode(Regex.Match(start, "href=\"([^\"]*)\">" + text).Groups[1].Value);
+		}
+
+		[Fact]
+		public void J2_J6_AnAddressEnteredInAFormIsAddedThroughSelectAddressThenFoundTheNextTime()
+		{
+			string street = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			string[] fields = { "AddressCtrl$v$StreetebStNum", "100", "AddressCtrl$v$StreetebStName", street, "AddressCtrl$v$StreetebCity", "Springfield" };
+			string key;
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string form = Site.Get(client, Link(client, "Enter an address in a form"), out at);
+				Assert.Contains("/stubs/HostForm.aspx?aid=", at.ToString());
+
+				string dialog = Site.PostRule(client, ref at, form, "btnValidate", "Validate", "", fields);
+				Assert.Contains("/AddressValid.aspx?aid=", at.ToString());
+				Assert.Contains("100 " + street + " Springfield", dialog);
+				Assert.DoesNotContain("<tr data-key", dialog);
+
+				string back = Site.PostRule(client, ref at, dialog, "Button1", "Rule_AddAddrClick", "");
+				Assert.Contains("/stubs/HostForm.aspx?aid=", at.ToString());
+				key = Regex.Match(back, "Continue: address key (\\d+)").Groups[1].Value;
+				Assert.True(int.Parse(key) > 1);
+				Assert.Contains("value=\"" + street + "\"", back);
+			}
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string form = Site.Get(client, Link(client, "Enter an address in a form"), out at);
+				string again = Site.PostRule(client, ref at, form, "btnValidate", "Validate", "", fields);
+				Assert.Contains("/stubs/HostForm.aspx?aid=", at.ToString());
+				Assert.Contains("Validate: passed, address key " + key, again);
+			}
+		}
+	}
+}
