@@ -46,7 +46,7 @@ namespace Welririx.Property
 					case	TABS.Block:
 						return "BlockebStName";
 					case	TABS.Range:
-						return "RangebStName";
+						return "RangeebStName";
 					default:
 						return base.AddressStreetNameControlId;						
 				}

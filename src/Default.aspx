@@ -1,11 +1,27 @@
 <%@ Page Language="C#" %>
+<script runat="server">
+	// A job of an applet kind of the configured locale: its link, or a note that the locale has none.
+	string Job(string kind, string text)
+	{
+		string locale = Welririx.Core.Business.ComponentFactory.AddressLocale.ToUpperInvariant();
+		if (Welririx.UI.Web.AppletRuntime.FindAppletType("Welririx.Property.Addr" + locale + kind + "Applet") == null)
+			return text + ": the " + locale + " address locale has none.";
+		return "<a href=\"Applet.ashx?moniker=Welririx.Stubs.HostFormApplet&amp;arg=" + kind + "\">" + text + "</a>";
+	}
+</script>
 <html>
 <head><title>Address module</title></head>
 <body>
   <h1>Address module</h1>
   <ul>
     <li><a href="Applet.ashx?moniker=Welririx.Property.AddrUSManageApplet">Browse US streets by index</a></li>
-    <li><a href="Applet.ashx?moniker=Welririx.Stubs.HostFormApplet&amp;arg=Full">Enter an address in a form</a></li>
+    <li><%= Job("Full", "Enter an address in a form") %></li>
+    <li><%= Job("Compact", "Compact address entry") %></li>
+    <li><%= Job("AddrOnly", "Simple street address") %></li>
+    <li><form action="Applet.ashx"><%= Job("AddrOnlyReadOnly", "Show an address read-only") %>
+      <input type="hidden" name="moniker" value="Welririx.Stubs.HostFormApplet" />
+      <input type="hidden" name="arg" value="AddrOnlyReadOnly" />
+      address key <input name="arg" size="6" /> (empty: the newest) <input type="submit" value="Show" /></form></li>
   </ul>
 </body>
 </html>

@@ -9,6 +9,7 @@
     <w:AddressControl ID="AddressCtrl" runat="server" GroupTitle="Address" />
     <div><w:Button ID="btnValidate" runat="server" Text="Validate" Rule="Validate" /></div>
     <pre><w:Label ID="lblShown" runat="server" /></pre>
+    <w:Grid ID="grdMatches" runat="server" />
   </form>
 </body>
 </html>

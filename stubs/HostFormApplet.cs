@@ -1,9 +1,13 @@
 // Stand-in: the form of another module that holds the address control. It starts the
-// configured locale's address applet of the kind it is given (Full …) in its AddressControl,
-// validates it, and shows what the address applet hands back to it.
+// configured locale's address applet of the kind it is given (Full, Compact, AddrOnly,
+// AddrOnlyReadOnly) in its AddressControl, validates it, and shows what the address applet
+// hands back to it: keys, and the matching rows of a compact search in a grid.
 using System;
+using System.Data;
 using Welririx.Core;
 using Welririx.Core.Business;
+using Welririx.Core.Data;
+using Welririx.Core.Data.Paging;
 using Welririx.Property;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
@@ -31,6 +35,23 @@ namespace Welririx.Stubs
 			return InitView(kind);
 		}
 
+		/// <summary>The form of the newest address, when no key is given.</summary>
+		public Result InitView(string kind, string key)
+		{
+			if (key.Length > 0)
+				return InitView(kind, int.Parse(key));
+			DBOperativeCollection select = new DBOperativeCollection();
+			DBOperativeCollection where = new DBOperativeCollection();
+			select.Add(new IDOperativeByCommonID("Property", "Address.AddressKey"));
+			where.Add(new IDOperativeByCommonID("Property", "Address.IsCurrent", ComparisonOperator.Equal, true));
+			DataSetPager data;
+			Result result = GetSearchResults(out data, select, where);
+			int newest = 1;
+			foreach (DataRow row in data.Tables[0].Rows)
+				newest = Math.Max(newest, Convert.ToInt32(row[0]));
+			return result + InitView(kind, newest);
+		}
+
 		protected override Result InitialLoad() { return Show(null); }
 
 		public Result Validate()
@@ -45,6 +66,18 @@ namespace Welririx.Stubs
 		public Result Cancel(params object[] args) { return Show("Cancel"); }
 
 		public Result OnAddressPopupClosed(params object[] keys) { return Show("OnAddressPopupClosed: address key " + keys[0]); }
+
+		public Result ReturnFromDataMiner(params object[] keys) { return Show("ReturnFromDataMiner: address key " + keys[0]); }
+
+		/// <summary>The rows a compact search found go into the form's grid.</summary>
+		public Result PerformAddrSearchComplete(params object[] rows)
+		{
+			DataTable table = rows[0] as DataTable ?? new DataTable();
+			Grid grid = FindControl("grdMatches") as Grid;
+			if (grid != null)
+				grid.AddData(table);
+			return Show("PerformAddrSearchComplete: " + table.Rows.Count + " rows");
+		}
 
 		private int ChildKey()
 		{

@@ -71,3 +71,17 @@ namespace Welririx.Core
 		public ResultException(Result result) : base(result == null ? "" : result.Description) { Result = result; }
 	}
 }
+
+namespace Welririx.Core
+{
+	/// <summary>Result codes the framework's callers use.</summary>
+	public static class ResultConstants
+	{
+		public const long ASSERT_FAIL = 9101;
+	}
+
+	public static class MiscCodes
+	{
+		public const long NotComplete = 9102;
+	}
+}

@@ -435,8 +435,9 @@ namespace Welririx.Property
 		protected override string[] NumberFields { get { return new string[] { "StreetNumber", "StreetSubDesignation" }; } }
 	}
 
+	/// <summary>An Australian address; the AU simple-entry applet also reads it as an IUSAddress.</summary>
 	[Serializable]
-	public class AUAddress : Address, IAUAddress
+	public class AUAddress : Address, IAUAddress, IUSAddress
 	{
 		protected override string[] Fields
 		{

@@ -16,6 +16,12 @@ namespace Welririx.Tests
 		public Result Answered(params object[] keys) { SaveStateValue("answer", keys[0]); return Result.Success; }
 	}
 
+	/// <summary>A form that keeps the rows a compact search hands it.</summary>
+	public class SearchingFormApplet : VisualApplet
+	{
+		public Result PerformAddrSearchComplete(params object[] rows) { SaveStateValue("rows", ((System.Data.DataTable)rows[0]).Rows.Count); return Result.Success; }
+	}
+
 	[Collection("Database")]
 	public class AddressEntryTests : System.IDisposable
 	{
@@ -93,6 +99,43 @@ namespace Welririx.Tests
 				Assert.True(AppletRuntime.Invoke(applet, post.Groups[2].Value, new object[] { post.Groups[3].Value }).IsSuccess);
 
 				Assert.Equal(answer, applet.GetStateValue("answer"));
+			}
+		}
+	
+		[Fact]
+		public void ACompactSearchHandsTheMatchesToTheFormOnlyWhenAFieldIsFilled()
+		{
+			TestDatabase.NewAddress("Cedar", "Springfield");
+			VisualApplet form, compact;
+			AppletRuntime.Start(typeof(SearchingFormApplet).FullName, null, null, null, out form);
+			AppletRuntime.Start(typeof(AddrUSCompactApplet).FullName, (string)form.VContext.InstanceId, null, null, out compact);
+			AppletInstance formInstance = (AppletInstance)AppletRuntime.Store[form.VContext.InstanceId];
+
+			Assert.True(((AddressBaseCompactApplet)compact).PerformSearch().IsSuccess);
+			Assert.Null(formInstance.State["rows"]);
+
+			((IUSAddress)compact.CompList.GetByID("Address")).StreetName = "Cedar";
+			((AddressBaseCompactApplet)compact).PerformSearch();
+			Assert.Equal(1, formInstance.State["rows"]);
+		}
+
+		[Fact]
+		public void TheCompactAppletSwapsInThePanelOfTheAddressType()
+		{
+			VisualApplet compact;
+			AppletRuntime.Start(typeof(AddrUSCompactApplet).FullName, null, null, null, out compact);
+			AddressControl container = new AddressControl { ID = "AddressCtrl" };
+			((ContainedVisualApplet)compact).InitViewEx(null, container);
+			AppletInstance instance = (AppletInstance)AppletRuntime.Store[compact.VContext.InstanceId];
+			IUSAddress address = (IUSAddress)compact.CompList.GetByID("Address");
+			Assert.Equal("~/AddrUSCompact.ascx", instance.View);
+			foreach (var swap in new[] { new { Type = AddressType.Intersection, View = "~/AddrUSPanelIsectCompact.ascx" },
+				new { Type = AddressType.Block, View = "~/AddrUSPanelBlockCompact.ascx" }, new { Type = AddressType.Range, View = "~/AddrUSPanelRangeCompact.ascx" },
+				new { Type = AddressType.Street, View = "~/AddrUSCompact.ascx" } })
+			{
+				address.Type = swap.Type;
+				Assert.True(AppletRuntime.Invoke(compact, "Rule_AddrPanelDropdown", new object[0]).IsSuccess);
+				Assert.Equal(swap.View, instance.View);
 			}
 		}
 	}

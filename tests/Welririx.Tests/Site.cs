@@ -10,21 +10,25 @@ using Xunit;
 
 namespace Welririx.Tests
 {
-	/// <summary>The site as the README starts it (start.sh, already built), on a port of its own.</summary>
-	public sealed class Site : IDisposable
+	/// <summary>The site as the README starts it (start.sh, already built), on a port of its own; the locale of web.config unless given.</summary>
+	public class Site : IDisposable
 	{
 		public readonly string Root;
 		public readonly string BaseUrl;
 		private readonly System.Diagnostics.Process m_process;
 		private readonly string m_port;
+		private readonly string m_locale;
 
-		public Site()
+		public Site() : this(null) { }
+
+		protected Site(string locale)
 		{
+			m_locale = locale;
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			while (!File.Exists(Path.Combine(dir, "Welririx.sln")))
 				dir = Path.GetDirectoryName(dir);
 			Root = dir;
-			m_port = (18000 + new Random().Next(1000)).ToString();
+			m_port = (18000 + new Random(Guid.NewGuid().GetHashCode()).Next(1000)).ToString();
 			BaseUrl = "http://127.0.0.1:" + m_port + "/";
 			m_process = Run("start.sh");
 			using (HttpClient client = NewClient())
@@ -44,6 +48,8 @@ namespace Welririx.Tests
 			ProcessStartInfo info = new ProcessStartInfo("bash", Path.Combine(Root, "start.sh") + (args == "start.sh" ? "" : " " + args)) { UseShellExecute = false };
 			info.EnvironmentVariables["PORT"] = m_port;
 			info.EnvironmentVariables["NO_BUILD"] = "1";
+			if (m_locale != null)
+				info.EnvironmentVariables["ADDRESS_LOCALE"] = m_locale;
 			return System.Diagnostics.Process.Start(info);
 		}
 
@@ -91,4 +97,13 @@ namespace Welririx.Tests
 
 	[CollectionDefinition("Site")]
 	public class SiteCollection : ICollectionFixture<Site> { }
+
+	/// <summary>The site started for the AU locale.</summary>
+	public class AUSite : Site
+	{
+		public AUSite() : base("AU") { }
+	}
+
+	[CollectionDefinition("AUSite")]
+	public class AUSiteCollection : ICollectionFixture<AUSite> { }
 }

@@ -6,7 +6,8 @@ namespace Welririx.Core.Business
 	/// <summary>
 	/// Creates business objects by moniker, the full name of their class. The moniker
 	/// Welririx.Property.Address gives the address class of the configured locale (the appSetting
-	/// AddressLocale: US, CA, AU, NZ, GB or JP; US when unset). Unknown monikers give null.
+	/// AddressLocale: US, CA, AU, NZ, GB or JP; US when unset; the environment variable
+	/// ADDRESS_LOCALE, when set, stands before it). Unknown monikers give null.
 	/// </summary>
 	public static class ComponentFactory
 	{
@@ -17,7 +18,7 @@ namespace Welririx.Core.Business
 		/// <summary>The address locale; set it to override the appSetting.</summary>
 		public static string AddressLocale
 		{
-			get { return s_addressLocale ?? ConfigurationManager.AppSettings["AddressLocale"] ?? "US"; }
+			get { return s_addressLocale ?? Environment.GetEnvironmentVariable("ADDRESS_LOCALE") ?? ConfigurationManager.AppSettings["AddressLocale"] ?? "US"; }
 			set { s_addressLocale = value; }
 		}
 

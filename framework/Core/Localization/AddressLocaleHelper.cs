@@ -63,6 +63,26 @@ namespace Welririx.Core.Localization.AddressLocaleWorkhorse
 			return Insert(grid, index, moniker, bind, zoom, zoomColumn, true, true);
 		}
 
+		public static Result InsertCompactAppletDefaultGridColumns(Grid grid, int index, string moniker, string bind, string zoom, string zoomColumn)
+		{
+			return Insert(grid, index, moniker, bind, zoom, zoomColumn, false, false);
+		}
+
+		public static Result InsertCompactAppletCompactGridColumns(Grid grid, int index, string moniker, string bind, string zoom, string zoomColumn)
+		{
+			return Insert(grid, index, moniker, bind, zoom, zoomColumn, true, false);
+		}
+
+		public static Result InsertCompactAppletBlockIntersectionGridColumns(Grid grid, int index, string moniker, string bind, string zoom, string zoomColumn)
+		{
+			return Insert(grid, index, moniker, bind, zoom, zoomColumn, false, true);
+		}
+
+		public static Result InsertCompactAppletCompactBlockIntersectionGridColumns(Grid grid, int index, string moniker, string bind, string zoom, string zoomColumn)
+		{
+			return Insert(grid, index, moniker, bind, zoom, zoomColumn, true, true);
+		}
+
 		/// <summary>
 		/// Puts a column per address field (bound to bind + "." + field) in place of the column at
 		/// index: the compact set stops at the street name; block and intersection modes add the

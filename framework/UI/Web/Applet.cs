@@ -10,6 +10,11 @@ namespace Welririx.UI.Web
 	/// The root of every applet: its lifecycle and what it keeps between requests. The runtime
 	/// makes the object again on each request and hands it its session-held instance.
 	/// </summary>
+	public class AppletContext
+	{
+		public SystemUser CurrentUser { get { return SystemUser.Current; } }
+	}
+
 	public abstract class Applet
 	{
 		internal AppletInstance Instance { get; set; }
@@ -30,6 +35,9 @@ namespace Welririx.UI.Web
 
 		/// <summary>The built-in user: every right, no licence.</summary>
 		public SystemUser CurrentUser { get { return SystemUser.Current; } }
+
+		/// <summary>Where the applet runs: its user.</summary>
+		public AppletContext Context { get { return new AppletContext(); } }
 
 		public IComponent NewComponent(string moniker) { return ComponentFactory.Create(moniker); }
 

@@ -9,6 +9,7 @@ namespace Welririx.UI.Web
 		/// <summary>Starts in the container with its bound value; the view shown there is PageUrl.</summary>
 		public virtual Result InitViewEx(object key, UserControlContainer ucc)
 		{
+			Instance.Container = ucc.ClientID;
 			Instance.View = PageUrl;
 			return Result.Success;
 		}

@@ -72,6 +72,13 @@ namespace Welririx.UI.Web
 		/// <summary>Opens the applet's view: by default PageUrl.</summary>
 		public virtual Result InitView() { return SetViewPage(PageUrl); }
 
+		/// <summary>Opens the applet's view for the record with that key.</summary>
+		public virtual Result InitView(object key)
+		{
+			PrimaryKey = key;
+			return InitView();
+		}
+
 		protected internal virtual Result InitialLoad() { return Result.Success; }
 
 		/// <summary>The check a container's form runs before it saves (ValidateChildApplets).</summary>
@@ -125,6 +132,12 @@ namespace Welririx.UI.Web
 			return value ?? Instance.ControlStates[id];
 		}
 
+		/// <summary>Shows a value in a control of the view.</summary>
+		public Result SetControlValue(string id, object value)
+		{
+			return Page.AddCommand(new CmdSetControlAttribute(id, "value", value));
+		}
+
 		/// <summary>Checks the view's fields: a required box must not be empty.</summary>
 		public bool ValidatePageControls()
 		{
@@ -169,6 +182,22 @@ namespace Welririx.UI.Web
 		{
 			VisualApplet child;
 			return AppletRuntime.Start(moniker, Instance.Id, onClose == null ? null : onClose.Method.Name, args, out child);
+		}
+
+		/// <summary>Opens a search window on the view (SearchWindowApplet); the picked row comes back to onClose.</summary>
+		public Result OpenCustomSearchWindow(EventDelegate onClose, bool modal, bool initialSearch, string view)
+		{
+			return CallChildApplet(typeof(SearchWindowApplet).FullName, onClose, modal, initialSearch, view);
+		}
+
+		public Result OpenCustomSearchWindow(EventDelegate onClose, bool modal, bool initialSearch, string view, DBOperativeCollection where)
+		{
+			return CallChildApplet(typeof(SearchWindowApplet).FullName, onClose, modal, initialSearch, view, where);
+		}
+
+		public Result OpenCustomSearchWindow(EventDelegate onClose, bool modal, bool initialSearch, string view, DataTablePager initialData, DBOperativeCollection where)
+		{
+			return CallChildApplet(typeof(SearchWindowApplet).FullName, onClose, modal, initialSearch, view, initialData, where);
 		}
 
 		/// <summary>

@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 
 namespace Welririx.UI.Web.Controls
 {
-	/// <summary>Sets an attribute of a control of the page: enabled, Visible, Required, RequiredAppearance or any other.</summary>
+	/// <summary>Sets an attribute of a control of the page: enabled, Visible, Required, RequiredAppearance, value or any other.</summary>
 	public class CmdSetControlAttribute : IPageCommand
 	{
 		private readonly string m_id;
@@ -22,7 +22,9 @@ namespace Welririx.UI.Web.Controls
 		public void Apply(Page page)
 		{
 			WebControl control = VisualApplet.Find(page, m_id) as WebControl;
-			if (control == null)
+			if (control is IBoundControl && m_attribute == "value")
+				((IBoundControl)control).Value = m_value;
+			if (control == null || m_attribute == "value")
 				return;
 			switch (m_attribute.ToLowerInvariant())
 			{

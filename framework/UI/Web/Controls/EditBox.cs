@@ -44,7 +44,8 @@ namespace Welririx.UI.Web.Controls
 
 		protected override void Render(HtmlTextWriter writer)
 		{
-			writer.Write("<span class=\"wx-field\"><label for=\"" + ClientID + "\" title=\"" + HttpUtility.HtmlAttributeEncode(LabelTip) + "\">"
+			writer.Write("<span class=\"wx-field\"><label for=\"" + ClientID + "\" title=\"" + HttpUtility.HtmlAttributeEncode(LabelTip) + "\""
+				+ (LabelOffset.IsEmpty ? "" : " style=\"display:inline-block;width:" + LabelOffset + "\"") + ">"
 				+ HttpUtility.HtmlEncode(LabelText ?? ID) + (Required ? " *" : "") + "</label> <input type=\"text\" name=\"" + UniqueID
 				+ "\" id=\"" + ClientID + "\" value=\"" + HttpUtility.HtmlAttributeEncode(Text) + "\"" + (Enabled ? "" : " disabled=\"disabled\""));
 			if (!string.IsNullOrEmpty(Rule))

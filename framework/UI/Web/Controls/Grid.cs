@@ -63,8 +63,11 @@ namespace Welririx.UI.Web.Controls
 			foreach (Control c in Controls)
 				if (c is GridColumn && c.Visible) columns.Add(c);
 			DataTable table = state.Table;
-			// Columns the data has no values for are left out.
-			if (table != null)
+			// Columns the data has no values for are left out; a grid without columns shows every one.
+			if (table != null && columns.Count == 0)
+				foreach (DataColumn c in table.Columns)
+					columns.Add(new GridColumn { Bind = c.ColumnName });
+			else if (table != null)
 				columns = new ArrayList(columns.ToArray().Where(c => ((GridColumn)c).Bind == null || table.Columns.Contains(((GridColumn)c).Bind)).ToArray());
 			writer.Write("<tr>");
 			foreach (GridColumn column in columns)

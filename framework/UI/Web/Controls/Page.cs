@@ -160,7 +160,6 @@ namespace Welririx.UI.Web.Controls
 						result += made;
 						continue;
 					}
-					child.Instance.Container = ucc.ClientID;
 					child.Page = this;
 					child.ViewRoot = ucc;
 					result += child.SetDefaultValues();

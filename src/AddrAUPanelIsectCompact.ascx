@@ -1,0 +1,48 @@
+<%@ Control Language="C#" Inherits="Welririx.Property.AddressApplet.AddrPanelAUIsectCompact" %>
+<%@ Register TagPrefix="w" Namespace="Welririx.UI.Web.Controls" Assembly="Welririx.Framework" %>
+<w:GroupBox ID="gbAddr" runat="server" GroupBoxTitle="Intersection address">
+  <div>
+    <w:DropDownBox ID="IsectDropDownBox1" runat="server" LabelText="Type" Bind="Address.Type" Rule="Rule_AddrPanelDropdown">
+      <w:DropDownItem ID="dropDownItem1" runat="server" Text="Street" Value="1" />
+      <w:DropDownItem ID="dropDownItem2" runat="server" Text="Block" Value="2" />
+      <w:DropDownItem ID="dropDownItem3" runat="server" Text="Intersection" Value="3" />
+      <w:DropDownItem runat="server" Text="Range" Value="4" />
+    </w:DropDownBox>
+  </div>
+  <div><w:EditBox ID="IsectebStName" runat="server" LabelText="Street name" Bind="Address.StreetName" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="IsectebSuffix" runat="server" LabelText="Street type" Bind="Address.StreetType.Code" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="IsectebIsectStName" runat="server" LabelText="Cross street name" Bind="Address.Street2Name" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="IsectebIsectSuffix" runat="server" LabelText="Cross street type" Bind="Address.Street2Type" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="IsectebCity" runat="server" LabelText="Suburb" Bind="Address.Suburb" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="IsectebState" runat="server" LabelText="State" Bind="Address.State" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="IsectebZip" runat="server" LabelText="Postcode" Bind="Address.PostalCode" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" /></div>
+  <div><w:Button ID="butAddrInfo" runat="server" Text="Details" Rule="OnClickDetail" /> <w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /></div>
+  <w:EditBox ID="ebBlockSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="ebBlockStName" runat="server" Visible="false" />
+  <w:EditBox ID="ebBlockPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebIsectPostDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebIsectSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="ebIsectStName" runat="server" Visible="false" />
+  <w:EditBox ID="ebIsectPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebCity" runat="server" Visible="false" />
+  <w:EditBox ID="ebState" runat="server" Visible="false" />
+  <w:EditBox ID="ebPostDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebStName" runat="server" Visible="false" />
+  <w:EditBox ID="ebSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="ebBlockPostDir" runat="server" Visible="false" />
+  <w:DropDownBox ID="ddAddrType" runat="server" Visible="false" />
+  <w:DropDownBox ID="DropDownBox1" runat="server" Visible="false" />
+  <w:EditBox ID="EditBox1" runat="server" Visible="false" />
+  <w:EditBox ID="IsectebPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="IsectebPostDir" runat="server" Visible="false" />
+  <w:EditBox ID="IsectebIsectPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="IsectebIsectPostDir" runat="server" Visible="false" />
+  <w:EditBox ID="IsectebBlockPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="IsectebBlockStName" runat="server" Visible="false" />
+  <w:EditBox ID="IsectebBlockSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="IsectebBlockPostDir" runat="server" Visible="false" />
+  <w:EditBox ID="IsectebCompassdir" runat="server" Visible="false" />
+  <w:EditBox ID="ebZip" runat="server" Visible="false" />
+</w:GroupBox>

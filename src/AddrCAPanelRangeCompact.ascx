@@ -1,0 +1,51 @@
+<%@ Control Language="C#" Inherits="Welririx.Property.AddressApplet.AddrPanelCARangeCompact" %>
+<%@ Register TagPrefix="w" Namespace="Welririx.UI.Web.Controls" Assembly="Welririx.Framework" %>
+<w:GroupBox ID="gbAddr" runat="server" GroupBoxTitle="Range address">
+  <div>
+    <w:DropDownBox ID="RangeDropDownBox1" runat="server" LabelText="Type" Bind="Address.Type" Rule="Rule_AddrPanelDropdown">
+      <w:DropDownItem ID="dropDownItem1" runat="server" Text="Street" Value="1" />
+      <w:DropDownItem ID="dropDownItem2" runat="server" Text="Block" Value="2" />
+      <w:DropDownItem ID="dropDownItem3" runat="server" Text="Intersection" Value="3" />
+      <w:DropDownItem runat="server" Text="Range" Value="4" />
+    </w:DropDownBox>
+  </div>
+  <div><w:EditBox ID="RangeebStNum" runat="server" LabelText="Number" Bind="Address.StreetNumber" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="RangeebPreDir" runat="server" LabelText="Direction" Bind="Address.PreDirection.Code" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="RangeebStName" runat="server" LabelText="Street name" Bind="Address.StreetName" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="RangeebSuffix" runat="server" LabelText="Suffix" Bind="Address.StreetSuffix.Code" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="RangeebPostDir" runat="server" LabelText="Post-direction" Bind="Address.PostDirection.Code" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="RangeebCity" runat="server" LabelText="City" Bind="Address.City" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="RangeebState" runat="server" LabelText="Province" Bind="Address.Province" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="RangeebZip" runat="server" LabelText="Postal code" Bind="Address.PostalCode" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" /></div>
+  <div><w:Button ID="butAddrInfo" runat="server" Text="Details" Rule="OnClickDetail" /> <w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /></div>
+  <w:EditBox ID="ebStNum" runat="server" Visible="false" />
+  <w:EditBox ID="ebBlockSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="ebBlockStName" runat="server" Visible="false" />
+  <w:EditBox ID="ebBlockPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebIsectPostDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebIsectSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="ebIsectStName" runat="server" Visible="false" />
+  <w:EditBox ID="ebIsectPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebCity" runat="server" Visible="false" />
+  <w:EditBox ID="ebState" runat="server" Visible="false" />
+  <w:EditBox ID="ebPostDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebStName" runat="server" Visible="false" />
+  <w:EditBox ID="ebSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="ebBlockPostDir" runat="server" Visible="false" />
+  <w:DropDownBox ID="ddAddrType" runat="server" Visible="false" />
+  <w:DropDownBox ID="DropDownBox1" runat="server" Visible="false" />
+  <w:EditBox ID="EditBox1" runat="server" Visible="false" />
+  <w:EditBox ID="EditBox2" runat="server" Visible="false" />
+  <w:EditBox ID="RangeebStNumHigh" runat="server" Visible="false" />
+  <w:EditBox ID="RangeebIsectPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="RangeebIsectStName" runat="server" Visible="false" />
+  <w:EditBox ID="RangeebIsectSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="RangeebIsectPostDir" runat="server" Visible="false" />
+  <w:EditBox ID="RangeebBlockPreDir" runat="server" Visible="false" />
+  <w:EditBox ID="RangeebBlockStName" runat="server" Visible="false" />
+  <w:EditBox ID="RangeebBlockSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="RangeebBlockPostDir" runat="server" Visible="false" />
+  <w:EditBox ID="ebZip" runat="server" Visible="false" />
+</w:GroupBox>

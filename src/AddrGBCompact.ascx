@@ -1,0 +1,31 @@
+<%@ Control Language="C#" Inherits="Welririx.Property.AddrCompactGB" %>
+<%@ Register TagPrefix="w" Namespace="Welririx.UI.Web.Controls" Assembly="Welririx.Framework" %>
+<w:GroupBox ID="gbAddr" runat="server" GroupBoxTitle="Street address">
+  <div><w:Label ID="Label1" runat="server" Text="House number and street" /></div>
+  <div>
+    <w:DropDownBox ID="StreetDropDownBox1" runat="server" LabelText="Type" Bind="Address.Type" Rule="Rule_AddrPanelDropdown">
+      <w:DropDownItem runat="server" Text="Street" Value="1" />
+      <w:DropDownItem runat="server" Text="Block" Value="2" />
+      <w:DropDownItem runat="server" Text="Intersection" Value="3" />
+      <w:DropDownItem runat="server" Text="Range" Value="4" />
+    </w:DropDownBox>
+  </div>
+  <div><w:EditBox ID="StreetebStNum" runat="server" LabelText="House number" Bind="Address.HouseNumber" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="StreetebStName" runat="server" LabelText="Street" Bind="Address.StreetName" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="StreetebCity" runat="server" LabelText="Town" Bind="Address.Town" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="StreetebState" runat="server" LabelText="County" Bind="Address.County" Rule="OnChangeOfAnyField" /></div>
+  <div><w:EditBox ID="StreetebZip" runat="server" LabelText="Postcode" Bind="Address.PostCode" Rule="OnChangeOfAnyField" /></div>
+  <div>
+    <w:GroupBox ID="GroupBox1" runat="server" GroupBoxTitle="Location">
+      <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" /></div>
+    </w:GroupBox>
+  </div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /></div>
+  <w:EditBox ID="StreetebSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="StreetebIsectStName" runat="server" Visible="false" />
+  <w:EditBox ID="StreetebIsectSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="StreetebBlockStName" runat="server" Visible="false" />
+  <w:EditBox ID="StreetebBlockSuffix" runat="server" Visible="false" />
+  <w:EditBox ID="EditBox2" runat="server" Visible="false" />
+  <w:EditBox ID="EditBox1" runat="server" Visible="false" />
+</w:GroupBox>
