@@ -137,17 +137,15 @@ namespace Welririx.Property
             //add the alternate street names, each as a nested collection of the where clause.
             //  The dups will always be 'like'... cause you know they look differently.
             oWhereDup.Add(new IDOperativeByCommonID("Property", "Address.Street2Name", ComparisonOperator.Like, addrMaster.StreetName));
-            // Name and type are ORed inside each group, so a row matches the group if either
-            // Street2Name or Street2Type is like the master's value.
+            // Name and type are ANDed inside each group, and each group is ORed with the rest of
+            // the where clause, so an address is also found by its alternate street.
             oWhereDup.Add(new IDOperativeByCommonID("Property", "Address.Street2Type", ComparisonOperator.Like, addrMaster.StreetType));
-            // Each group is joined to the rest of the where clause with AND, as a nested
-            // collection.
-            oWhere.Add(new IDOpNestCollection(oWhereDup, Concatinator.OR, Concatinator.AND));
+            oWhere.Add(new IDOpNestCollection(oWhereDup, Concatinator.AND, Concatinator.OR));
 
             oWhereDup2.Add(new IDOperativeByCommonID("Property", "Address.Street3Name", ComparisonOperator.Like, addrMaster.StreetName));
             oWhereDup2.Add(new IDOperativeByCommonID("Property", "Address.Street3Type", ComparisonOperator.Like, addrMaster.StreetType));
             // Street3 gets its own group so Street2 and Street3 conditions stay separate.
-            oWhere.Add(new IDOpNestCollection(oWhereDup2, Concatinator.OR, Concatinator.AND));
+            oWhere.Add(new IDOpNestCollection(oWhereDup2, Concatinator.AND, Concatinator.OR));
                 
             //perform the search. This puts the results where they belong in the UCC.
             result = base.GetSearchResults(out data, oSelect, oWhere);

@@ -561,9 +561,9 @@ namespace Welririx.Property
                 }
             }
 
-            // Runs in every case, and its result is the one returned, replacing any earlier
-            // result.
-            result = base.InitViewEx(key, strUccControl);
+            // Runs in every case; its result is added to any earlier one, so an unknown bound
+            // type still comes back as an error.
+            result += base.InitViewEx(key, strUccControl);
             return result;
         }
 

@@ -50,7 +50,7 @@ namespace Welririx.Property
                 if (this.PageHasControl(CTRL_LBL_TO, true, out objIsAvailable, out objIsReadOnly))
                     lblStNum2 = (Label)objIsReadOnly;
 
-                SetCommonStreetBlockAppearance(this.TypeOfAddress, eb_StNum2, LoadLocalString("HouseNumber"), LoadLocalString("HouseNumberTip"), eb_FlatNo, eb_StNumHi2, eb_Comp2, lblStNum2, null);
+                SetCommonStreetBlockAppearance(this.TypeOfAddress, eb_StNum2, LoadLocalString("HouseNumber"), LoadLocalString("HouseNumberTip"), eb_StNumHi2, eb_FlatNo, eb_Comp2, lblStNum2, null);
 			}
 		}     
 		 

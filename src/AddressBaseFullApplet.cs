@@ -229,7 +229,7 @@ namespace Welririx.Property
                     }
                 }
             }
-            res = base.InitViewEx(key, ucc);
+            res += base.InitViewEx(key, ucc);
 
             return res;
         }

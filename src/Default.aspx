@@ -16,6 +16,7 @@
   <ul>
     <li><a href="Applet.ashx?moniker=Welririx.Property.AddrUSManageApplet">Browse US streets by index</a></li>
     <li><%= Job("Full", "Enter an address in a form") %></li>
+    <li><a href="Applet.ashx?moniker=Welririx.Search.SearchApplet">Search addresses</a></li>
     <li><%= Job("Compact", "Compact address entry") %></li>
     <li><%= Job("AddrOnly", "Simple street address") %></li>
     <li><form action="Applet.ashx"><%= Job("AddrOnlyReadOnly", "Show an address read-only") %>

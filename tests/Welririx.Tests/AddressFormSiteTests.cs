@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -49,6 +50,39 @@ namespace Welririx.Tests
 				string again = Site.PostRule(client, ref at, form, "btnValidate", "Validate", "", fields);
 				Assert.Contains("/stubs/HostForm.aspx?aid=", at.ToString());
 				Assert.Contains("Validate: passed, address key " + key, again);
+			}
+		}
+	
+		/// <summary>Adds an address through the form and Select Address; its key.</summary>
+		private string AddAddress(string street, string number)
+		{
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string form = Site.Get(client, Link(client, "Enter an address in a form"), out at);
+				string dialog = Site.PostRule(client, ref at, form, "btnValidate", "Validate", "", "AddressCtrl$v$StreetebStNum", number, "AddressCtrl$v$StreetebStName", street);
+				string back = Site.PostRule(client, ref at, dialog, "Button1", "Rule_AddAddrClick", "");
+				return Regex.Match(back, "Continue: address key (\\d+)").Groups[1].Value;
+			}
+		}
+
+		[Fact]
+		public void J8_J9_ASearchListsTheAddressesOfTheCriteriaAndAClickedHitShowsItsDetail()
+		{
+			string street = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			string first = AddAddress(street, "100"), second = AddAddress(street, "200");
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string page = Site.Get(client, Link(client, "Search addresses"), out at);
+				string found = Site.PostRule(client, ref at, page, "btnSearch", "Search", "", "uccSearch$v$ebStName", street);
+				Assert.Equal(new[] { first, second }, Regex.Matches(found, "<tr data-key=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray());
+				string narrowed = Site.PostRule(client, ref at, found, "btnSearch", "Search", "", "uccSearch$v$ebStName", street, "uccSearch$v$ebStNum", "200");
+				Assert.Single(Regex.Matches(narrowed, "<tr data-key=").Cast<Match>());
+
+				string detail = Site.PostRule(client, ref at, narrowed, "grdResults", "ShowDetail", second);
+				Assert.Matches("name=\"uccDetail\\$v\\$ebStNum\"[^>]*value=\"200\"", detail);
+				Assert.Matches("name=\"uccDetail\\$v\\$ebStName\"[^>]*value=\"" + street + "\"", detail);
 			}
 		}
 	}

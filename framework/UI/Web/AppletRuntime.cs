@@ -173,7 +173,8 @@ namespace Welririx.UI.Web
 
 		/// <summary>
 		/// Calls the public method of that name whose parameters take args, the most derived one
-		/// first; a method of one params object[] takes any args.
+		/// first; a method of one params object[] takes any args, and an int parameter takes a
+		/// posted number.
 		/// </summary>
 		public static Result Invoke(object target, string name, object[] args)
 		{
@@ -184,7 +185,8 @@ namespace Welririx.UI.Web
 				.FirstOrDefault();
 			if (method == null)
 				return new Result(UnknownRule, ResultSeverity.Error, "'" + name + "' is not a rule of " + target.GetType().Name + ".");
-			object[] callArgs = IsParams(method.GetParameters()) && !(args.Length == 1 && args[0] is object[]) ? new object[] { args } : args;
+			object[] callArgs = IsParams(method.GetParameters()) && !(args.Length == 1 && args[0] is object[]) ? new object[] { args }
+				: method.GetParameters().Select((p, i) => p.ParameterType == typeof(int) && args[i] is string ? int.Parse((string)args[i]) : args[i]).ToArray();
 			try
 			{
 				return method.Invoke(target, callArgs) as Result ?? Result.Success;
@@ -212,6 +214,9 @@ namespace Welririx.UI.Web
 			for (int i = 0; i < ps.Length; i++)
 			{
 				Type t = ps[i].ParameterType;
+				int number;
+				if (t == typeof(int) && args[i] is string && int.TryParse((string)args[i], out number))
+					continue;
 				if (args[i] == null ? t.IsValueType : !t.IsInstanceOfType(args[i]))
 					return false;
 			}

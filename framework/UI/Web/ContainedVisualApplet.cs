@@ -9,7 +9,13 @@ namespace Welririx.UI.Web
 		/// <summary>Starts in the container with its bound value; the view shown there is PageUrl.</summary>
 		public virtual Result InitViewEx(object key, UserControlContainer ucc)
 		{
-			Instance.Container = ucc.ClientID;
+			return InitViewEx(key, ucc.ClientID);
+		}
+
+		/// <summary>Starts in the container of that ID.</summary>
+		public virtual Result InitViewEx(object key, string uccId)
+		{
+			Instance.Container = uccId;
 			Instance.View = PageUrl;
 			return Result.Success;
 		}

@@ -138,6 +138,30 @@ namespace Welririx.UI.Web
 			return Page.AddCommand(new CmdSetControlAttribute(id, "value", value));
 		}
 
+		/// <summary>The posted value of the control whose ID contains the text.</summary>
+		public object GetControlValueContaining(string partialId)
+		{
+			foreach (DictionaryEntry entry in VContext.ControlValues)
+				if (((string)entry.Key).Contains(partialId))
+					return entry.Value;
+			foreach (DictionaryEntry entry in Instance.ControlStates)
+				if (((string)entry.Key).Contains(partialId))
+					return entry.Value;
+			return null;
+		}
+
+		public object GetControlValContaining(string partialId) { return GetControlValueContaining(partialId); }
+
+		public T GetControlValContaining<T>(string partialId) { return (T)GetControlValueContaining(partialId); }
+
+		/// <summary>The text of a key in the module's strings (App_Data/Strings.xml), with its {0} … filled from args.</summary>
+		public string LoadLocalString(string key) { return LoadLocalString(key, new string[0]); }
+
+		public string LoadLocalString(string key, string[] args)
+		{
+			return string.Format(Welririx.Core.ServerApplication.Strings.Text(key), args);
+		}
+
 		/// <summary>Checks the view's fields: a required box must not be empty.</summary>
 		public bool ValidatePageControls()
 		{

@@ -80,4 +80,9 @@ namespace Welririx.UI.Web.Controls
 		protected override void Render(HtmlTextWriter writer) { }
 	}
 
+	/// <summary>The posted value of an extended drop-down.</summary>
+	public class DropDownExtendedValue
+	{
+		public object DisplayValue { get; set; }
+	}
 }

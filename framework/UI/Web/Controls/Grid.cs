@@ -6,15 +6,17 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Welririx.Core;
+using Welririx.Core.Business;
 
 namespace Welririx.UI.Web.Controls
 {
 	/// <summary>
 	/// Shows the rows of its GridState in its GridColumns. A click on a row posts Rule back to the
-	/// applet with the row's key, which is then the state's SelectedKey.
+	/// applet with the row's key, which is then the state's SelectedKey. A grid bound to a
+	/// collection of components (Bind) shows a row per component, each column's Bind read from it.
 	/// </summary>
 	[ParseChildren(false), PersistChildren(true)]
-	public class Grid : WebControl, IPostedControl
+	public class Grid : WebControl, IPostedControl, IBoundControl
 	{
 		private GridState m_local;
 
@@ -27,6 +29,36 @@ namespace Welririx.UI.Web.Controls
 		public bool CanDelete { get; set; }
 
 		public ColumnList Columns { get { return new ColumnList(this); } }
+
+		public string Bind { get; set; }
+
+		/// <summary>Takes the rows of the bound collection, loading it when it is not loaded or was refreshed.</summary>
+		public object Value
+		{
+			get { return State; }
+			set
+			{
+				GridState state = State;
+				IReadOnlyComponent source = value as IReadOnlyComponent;
+				if (source != null && (!((IComponent)value).IsLoaded || state.Reload))
+					source.Load();
+				state.Reload = false;
+				DataTable table = new DataTable();
+				foreach (GridColumn column in Columns.All)
+					if (!string.IsNullOrEmpty(column.Bind) && !table.Columns.Contains(column.Bind))
+						table.Columns.Add(column.Bind, typeof(object));
+				foreach (IComponent item in (value as IEnumerable) ?? new object[0])
+				{
+					DataRow row = table.NewRow();
+					foreach (DataColumn column in table.Columns)
+						row[column] = item.GetProperty(column.ColumnName) ?? DBNull.Value;
+					table.Rows.Add(row);
+				}
+				object selected = state.SelectedKey;
+				state.AddData(table);
+				state.SelectedKey = selected;
+			}
+		}
 
 		/// <summary>The grid's state, kept by the page's applet under the grid's ID.</summary>
 		public GridState State
@@ -98,7 +130,7 @@ namespace Welririx.UI.Web.Controls
 			private readonly Grid m_grid;
 			internal ColumnList(Grid grid) { m_grid = grid; }
 
-			private ArrayList All
+			internal ArrayList All
 			{
 				get
 				{

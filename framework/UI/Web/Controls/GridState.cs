@@ -15,6 +15,15 @@ namespace Welririx.UI.Web.Controls
 
 		public DataView Data { get { return Table == null ? null : Table.DefaultView; } }
 
+		/// <summary>Set by Refresh: a grid bound to a collection reads it from the database again.</summary>
+		public bool Reload { get; set; }
+
+		public Result Refresh(bool reload = false)
+		{
+			Reload = true;
+			return Result.Success;
+		}
+
 		/// <summary>Replaces the rows with those of table.</summary>
 		public Result AddData(DataTable table, bool unused = false)
 		{

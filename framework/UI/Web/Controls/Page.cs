@@ -108,12 +108,17 @@ namespace Welririx.UI.Web.Controls
 					if (ran == null || ran.Code == AppletRuntime.UnknownRule)
 						ran = AppletRuntime.Invoke(owner, rule, new object[0]);
 					result += ran;
+					// A contained view swapped by the rule is set up like the one it replaced.
+					foreach (VisualApplet a in m_applets.ToArray())
+						if (a.ViewRoot is UserControlContainer && ((UserControlContainer)a.ViewRoot).Loads > 1 && !a.Instance.Ended)
+							result += a.InitialLoad();
 				}
 				AppletRuntime.SaveAll();
 			}
 			if (!result.IsSuccess)
 				ShowMessage(result.Description);
-			if (AppletRuntime.Redirect != null && AppletRuntime.Redirect != Request.RawUrl)
+			// A rule that names this same page has the browser open it again (so its containers show anew).
+			if (AppletRuntime.Redirect != null && (rule != null || AppletRuntime.Redirect != Request.RawUrl))
 				Response.Redirect(AppletRuntime.Redirect, false);
 		}
 

@@ -27,11 +27,15 @@ namespace Welririx.UI.Web.Controls
 		/// <summary>The view loaded into the container.</summary>
 		public Control Content { get; private set; }
 
+		/// <summary>How many times a view was loaded into it on this request.</summary>
+		internal int Loads { get; private set; }
+
 		/// <summary>Replaces what the container shows with the view at path.</summary>
 		public Result LoadContent(string path)
 		{
 			Controls.Clear();
 			Content = null;
+			Loads++;
 			if (string.IsNullOrEmpty(path))
 				return Result.Success;
 			while (path.Contains("//"))

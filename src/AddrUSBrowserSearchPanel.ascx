@@ -1,0 +1,37 @@
+<%@ Control Language="C#" Inherits="Welririx.Property.AddrUSBrowserSearchPanel" %>
+<%@ Register TagPrefix="w" Namespace="Welririx.UI.Web.Controls" Assembly="Welririx.Framework" %>
+<div><w:EditBox ID="SearchEdit_ebStNum" runat="server" LabelText="Number" Bind="Address.StreetNumber" /></div>
+<div><w:EditBox ID="SearchEdit_ebPreDir" runat="server" LabelText="Direction" Bind="Address.PreDirection.Code" /></div>
+<div><w:EditBox ID="SearchEdit_ebStName" runat="server" LabelText="Street name" Bind="Address.StreetName" /></div>
+<div><w:EditBox ID="SearchEdit_ebSuffix" runat="server" LabelText="Suffix" Bind="Address.Suffix.Code" /></div>
+<div><w:EditBox ID="SearchEdit_ebPostDir" runat="server" LabelText="Post-direction" Bind="Address.PostDirection.Code" /></div>
+<div><w:EditBox ID="SearchEdit_ebStSub" runat="server" LabelText="Unit" Bind="Address.StreetSubDesignation" /></div>
+<div><w:EditBox ID="SearchEdit_ebCity" runat="server" LabelText="City" Bind="Address.City" /></div>
+<div><w:EditBox ID="SearchEdit_ebState" runat="server" LabelText="State" Bind="Address.State" /></div>
+<div><w:EditBox ID="SearchEdit_ebZip" runat="server" LabelText="ZIP" Bind="Address.ZIP" /></div>
+<w:GroupBox ID="gbLinked" runat="server" GroupBoxTitle="Linked parcel and property">
+  <div><w:EditBox ID="ebLinkedParcelID" runat="server" LabelText="Parcel ID" /></div>
+  <div><w:EditBox ID="ebLinkedParcelName" runat="server" LabelText="Parcel name" /></div>
+  <div><w:EditBox ID="ebLinkedParcelType" runat="server" LabelText="Parcel type" /></div>
+  <div><w:EditBox ID="ebLinkedParcelStatus" runat="server" LabelText="Parcel status" /></div>
+  <div><w:EditBox ID="ebLinkedCounty" runat="server" LabelText="County" /></div>
+  <div><w:EditBox ID="ebLinkedArea" runat="server" LabelText="Area" /></div>
+  <div><w:EditBox ID="ebLinkedSubdivision" runat="server" LabelText="Subdivision" /></div>
+  <div><w:EditBox ID="ebLinkedSection" runat="server" LabelText="Section" /></div>
+  <div><w:EditBox ID="ebLinkedLot" runat="server" LabelText="Lot" /></div>
+  <div><w:EditBox ID="ebLinkedBlock" runat="server" LabelText="Block" /></div>
+  <div><w:EditBox ID="ebLinkedDistrict" runat="server" LabelText="District" /></div>
+  <div><w:EditBox ID="ebLinkedPropertyID" runat="server" LabelText="Property ID" /></div>
+  <div><w:EditBox ID="ebLinkedPropertyName" runat="server" LabelText="Property name" /></div>
+  <div><w:EditBox ID="ebLinkedPropertyType" runat="server" LabelText="Property type" /></div>
+</w:GroupBox>
+<div><w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /></div>
+<w:EditBox ID="ebIsectPreDir" runat="server" Visible="false" />
+<w:EditBox ID="ebIsectStName" runat="server" Visible="false" />
+<w:EditBox ID="ebIsectSuffix" runat="server" Visible="false" />
+<w:EditBox ID="ebIsectPostDir" runat="server" Visible="false" />
+<w:EditBox ID="ebBlockPreDir" runat="server" Visible="false" />
+<w:EditBox ID="ebBlockStName" runat="server" Visible="false" />
+<w:EditBox ID="ebBlockSuffix" runat="server" Visible="false" />
+<w:EditBox ID="ebBlockPostDir" runat="server" Visible="false" />
+<w:EditBox ID="ebCity" runat="server" Visible="false" />
