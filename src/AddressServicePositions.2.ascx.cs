@@ -294,7 +294,7 @@ namespace Welririx.Property
             {
                 //Open the window
                 string l_oText = NullDefault.StringDefault;
-                l_oResult += ServerApplication.Strings.LoadLocalString(out l_oText, this, m_ADDRESSSERVICEWINDOWtitle);
+                l_oResult += ServerApplication.Strings.LoadLocalString(ref l_oText, this, m_ADDRESSSERVICEWINDOWtitle);
                 // The modal opens only when a non-empty title string could be loaded.
                 if (l_oResult.IsSuccess && l_oText != null && l_oText.Length > NullDefault.IntDefault)
                 {
@@ -367,7 +367,7 @@ namespace Welririx.Property
             {
 
                 string l_oText = NullDefault.StringDefault;
-                l_oResult += ServerApplication.Strings.LoadLocalString(out l_oText, this, m_ADDRESSSERVICEWINDOWtitle);
+                l_oResult += ServerApplication.Strings.LoadLocalString(ref l_oText, this, m_ADDRESSSERVICEWINDOWtitle);
                 // The title must load and be non-empty before the modal opens. If it fails, the
                 // result failure leads to the error branch below.
                 if (l_oResult.IsSuccess && l_oText != null && l_oText.Length > NullDefault.IntDefault)
@@ -562,7 +562,7 @@ namespace Welririx.Property
                 {
                     SaveStateValue(m_NEXT, true);
                     string l_sYes = NullDefault.StringDefault;
-                    l_oResult += ServerApplication.Strings.LoadLocalString(out l_sYes, this, "SAVECHANGES");
+                    l_oResult += ServerApplication.Strings.LoadLocalString(ref l_sYes, this, "SAVECHANGES");
                     l_oResult = l_oResult + OpenMessageBox(l_sYes, CmdShowMessageBox.MessageBoxType.YesNo, new EventDelegate(OnContinueSaveAddressPosition), CmdShowMessageBox.MessageBoxButton.No);
                 }
                 else
@@ -580,7 +580,7 @@ namespace Welririx.Property
                     else if (l_oResult.Code == ErrorCodes.RESULT_SEARCH_NO_MATCHES_FOUND)
                     {
                         string l_sEndOfRecord = NullDefault.StringDefault;
-                        l_oResult += ServerApplication.Strings.LoadLocalString(out l_sEndOfRecord, this, "ENDOFRECORD");
+                        l_oResult += ServerApplication.Strings.LoadLocalString(ref l_sEndOfRecord, this, "ENDOFRECORD");
                         l_oResult += OpenMessageBox(l_sEndOfRecord, CmdShowMessageBox.MessageBoxType.Ok);
                         // Reaching the end of the list is not an error for the caller. The user
                         // gets an informational box and the result is reset to success.
@@ -609,7 +609,7 @@ namespace Welririx.Property
                 {
                     SaveStateValue(m_NEXT, false);
                     string l_sYes = NullDefault.StringDefault;
-                    l_oResult += ServerApplication.Strings.LoadLocalString(out l_sYes, this, "SAVECHANGES");
+                    l_oResult += ServerApplication.Strings.LoadLocalString(ref l_sYes, this, "SAVECHANGES");
                     l_oResult = l_oResult + OpenMessageBox(l_sYes, CmdShowMessageBox.MessageBoxType.YesNo, new EventDelegate(OnContinueSaveAddressPosition), CmdShowMessageBox.MessageBoxButton.No);
                 }
                 else
@@ -624,7 +624,7 @@ namespace Welririx.Property
                     else if (l_oResult.Code == ErrorCodes.RESULT_SEARCH_NO_MATCHES_FOUND)
                     {
                         string l_sEndOfRecord = NullDefault.StringDefault;
-                        l_oResult += ServerApplication.Strings.LoadLocalString(out l_sEndOfRecord, this, "ENDOFRECORD");
+                        l_oResult += ServerApplication.Strings.LoadLocalString(ref l_sEndOfRecord, this, "ENDOFRECORD");
                         l_oResult += OpenMessageBox(l_sEndOfRecord, CmdShowMessageBox.MessageBoxType.Ok);
                         l_oResult = Result.Success;
                     }
@@ -660,7 +660,7 @@ namespace Welririx.Property
                 else if (l_oResult.Code == ErrorCodes.RESULT_SEARCH_NO_MATCHES_FOUND)
                 {
                     string l_sEndOfRecord = NullDefault.StringDefault;
-                    l_oResult += ServerApplication.Strings.LoadLocalString(out l_sEndOfRecord, this, "ENDOFRECORD");
+                    l_oResult += ServerApplication.Strings.LoadLocalString(ref l_sEndOfRecord, this, "ENDOFRECORD");
                     l_oResult += OpenMessageBox(l_sEndOfRecord, CmdShowMessageBox.MessageBoxType.Ok);
                     // This is the same end-of-list handling as the button handlers: show the
                     // message, then report success.
@@ -828,7 +828,7 @@ namespace Welririx.Property
                     else
                     {
                         string l_sAtLeastOneService = NullDefault.StringDefault;
-                        l_oResult += ServerApplication.Strings.LoadLocalString(out l_sAtLeastOneService, this, "AtleastOneServicePositionAtAddress");
+                        l_oResult += ServerApplication.Strings.LoadLocalString(ref l_sAtLeastOneService, this, "AtleastOneServicePositionAtAddress");
                         l_oResult += OpenMessageBox(l_sAtLeastOneService, CmdShowMessageBox.MessageBoxType.Ok);
                     }
                 }

@@ -8,6 +8,23 @@
 			return text + ": the " + locale + " address locale has none.";
 		return "<a href=\"Applet.ashx?moniker=Welririx.Stubs.HostFormApplet&amp;arg=" + kind + "\">" + text + "</a>";
 	}
+
+	// The key of the newest current address, which the forms below offer.
+	int Newest()
+	{
+		Welririx.Core.Data.DBOperativeCollection select = new Welririx.Core.Data.DBOperativeCollection(), where = new Welririx.Core.Data.DBOperativeCollection();
+		select.Add(new Welririx.Core.Data.IDOperativeByCommonID("Property", "Address.AddressKey"));
+		where.Add(new Welririx.Core.Data.IDOperativeByCommonID("Property", "Address.IsCurrent", Welririx.Core.Data.ComparisonOperator.Equal, true));
+		Welririx.Core.Data.SqlBuilder query = new Welririx.Core.Data.SqlBuilder(null);
+		query.SetAllSelectColumns(select);
+		query.SetAllWhereOperatives(where);
+		Welririx.Core.Data.Paging.DataSetPager data = null;
+		int newest = 1;
+		if (query.ExecuteSql(ref data).IsSuccess)
+			foreach (System.Data.DataRow row in data.Tables[0].Rows)
+				newest = Math.Max(newest, Convert.ToInt32(row[0]));
+		return newest;
+	}
 </script>
 <html>
 <head><title>Address module</title></head>
@@ -23,6 +40,13 @@
       <input type="hidden" name="moniker" value="Welririx.Stubs.HostFormApplet" />
       <input type="hidden" name="arg" value="AddrOnlyReadOnly" />
       address key <input name="arg" size="6" /> (empty: the newest) <input type="submit" value="Show" /></form></li>
+    <li><form action="Applet.ashx">Manage an address service:
+      <input type="hidden" name="moniker" value="Welririx.Property.ManageAddressServiceApplet" />
+      <input type="hidden" name="arg" value="0" />
+      address key <input name="arg" size="6" value="<%= Newest() %>" /> <input type="submit" value="Add a service" /></form></li>
+    <li><form action="Applet.ashx">Add an asset position at an address:
+      <input type="hidden" name="moniker" value="Welririx.Property.AddressPositionPopupApplet" />
+      address key <input name="arg" size="6" value="<%= Newest() %>" /> <input type="submit" value="Add a position" /></form></li>
   </ul>
 </body>
 </html>

@@ -10,6 +10,7 @@ using Welririx.Core;
 using Welririx.UI;
 using Welririx.UI.Web.Controls;
 using Welririx.Core.Business;
+using Business = Welririx.Core.Business;
 using Welririx;
 using Welririx.Billing;
 using Welririx.Search;

@@ -52,7 +52,6 @@ namespace Welririx.Stubs
 			return result + InitView(kind, newest);
 		}
 
-		protected override Result InitialLoad() { return Show(null); }
 
 		public Result Validate()
 		{
@@ -86,15 +85,10 @@ namespace Welririx.Stubs
 			return key is IAddress ? ((IAddress)key).AddressKey : Convert.ToInt32(key);
 		}
 
-		/// <summary>Adds a line to what the form shows; the last key it was given links to the read-only form.</summary>
+		/// <summary>Adds a line to what the form shows.</summary>
 		private Result Show(string line)
 		{
-			string shown = (string)GetStateValue("Shown");
-			if (line != null)
-				SaveStateValue("Shown", shown = shown + line + "\n");
-			Label label = FindControl("lblShown") as Label;
-			if (label != null)
-				label.Text = shown;
+			SaveStateValue("Shown", (string)GetStateValue("Shown") + line + "\n");
 			return Result.Success;
 		}
 	}
@@ -102,6 +96,15 @@ namespace Welririx.Stubs
 	public class HostForm : Page
 	{
 		protected AddressControl AddressCtrl;
+		protected Label lblShown;
+
+		/// <summary>The form shows what came back to it.</summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			if (Applet != null)
+				lblShown.Text = (string)Applet.GetStateValue("Shown");
+			base.OnPreRender(e);
+		}
 
 		/// <summary>The address control holds the applet the form was started for.</summary>
 		protected override void OnLoad(EventArgs e)

@@ -284,9 +284,11 @@ namespace Welririx.Property
 			return Result.Success;
 		}
 
-		/// <summary>The filled fields of the locale on one line.</summary>
+		/// <summary>The filled fields of the locale on one line; an address known only by its key is loaded first.</summary>
 		public Result AsString(out string text)
 		{
+			if (!IsLoaded && AddressKey > 1)
+				LoadByKey();
 			List<string> parts = new List<string>();
 			foreach (string field in Fields)
 				if (FieldText(field).Length > 0)

@@ -85,5 +85,66 @@ namespace Welririx.Tests
 				Assert.Matches("name=\"uccDetail\\$v\\$ebStName\"[^>]*value=\"" + street + "\"", detail);
 			}
 		}
+	
+		/// <summary>A new service of the option at the address, its definition picked and loaded.</summary>
+		private string NewService(HttpClient client, string address, string option, out Uri at)
+		{
+			string page = Site.Get(client, m_site.BaseUrl + "Applet.ashx?moniker=Welririx.Property.ManageAddressServiceApplet&arg=0&arg=" + address, out at);
+			page = Site.PostRule(client, ref at, page, "btnPopupServiceDefinition", "OnClickPopupServiceDefinition", "");
+			page = Site.PostRule(client, ref at, page, "grdOptions", "Pick", option);
+			return Site.PostRule(client, ref at, page, "btnLoadOrEditService", "OnClickLoadOrEditServiceDefinition", "");
+		}
+
+		[Fact]
+		public void J13_AServiceAddedWithAPositionIsFoundWithItWhenReopened()
+		{
+			string street = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			string address = AddAddress(street, "5");
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string water = NewService(client, address, "2", out at);
+				string refused = Site.PostRule(client, ref at, water, "btnSave", "OnSaveAddressService", "", "UCCServiceField$v$ebServiceField1", "0.8");
+				Assert.Contains("Not an allowed value", refused);
+
+				string page = NewService(client, address, "6", out at);
+				page = Site.PostRule(client, ref at, page, "btnAddServicePosition", "OnAddAddressServicePosition", "");
+				Assert.Contains("/AddressServicePositionPopUp.aspx", at.ToString());
+				page = Site.PostRule(client, ref at, page, "btnSaveSP", "OnSaveAddressServicePosition", "", "uccServicePos$v$ebPosition", "2",
+					"uccServicePos$v$AddressCtrl$v$StreetebStNum", "5", "uccServicePos$v$AddressCtrl$v$StreetebStName", street);
+				Assert.Contains("/ManageAddressServicePage.aspx", at.ToString());
+				page = Site.PostRule(client, ref at, page, "btnSave", "OnSaveAddressService", "");
+				Assert.EndsWith("/Default.aspx", at.AbsolutePath);
+			}
+			object service = m_site.Scalar("SELECT MAX(AddressServiceKey) FROM AddressService WHERE Address = " + address);
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string reopened = Site.Get(client, m_site.BaseUrl + "Applet.ashx?moniker=Welririx.Property.ManageAddressServiceApplet&arg=" + service, out at);
+				Assert.Matches("value=\"SEWER CLEANING\"", reopened);
+				Assert.Single(Regex.Matches(reopened, "<td>5 " + street + "</td>").Cast<Match>());
+				Assert.Contains("<td>2</td>", reopened);
+			}
+		}
+
+		[Fact]
+		public void J14_AnAssetPositionAddedAtAnAddressShowsWhenReopened()
+		{
+			string address = AddAddress("Test" + Guid.NewGuid().ToString("N").Substring(0, 8), "7");
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string page = Site.Get(client, m_site.BaseUrl + "Applet.ashx?moniker=Welririx.Property.AddressPositionPopupApplet&arg=" + address, out at);
+				Site.PostRule(client, ref at, page, "btnSave", "DefaultSaveRule", "", "ddbAssetType", "10", "ebPositions", "1", "ebMapNum", "M-7");
+				Assert.EndsWith("/Default.aspx", at.AbsolutePath);
+			}
+			object position = m_site.Scalar("SELECT AssetLocationKey FROM AssetLocation WHERE Address = " + address);
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string reopened = Site.Get(client, m_site.BaseUrl + "Applet.ashx?moniker=Welririx.Property.AddressPositionPopupApplet&arg=" + position + "&arg=" + address, out at);
+				Assert.Matches("name=\"ebMapNum\"[^>]*value=\"M-7\"", reopened);
+			}
+		}
 	}
 }

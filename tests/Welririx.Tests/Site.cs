@@ -75,6 +75,17 @@ namespace Welririx.Tests
 			return response.Content.ReadAsStringAsync().Result;
 		}
 
+		/// <summary>The first value a query of the site's database gives.</summary>
+		public object Scalar(string sql)
+		{
+			using (Mono.Data.Sqlite.SqliteConnection db = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(Root, "src", "App_Data", "welririx.db")))
+			{
+				db.Open();
+				using (Mono.Data.Sqlite.SqliteCommand command = new Mono.Data.Sqlite.SqliteCommand(sql, db))
+					return command.ExecuteScalar();
+			}
+		}
+
 		public static string Get(HttpClient client, string url, out Uri at)
 		{
 			HttpResponseMessage response = client.GetAsync(url).Result;

@@ -26,7 +26,7 @@ namespace Welririx.Core.Business
 		{
 			if (moniker == AddressMoniker)
 				moniker = "Welririx.Property." + AddressLocale.ToUpperInvariant() + "Address";
-			Type type = moniker == null ? null : typeof(ComponentFactory).Assembly.GetType(moniker);
+			Type type = string.IsNullOrEmpty(moniker) ? null : typeof(ComponentFactory).Assembly.GetType(moniker);
 			if (type == null || type.IsAbstract || !typeof(IComponent).IsAssignableFrom(type))
 				return null;
 			return (IComponent)Activator.CreateInstance(type);

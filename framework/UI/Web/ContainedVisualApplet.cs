@@ -9,6 +9,7 @@ namespace Welririx.UI.Web
 		/// <summary>Starts in the container with its bound value; the view shown there is PageUrl.</summary>
 		public virtual Result InitViewEx(object key, UserControlContainer ucc)
 		{
+			Instance.Bind = ucc.Bind ?? "";
 			return InitViewEx(key, ucc.ClientID);
 		}
 
@@ -30,8 +31,16 @@ namespace Welririx.UI.Web
 		}
 	}
 
-	/// <summary>An applet opened as a dialog of its parent.</summary>
+	/// <summary>An applet opened as a dialog of its parent, with the standard Save, OK and Cancel buttons.</summary>
 	public abstract class ChildVisualApplet : VisualApplet
 	{
+		/// <summary>Save checks the applets contained in the dialog.</summary>
+		public virtual Result DefaultSaveRule() { return ValidateChildApplets(); }
+
+		/// <summary>OK saves; a dialog whose save closes it closes.</summary>
+		public virtual Result DefaultOKRule() { return DefaultSaveRule(); }
+
+		/// <summary>Cancel closes the dialog, handing nothing back.</summary>
+		public virtual Result DefaultCancelRule() { return CloseModalView(); }
 	}
 }

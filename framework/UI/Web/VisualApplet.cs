@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Web.UI;
 using Welririx.Core;
 using Welririx.Core.Data;
@@ -66,7 +67,7 @@ namespace Welririx.UI.Web
 
 		private static VisualDelegate Delegate(AppletInstance instance)
 		{
-			return new VisualDelegate { Moniker = instance.Moniker, AppletID = instance.Id, Bind = instance.Container };
+			return new VisualDelegate { Moniker = instance.Moniker, AppletID = instance.Id, Bind = instance.Bind ?? "" };
 		}
 
 		/// <summary>Opens the applet's view: by default PageUrl.</summary>
@@ -90,8 +91,14 @@ namespace Welririx.UI.Web
 			return Result.Success;
 		}
 
-		/// <summary>Makes url the applet's page; the browser goes there when the request ends.</summary>
+		/// <summary>Makes url the applet's page, set up anew; the browser goes there when the request ends.</summary>
 		public Result SetViewPage(string url)
+		{
+			Instance.LoadedViews.Remove(url);
+			return Show(url);
+		}
+
+		private Result Show(string url)
 		{
 			Instance.View = url;
 			AppletRuntime.Redirect = AppletRuntime.ViewUrl(Instance);
@@ -103,7 +110,13 @@ namespace Welririx.UI.Web
 		/// <summary>Windows and modal windows are the browser's one window: the view opens there.</summary>
 		public Result OpenWindow(string url, int width, int height) { return SetViewPage(url); }
 
-		public Result OpenModalWindow(string url, int width, int height, string title) { return SetViewPage(url); }
+		/// <summary>Opens the view; over the applet's own page, as a modal view that CloseModalView takes away again.</summary>
+		public Result OpenModalWindow(string url, int width, int height, string title)
+		{
+			if (Instance.View != null && Instance.View.EndsWith(".aspx") && Instance.View != url)
+				Instance.Views.Add(Instance.View);
+			return SetViewPage(url);
+		}
 
 		/// <summary>The server control of the current view with that ID, or null when it is not on this request.</summary>
 		public Control FindControl(string id)
@@ -125,17 +138,49 @@ namespace Welririx.UI.Web
 			return null;
 		}
 
-		/// <summary>The posted value of a control: a string, or a GridState for a grid.</summary>
+		/// <summary>The posted value of a control: a string, or a GridState for a grid; for a control not posted, its value now.</summary>
 		public object GetControlValue(string id)
 		{
-			object value = VContext.ControlValues[id];
-			return value ?? Instance.ControlStates[id];
+			object value = VContext.ControlValues[id] ?? Instance.ControlStates[id];
+			if (value == null && FindControl(id) is IBoundControl)
+				value = ((IBoundControl)FindControl(id)).Value;
+			return value;
 		}
 
-		/// <summary>Shows a value in a control of the view.</summary>
+		/// <summary>Shows a value in a control of the view; it is the control's value from now on.</summary>
 		public Result SetControlValue(string id, object value)
 		{
+			VContext.ControlValues[id] = value;
 			return Page.AddCommand(new CmdSetControlAttribute(id, "value", value));
+		}
+
+		/// <summary>Shows a value in the control whose ID contains the text.</summary>
+		public Result SetControlValueContaining(string partialId, object value)
+		{
+			Control control = ViewRoot == null ? null : Controls.Page.Descendants<Control>(ViewRoot).FirstOrDefault(c => c.ID != null && c.ID.Contains(partialId));
+			return SetControlValue(control == null ? partialId : control.ID, value);
+		}
+
+		public Result SetControlAttribute(string id, string attribute, object value)
+		{
+			return Page.AddCommand(new CmdSetControlAttribute(id, attribute, value));
+		}
+
+		public Result EnableControl(string id, bool enable) { return SetControlAttribute(id, "enabled", enable); }
+
+		/// <summary>Shows a message beside a control (grid + "!column" for a grid's column: beside the grid).</summary>
+		public Result SetValidationMessage(string controlId, string message)
+		{
+			return Page.AddCommand(new CmdSetValidationMsg(controlId, message));
+		}
+
+		/// <summary>The controls of a swapped view are on the page already.</summary>
+		public Result ToWindowObjects(CmdSwapView cmd) { return Result.Success; }
+
+		/// <summary>Runs a public method of another running applet.</summary>
+		public static Result CallEventProc(object appletId, string moniker, string method, object data, object arg1, object page, object arg2)
+		{
+			return AppletRuntime.Run((string)appletId, applet => AppletRuntime.Invoke(applet, method, new object[0]));
 		}
 
 		/// <summary>The posted value of the control whose ID contains the text.</summary>
@@ -159,20 +204,17 @@ namespace Welririx.UI.Web
 
 		public string LoadLocalString(string key, string[] args)
 		{
-			return string.Format(Welririx.Core.ServerApplication.Strings.Text(key), args);
+			return Welririx.Core.ServerApplication.Strings.Format(key, args);
 		}
 
-		/// <summary>Checks the view's fields: a required box must not be empty.</summary>
+		/// <summary>Checks the view's fields: a required box must not be empty, a number must fit its format and range.</summary>
 		public bool ValidatePageControls()
 		{
 			bool valid = true;
 			if (ViewRoot != null)
 				foreach (EditBox box in Controls.Page.Descendants<EditBox>(ViewRoot))
-					if (box.Required && box.Visible && box.Enabled && string.IsNullOrEmpty(box.Text))
-					{
-						box.ValidationMessage = "Required";
+					if (box.Visible && box.Enabled && (box.ValidationMessage = box.Check()) != null)
 						valid = false;
-					}
 			return valid;
 		}
 
@@ -195,7 +237,7 @@ namespace Welririx.UI.Web
 				return Result.Success;
 			Result result = ucc.LoadContent(path);
 			cmd.Content = ucc.Content;
-			return result;
+			return result + m_page.AttachSwapped(this, ucc);
 		}
 
 		/// <summary>
@@ -225,12 +267,25 @@ namespace Welririx.UI.Web
 		}
 
 		/// <summary>
-		/// Ends this applet and hands the values to the parent: to the method the first value
-		/// names, when the parent has one, else to the parent's callback. The browser goes back to
-		/// the parent's page.
+		/// Closes the applet's modal view: back to its own page under it, running the method of
+		/// this applet the first value names; or, over no page of its own, ends this applet and
+		/// hands the values to the parent: to the method the first value names, when the parent
+		/// has one, else to the parent's callback. The browser goes back to the parent's page.
 		/// </summary>
 		public Result CloseModalView(params object[] values)
 		{
+			string named = values.Length > 0 ? values[0] as string : null;
+			if (Instance.Views.Count > 0)
+			{
+				// A modal view over the applet's page closes back to that page as it was; the method
+				// named runs there.
+				Instance.LoadedViews.Remove(Instance.View);
+				Show((string)Instance.Views[Instance.Views.Count - 1]);
+				Instance.Views.RemoveAt(Instance.Views.Count - 1);
+				if (named != null && GetType().GetMethod(named) != null)
+					Instance.PendingCall = new object[] { named, Rest(values) };
+				return Result.Success;
+			}
 			AppletRuntime.End(this);
 			AppletInstance parent = Instance.ParentId == null ? null : AppletRuntime.Store[Instance.ParentId] as AppletInstance;
 			AppletInstance page = AppletRuntime.PageOwner(parent);
@@ -240,15 +295,18 @@ namespace Welririx.UI.Web
 			string callback = Instance.Callback;
 			return AppletRuntime.Run(parent.Id, applet =>
 			{
-				string named = values.Length > 0 ? values[0] as string : null;
 				if (named != null && applet.GetType().GetMethod(named) != null)
-				{
-					object[] rest = new object[values.Length - 1];
-					Array.Copy(values, 1, rest, 0, rest.Length);
-					return AppletRuntime.Invoke(applet, named, rest.Length == 1 && rest[0] is object[] ? (object[])rest[0] : rest);
-				}
+					return AppletRuntime.Invoke(applet, named, Rest(values));
 				return callback == null ? Result.Success : AppletRuntime.Invoke(applet, callback, values);
 			});
+		}
+
+		/// <summary>The values after the method name; a single object[] stands for the values themselves.</summary>
+		private static object[] Rest(object[] values)
+		{
+			object[] rest = new object[values.Length - 1];
+			Array.Copy(values, 1, rest, 0, rest.Length);
+			return rest.Length == 1 && rest[0] is object[] ? (object[])rest[0] : rest;
 		}
 
 		public Result CloseWindow() { return CloseModalView(); }
@@ -313,6 +371,27 @@ namespace Welririx.UI.Web
 		public Result OpenMessageBox(string message, CmdShowMessageBox.MessageBoxType type)
 		{
 			return OpenMessageBox(message);
+		}
+
+		public Result OpenMessageBox(string message, CmdShowMessageBox.MessageBoxType type, string title, string unused)
+		{
+			return OpenMessageBox(message);
+		}
+
+		public Result OpenMessageBox(string message, CmdShowMessageBox.MessageBoxType type, string title, string unused, EventDelegate callback, CmdShowMessageBox.MessageBoxButton defaultButton)
+		{
+			return OpenMessageBox(message, type, callback, defaultButton);
+		}
+
+		public Result OpenMessageBox(string message, CmdShowMessageBox.MessageBoxType type, string title, string unused, int width, int height, bool modal, EventDelegate callback, CmdShowMessageBox.MessageBoxButton defaultButton)
+		{
+			return OpenMessageBox(message, type, callback, defaultButton);
+		}
+
+		public static Result OpenMessageBox(string title, string text, Welririx.UI.Web.Controls.Page page)
+		{
+			page.ShowMessage(text);
+			return Result.Success;
 		}
 
 		/// <summary>A box whose buttons ("Yes"/"No", or OK) post the answer to the callback.</summary>

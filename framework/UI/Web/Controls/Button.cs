@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 namespace Welririx.UI.Web.Controls
 {
 	/// <summary>A button that posts Rule back to its applet.</summary>
-	public class Button : WebControl
+	public class Button : WebControl, IWindowObject
 	{
 		private readonly ArrayList m_contextMenu = new ArrayList();
 
@@ -14,6 +14,12 @@ namespace Welririx.UI.Web.Controls
 		public string Rule { get; set; }
 		public int ViewAccessId { get; set; }
 		public ArrayList ContextMenu { get { return m_contextMenu; } }
+
+		public object WindowState
+		{
+			get { return new object[] { Text, Enabled }; }
+			set { Text = (string)((object[])value)[0]; Enabled = (bool)((object[])value)[1]; }
+		}
 
 		protected override void Render(HtmlTextWriter writer)
 		{
@@ -24,22 +30,43 @@ namespace Welririx.UI.Web.Controls
 		}
 	}
 
-	/// <summary>A text.</summary>
-	public class Label : WebControl
+	/// <summary>A text; its value is the text it shows.</summary>
+	public class Label : WebControl, IPostedControl, IWindowObject
 	{
 		public string Text { get; set; }
 
+		/// <summary>The text is html (built by the applet), not plain text.</summary>
+		public bool Html { get; set; }
+
+		public object WindowState
+		{
+			get { return Text; }
+			set { Text = (string)value; }
+		}
+
+		/// <summary>Its value is the text it shows: an html text without its tags.</summary>
+		public object GetPostedValue(HttpRequest request, string sourceId, string argument)
+		{
+			return Html ? System.Text.RegularExpressions.Regex.Replace(Text ?? "", "<[^>]*>", "") : Text;
+		}
+
 		protected override void Render(HtmlTextWriter writer)
 		{
-			writer.Write("<span id=\"" + ClientID + "\">" + HttpUtility.HtmlEncode(Text) + "</span>");
+			writer.Write("<span id=\"" + ClientID + "\">" + (Html ? Text : HttpUtility.HtmlEncode(Text)) + "</span>");
 		}
 	}
 
 	/// <summary>A titled box that shows a text.</summary>
-	public class SubProcessBox : WebControl
+	public class SubProcessBox : WebControl, IWindowObject
 	{
 		public string Title { get; set; }
 		public string Inner { get; set; }
+
+		public object WindowState
+		{
+			get { return new[] { Title, Inner }; }
+			set { Title = ((string[])value)[0]; Inner = ((string[])value)[1]; }
+		}
 
 		protected override void Render(HtmlTextWriter writer)
 		{

@@ -24,6 +24,10 @@ namespace Welririx.UI.Web.Controls
 			WebControl control = VisualApplet.Find(page, m_id) as WebControl;
 			if (control is IBoundControl && m_attribute == "value")
 				((IBoundControl)control).Value = m_value;
+			if (control is Label && m_attribute == "value")
+				((Label)control).Text = Convert.ToString(m_value);
+			if (control is CheckBox && m_attribute == "checked")
+				((CheckBox)control).Checked = Convert.ToBoolean(m_value);
 			if (control == null || m_attribute == "value")
 				return;
 			switch (m_attribute.ToLowerInvariant())
@@ -39,7 +43,29 @@ namespace Welririx.UI.Web.Controls
 		}
 	}
 
-	/// <summary>Retitles a GroupBox.</summary>
+	/// <summary>Shows a message beside a box; for a grid's column (grid + "!column"), at the top of the page.</summary>
+	public class CmdSetValidationMsg : IPageCommand
+	{
+		private readonly string m_id;
+		private readonly string m_message;
+
+		public CmdSetValidationMsg(string controlId, string message)
+		{
+			m_id = controlId;
+			m_message = message;
+		}
+
+		public void Apply(Page page)
+		{
+			EditBox box = VisualApplet.Find(page, m_id) as EditBox;
+			if (box != null)
+				box.ValidationMessage = m_message;
+			else
+				page.ShowMessage(m_message);
+		}
+	}
+
+	/// <summary>Retitles a GroupBox (or a GroupArea).</summary>
 	public class CmdSetGroupTitle : IPageCommand
 	{
 		private readonly string m_id;
@@ -53,9 +79,11 @@ namespace Welririx.UI.Web.Controls
 
 		public void Apply(Page page)
 		{
-			GroupBox box = VisualApplet.Find(page, m_id) as GroupBox;
-			if (box != null)
-				box.GroupBoxTitle = m_title;
+			Control control = VisualApplet.Find(page, m_id);
+			if (control is GroupBox)
+				((GroupBox)control).GroupBoxTitle = m_title;
+			if (control is GroupArea)
+				((GroupArea)control).Title = m_title;
 		}
 	}
 

@@ -8,7 +8,7 @@ namespace Welririx.UI.Web.Controls
 {
 	/// <summary>A labelled drop-down of its DropDownItems; a change posts Rule, when it has one.</summary>
 	[ParseChildren(false), PersistChildren(true)]
-	public class DropDownBox : WebControl, IPostedControl, IBoundControl
+	public class DropDownBox : WebControl, IPostedControl, IBoundControl, IWindowObject
 	{
 		private readonly List<DropDownItem> m_items = new List<DropDownItem>();
 
@@ -24,6 +24,21 @@ namespace Welririx.UI.Web.Controls
 		public List<DropDownItem> Items { get { return m_items; } }
 
 		public void AddItem(DropDownItem item) { m_items.Add(item); }
+
+		public object WindowState
+		{
+			get { return new object[] { SelectedValue, Enabled, m_items.ConvertAll(i => new[] { i.Text, i.Value }), Bind }; }
+			set
+			{
+				object[] kept = (object[])value;
+				SelectedValue = (string)kept[0];
+				Enabled = (bool)kept[1];
+				Bind = (string)kept[3];
+				m_items.Clear();
+				foreach (string[] item in (List<string[]>)kept[2])
+					m_items.Add(new DropDownItem(item[0], item[1], null));
+			}
+		}
 
 		protected override void AddParsedSubObject(object obj)
 		{
@@ -54,6 +69,9 @@ namespace Welririx.UI.Web.Controls
 			if (!string.IsNullOrEmpty(Rule))
 				writer.Write(" onchange=\"" + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, Rule, "")) + "\"");
 			writer.Write(">");
+			// A value that none of the items has is still shown, so that it is posted back as it is.
+			if (!string.IsNullOrEmpty(SelectedValue) && !m_items.Exists(i => i.Value == SelectedValue))
+				writer.Write("<option value=\"" + HttpUtility.HtmlAttributeEncode(SelectedValue) + "\" selected=\"selected\">" + HttpUtility.HtmlEncode(SelectedValue) + "</option>");
 			foreach (DropDownItem item in m_items)
 				writer.Write("<option value=\"" + HttpUtility.HtmlAttributeEncode(item.Value) + "\"" + (item.Value == SelectedValue ? " selected=\"selected\"" : "")
 					+ ">" + HttpUtility.HtmlEncode(item.Text) + "</option>");

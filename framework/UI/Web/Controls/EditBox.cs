@@ -6,11 +6,11 @@ using System.Web.UI.WebControls;
 namespace Welririx.UI.Web.Controls
 {
 	/// <summary>A labelled text box; a change posts Rule, when it has one.</summary>
-	public class EditBox : WebControl, IPostedControl, IBoundControl
+	public class EditBox : WebControl, IPostedControl, IBoundControl, IWindowObject
 	{
 		public enum TextFormats { Text, Integer, IntegerNN, MoneyWholeNumber, Money, Decimal, Date, DateTime }
 
-		public EditBox() { Text = ""; }
+		public EditBox() { Text = ""; Bind = ""; }
 
 		public string Text { get; set; }
 		public string Bind { get; set; }
@@ -23,8 +23,42 @@ namespace Welririx.UI.Web.Controls
 		public bool DisabledCanEdit { get; set; }
 		public string Rule { get; set; }
 		public string ValidationMessage { get; set; }
+		public TextFormats TextFormat { get; set; }
+		public string MaxValue { get; set; }
+		public string MinValue { get; set; }
+
+		/// <summary>What is wrong with the text: required and empty, not a number of its format, or out of its range; null when right.</summary>
+		public string Check()
+		{
+			if (Text.Trim().Length == 0)
+				return Required ? "Required" : null;
+			if (TextFormat == TextFormats.Text || TextFormat == TextFormats.Date || TextFormat == TextFormats.DateTime)
+				return null;
+			double number;
+			if (!double.TryParse(Text, out number) || TextFormat != TextFormats.Money && TextFormat != TextFormats.Decimal && number != Math.Floor(number)
+				|| TextFormat == TextFormats.IntegerNN && number < 0)
+				return "Not a valid number";
+			double limit;
+			if (double.TryParse(MinValue, out limit) && number < limit || double.TryParse(MaxValue, out limit) && number > limit)
+				return "Must be from " + MinValue + " to " + MaxValue;
+			return null;
+		}
 
 		public event EventHandler TextChanged;
+
+		public object WindowState
+		{
+			get { return new object[] { Text, LabelText, Required, Enabled, Bind }; }
+			set
+			{
+				object[] kept = (object[])value;
+				Text = (string)kept[0];
+				LabelText = (string)kept[1];
+				Required = (bool)kept[2];
+				Enabled = (bool)kept[3];
+				Bind = (string)kept[4];
+			}
+		}
 
 		public object Value
 		{

@@ -80,10 +80,16 @@ namespace Welririx.UI.Web.Controls
 
 		public Result AddData(DataTable table, bool unused = false) { return State.AddData(table); }
 
+		/// <summary>The rule a row's Remove link raises; the row's key is then the state's one DeletedKeys.</summary>
+		public string DeleteRule { get; set; }
+
 		public object GetPostedValue(HttpRequest request, string sourceId, string argument)
 		{
 			GridState state = State;
-			if (sourceId == UniqueID)
+			state.DeletedKeys.Clear();
+			if (sourceId == UniqueID && !string.IsNullOrEmpty(DeleteRule) && request.Form[Welririx.UI.Web.Controls.Page.RuleField] == DeleteRule)
+				state.DeletedKeys.Add(argument);
+			else if (sourceId == UniqueID)
 				state.SelectedKey = argument;
 			return state;
 		}
@@ -120,6 +126,8 @@ namespace Welririx.UI.Web.Controls
 					object value = column.Bind != null && table.Columns.Contains(column.Bind) ? row[column.Bind] : null;
 					writer.Write("<td>" + HttpUtility.HtmlEncode(Convert.ToString(value)) + "</td>");
 				}
+				if (!string.IsNullOrEmpty(DeleteRule) && (CanDelete || state.CanDelete))
+					writer.Write("<td><a href=\"#\" onclick=\"event.stopPropagation(); " + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, DeleteRule, key)) + "; return false;\">Remove</a></td>");
 				writer.Write("</tr>");
 			}
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using Welririx.Core;
 
@@ -11,6 +12,11 @@ namespace Welririx.UI.Web.Controls
 		public string ID { get; set; }
 		public string PrimaryColumn { get; set; }
 		public object SelectedKey { get; set; }
+		public bool CanAdd { get; set; }
+		public bool CanDelete { get; set; }
+
+		/// <summary>The keys of the rows the user removed.</summary>
+		public ArrayList DeletedKeys { get; private set; }
 		public DataTable Table { get; private set; }
 
 		public DataView Data { get { return Table == null ? null : Table.DefaultView; } }
@@ -24,6 +30,8 @@ namespace Welririx.UI.Web.Controls
 			return Result.Success;
 		}
 
+		public GridState() { DeletedKeys = new ArrayList(); }
+
 		/// <summary>Replaces the rows with those of table.</summary>
 		public Result AddData(DataTable table, bool unused = false)
 		{
@@ -34,11 +42,19 @@ namespace Welririx.UI.Web.Controls
 
 		public Result AddData(DataTable table, bool unused, bool unused2) { return AddData(table); }
 
-		public void ClearData()
+		public Result ClearData()
 		{
 			if (Table != null)
 				Table.Rows.Clear();
 			SelectedKey = null;
+			return Result.Success;
+		}
+
+		/// <summary>Makes the row the selected one.</summary>
+		public Result SelectRow(DataRow row, bool unused)
+		{
+			SelectedKey = KeyOf(row);
+			return Result.Success;
 		}
 
 		/// <summary>The key of a row: its PrimaryColumn, else its first column.</summary>

@@ -6,11 +6,17 @@ namespace Welririx.UI.Web.Controls
 {
 	/// <summary>A titled frame around its child controls.</summary>
 	[ParseChildren(false), PersistChildren(true)]
-	public class GroupBox : WebControl
+	public class GroupBox : WebControl, IWindowObject
 	{
 		public GroupBox() : base(HtmlTextWriterTag.Fieldset) { }
 
 		public string GroupBoxTitle { get; set; }
+
+		public object WindowState
+		{
+			get { return GroupBoxTitle; }
+			set { GroupBoxTitle = (string)value; }
+		}
 
 		protected override void RenderContents(HtmlTextWriter writer)
 		{

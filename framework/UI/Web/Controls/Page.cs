@@ -20,6 +20,15 @@ namespace Welririx.UI.Web.Controls
 		object GetPostedValue(HttpRequest request, string sourceId, string argument);
 	}
 
+	/// <summary>
+	/// A control whose state the applet keeps between requests of its view, as a window keeps its
+	/// objects: what the applet last set it to is shown again.
+	/// </summary>
+	public interface IWindowObject
+	{
+		object WindowState { get; set; }
+	}
+
 	/// <summary>A control that shows a value of the applet's components: Bind is "component id.property path".</summary>
 	public interface IBoundControl
 	{
@@ -30,7 +39,8 @@ namespace Welririx.UI.Web.Controls
 	/// <summary>
 	/// A view page. It finds its applet from the query string ("aid"), starts or restores the
 	/// applets of its containers, loads their views and calls their InitialLoad, calls the page
-	/// applet's InitialLoad when the page is opened (not posted back), and on a postback reads the posted control values into the components
+	/// applet's InitialLoad when its view is first shown, shows the controls as they were left
+	/// (window state, controls built at run time), and on a postback reads the posted control values into the components
 	/// they are bound to and runs the rule that the control raised on the applet that owns it.
 	/// Then it saves the applets, shows the components' values in the bound controls and shows
 	/// what went wrong, if anything.
@@ -44,12 +54,14 @@ namespace Welririx.UI.Web.Controls
 		private readonly ArrayList m_commands = new ArrayList();
 		private readonly ArrayList m_messages = new ArrayList();
 		private readonly List<VisualApplet> m_applets = new List<VisualApplet>();
+		private readonly Hashtable m_replayed = new Hashtable();
 		private readonly VisualApplet m_keeper;
 
-		public Page() { }
+		/// <summary>The applets keep the state of the controls (window state), not the page's view state.</summary>
+		public Page() { EnableViewState = false; }
 
 		/// <summary>A page for an applet whose view is not on this request: it keeps the commands for later.</summary>
-		internal Page(VisualApplet keeper) { m_keeper = keeper; }
+		internal Page(VisualApplet keeper) : this() { m_keeper = keeper; }
 
 		/// <summary>The applet of this view.</summary>
 		public VisualApplet Applet { get; private set; }
@@ -90,11 +102,20 @@ namespace Welririx.UI.Web.Controls
 			{
 				Applet = applet;
 				result = Attach(applet, this);
-				if (rule == null)
+				Restore(applet);
+				if (rule == null && !applet.Instance.LoadedViews.Contains(applet.Instance.View))
 				{
-					result += applet.InitialLoad();
+					// The view is set up when it is first shown; shown again, it is as it was left.
+					applet.Instance.LoadedViews.Add(applet.Instance.View);
+					result += Safely(applet.InitialLoad);
 				}
-				else
+				else if (rule == null && applet.Instance.PendingCall != null)
+				{
+					object[] call = applet.Instance.PendingCall;
+					applet.Instance.PendingCall = null;
+					result += AppletRuntime.Invoke(applet, (string)call[0], (object[])call[1]);
+				}
+				else if (rule != null)
 				{
 					string source = Request.Form[SourceField];
 					string argument = Request.Form[ArgumentField];
@@ -111,7 +132,7 @@ namespace Welririx.UI.Web.Controls
 					// A contained view swapped by the rule is set up like the one it replaced.
 					foreach (VisualApplet a in m_applets.ToArray())
 						if (a.ViewRoot is UserControlContainer && ((UserControlContainer)a.ViewRoot).Loads > 1 && !a.Instance.Ended)
-							result += a.InitialLoad();
+							result += Safely(a.InitialLoad);
 				}
 				AppletRuntime.SaveAll();
 			}
@@ -136,7 +157,63 @@ namespace Welririx.UI.Web.Controls
 			foreach (object cmd in applet.Instance.Pending)
 				m_commands.Add(cmd);
 			applet.Instance.Pending.Clear();
+			DynamicGUI.Replay(applet, root, m_replayed);
 			return AttachContainers(applet, root);
+		}
+
+		/// <summary>Runs a set-up step of an applet; what it throws comes back as an error.</summary>
+		private static Result Safely(Func<Result> step)
+		{
+			try
+			{
+				return step() ?? Result.Success;
+			}
+			catch (Exception ex)
+			{
+				return new Result(AppletRuntime.RuleFailed, ResultSeverity.Exception, ex.Message);
+			}
+		}
+
+		/// <summary>Puts the applets of the containers in a view just swapped in on the page.</summary>
+		internal Result AttachSwapped(VisualApplet applet, UserControlContainer ucc)
+		{
+			return applet.ViewRoot == null ? Result.Success : AttachContainers(ucc.Applet ?? applet, ucc);
+		}
+
+		/// <summary>The key of a control's kept state: its unique ID in the view it belongs to.</summary>
+		private static string WindowKey(Control control)
+		{
+			Control view = control.Parent;
+			while (view != null && !(view is TemplateControl))
+				view = view.Parent;
+			return control.UniqueID + "@" + (view == null ? "" : ((TemplateControl)view).AppRelativeVirtualPath);
+		}
+
+		/// <summary>Shows the applet's controls as they were last shown on this page.</summary>
+		private void Restore(VisualApplet applet)
+		{
+			Hashtable window = applet.Instance.Windows[AppRelativeVirtualPath] as Hashtable ?? new Hashtable();
+			foreach (Control control in Descendants<Control>(applet.ViewRoot))
+			{
+				object[] kept = control.ID == null ? null : window[WindowKey(control)] as object[];
+				if (kept == null)
+					continue;
+				if (kept[0] != null)
+					control.Visible = (bool)kept[0];
+				if (control is IWindowObject)
+					((IWindowObject)control).WindowState = kept[1];
+			}
+		}
+
+		/// <summary>Keeps what the applet's controls are shown with on this page.</summary>
+		private void Keep(VisualApplet applet)
+		{
+			Hashtable window = new Hashtable();
+			foreach (Control control in Descendants<Control>(applet.ViewRoot))
+				if (control.ID != null && (control is IWindowObject || control is System.Web.UI.WebControls.WebControl))
+					window[WindowKey(control)] = new object[] { control.Parent == null || control.Parent.Visible ? (object)control.Visible : null,
+						control is IWindowObject ? ((IWindowObject)control).WindowState : null };
+			applet.Instance.Windows[AppRelativeVirtualPath] = window;
 		}
 
 		private Result AttachContainers(VisualApplet applet, Control root)
@@ -149,6 +226,7 @@ namespace Welririx.UI.Web.Controls
 					string swapped = applet.Instance.Swaps[ucc.ClientID] as string;
 					if (swapped != null)
 						result += ucc.LoadContent(swapped);
+					DynamicGUI.Replay(applet, ucc, m_replayed);
 					result += AttachContainers(applet, ucc);
 					continue;
 				}
@@ -174,8 +252,9 @@ namespace Welririx.UI.Web.Controls
 				ucc.Applet = child;
 				result += ucc.LoadContent(child.Instance.View);
 				result += Attach(child, ucc);
+				Restore(child);
 				// Its view's controls are made anew on each request, so the applet sets them up each time.
-				result += child.InitialLoad();
+				result += Safely(child.InitialLoad);
 			}
 			return result;
 		}
@@ -220,6 +299,13 @@ namespace Welririx.UI.Web.Controls
 			return Applet;
 		}
 
+		/// <summary>Whether a bind names a component of the applet (or a property of the applet).</summary>
+		private static bool Bound(VisualApplet applet, string bind)
+		{
+			int dot = string.IsNullOrEmpty(bind) ? -1 : bind.IndexOf('.');
+			return dot != 0 && !string.IsNullOrEmpty(bind) && (dot < 0 || applet.CompList.GetByID(bind.Substring(0, dot)) != null);
+		}
+
 		/// <summary>The value a bind names: a property of a component of the applet ("Address.StreetName"), or of the applet.</summary>
 		internal static object ReadBind(VisualApplet applet, string bind)
 		{
@@ -243,7 +329,7 @@ namespace Welririx.UI.Web.Controls
 					applet.VContext.ControlValues[control.ID] = value;
 				IBoundControl bound = posted as IBoundControl;
 				int dot = bound == null || bound.Bind == null ? -1 : bound.Bind.IndexOf('.');
-				Welririx.Core.Business.IComponent component = dot < 0 || !(value is string) ? null : applet.CompList.GetByID(bound.Bind.Substring(0, dot));
+				Welririx.Core.Business.IComponent component = dot < 0 || !(value is string || value is bool) ? null : applet.CompList.GetByID(bound.Bind.Substring(0, dot));
 				try
 				{
 					if (component != null)
@@ -263,7 +349,7 @@ namespace Welririx.UI.Web.Controls
 			foreach (VisualApplet applet in m_applets)
 				if (!applet.Instance.Ended)
 					foreach (IBoundControl bound in Descendants<IBoundControl>(applet.ViewRoot))
-						if (!string.IsNullOrEmpty(bound.Bind))
+						if (Bound(applet, bound.Bind))
 							bound.Value = ReadBind(applet, bound.Bind);
 			foreach (object cmd in m_commands)
 			{
@@ -271,6 +357,14 @@ namespace Welririx.UI.Web.Controls
 				if (pageCommand != null)
 					pageCommand.Apply(this);
 			}
+			foreach (VisualApplet applet in m_applets)
+				if (!applet.Instance.Ended)
+				{
+					Keep(applet);
+					// A container's bind may have been set while the view was built.
+					if (applet.ViewRoot is UserControlContainer && applet.ViewRoot != this)
+						applet.Instance.Bind = ((UserControlContainer)applet.ViewRoot).Bind ?? "";
+				}
 			if (!string.IsNullOrEmpty(HeaderTitle))
 				Title = HeaderTitle;
 			ClientScript.RegisterHiddenField(RuleField, "");

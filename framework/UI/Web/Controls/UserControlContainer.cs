@@ -9,7 +9,7 @@ namespace Welririx.UI.Web.Controls
 	/// A place in a view that shows another view: the view of its own applet (Moniker, started
 	/// with the value of Bind) or the one its page's applet swapped into it.
 	/// </summary>
-	public class UserControlContainer : WebControl, INamingContainer
+	public class UserControlContainer : WebControl, INamingContainer, IWindowObject
 	{
 		public UserControlContainer() : base(HtmlTextWriterTag.Div) { EnableViewState = false; }
 
@@ -20,6 +20,12 @@ namespace Welririx.UI.Web.Controls
 		public bool FollowsBottomEdge { get; set; }
 		public bool FollowsRightEdge { get; set; }
 		public bool ResizesToContent { get; set; }
+
+		public object WindowState
+		{
+			get { return Bind; }
+			set { Bind = (string)value; }
+		}
 
 		/// <summary>The applet shown here on this request.</summary>
 		internal VisualApplet Applet { get; set; }
