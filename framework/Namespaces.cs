@@ -139,3 +139,4 @@ namespace Welririx.Validation { internal static class NamespaceMarker { } }
 namespace Welririx.Web { internal static class NamespaceMarker { } }
 namespace Welririx.Workflow { internal static class NamespaceMarker { } }
 namespace CoreHtmlWriter { internal static class NamespaceMarker { } }
+namespace Welririx.Utility.Globalization.Web { internal static class NamespaceMarker { } }

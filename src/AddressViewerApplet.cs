@@ -1435,6 +1435,17 @@ namespace Welririx.Property
         public Result AddrDeleteAssetLinkRule()
         {
             Result res = Result.Success;
+
+            object val = GetControlValue(VContext.SourceID);
+
+            if (val is GridState && ((GridState)val).DeletedKeys.Count > 0)
+            {
+                IAddress av = (IAddress)CompList.GetByID(_AddressCompListID);
+
+                res += DeleteAssetLink(Converter.CastToInt(((GridState)val).DeletedKeys[0]));
+                res += av.AssetAddresses.Load();
+                res += ((GridState)val).Refresh();
+            }
             return res;
         }
 

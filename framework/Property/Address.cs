@@ -27,6 +27,7 @@ namespace Welririx.Property
 		private readonly ComponentCollection<IAddressContactLink> m_contactLinks;
 		private readonly ComponentCollection<IAddressParcelLink> m_parcelLinks;
 		private readonly ComponentCollection<IComponent> m_assetAddresses;
+		private readonly ComponentCollection<IAddressLien> m_liens;
 
 		protected Address()
 		{
@@ -42,11 +43,12 @@ namespace Welririx.Property
 			PostDirection = new CodeValue("PostDirection");
 			StreetSuffix = new CodeValue("StreetSuffix");
 			StreetType = new CodeValue("StreetType");
-			m_sources = new AddressRelationshipCollection(this, "Source");
-			m_destinations = new AddressRelationshipCollection(this, "Destination");
+			m_sources = new AddressRelationshipCollection(this, "Destination");
+			m_destinations = new AddressRelationshipCollection(this, "Source");
 			m_contactLinks = new ComponentCollection<IAddressContactLink>(this, "Welririx.Property.AddressContactLink", "Address");
 			m_parcelLinks = new ComponentCollection<IAddressParcelLink>(this, "Welririx.Property.AddressParcelLink", "Address");
 			m_assetAddresses = new ComponentCollection<IComponent>(this, "Welririx.AssetManagement.AssetAddress", "Address");
+			m_liens = new ComponentCollection<IAddressLien>(this, "Welririx.Property.AddressLien", "Address");
 		}
 
 		protected override string Table { get { return "Address"; } }
@@ -117,10 +119,10 @@ namespace Welririx.Property
 		public string Street3PreDirection { get; set; }
 		public string Street3PostDirection { get; set; }
 
-		/// <summary>The relationships whose source is this address.</summary>
+		/// <summary>The relationships to the sources of this address: those whose destination it is.</summary>
 		public IAddressRelationshipCollection RelationshipSources { get { return m_sources; } }
 
-		/// <summary>The relationships whose destination is this address.</summary>
+		/// <summary>The relationships to the destinations of this address: those whose source it is (where the screens add new ones).</summary>
 		public IAddressRelationshipCollection RelationshipDestinations { get { return m_destinations; } }
 
 		public IEnumerable Relationships
@@ -138,6 +140,9 @@ namespace Welririx.Property
 		public ComponentCollection<IAddressParcelLink> AddressParcelLinks { get { return m_parcelLinks; } }
 
 		public ComponentCollection<IComponent> AssetAddresses { get { return m_assetAddresses; } }
+
+		/// <summary>The liens filed against the address (the viewer's liens tab).</summary>
+		public ComponentCollection<IAddressLien> AddressLiens { get { return m_liens; } }
 
 		public override Result LoadByKey()
 		{

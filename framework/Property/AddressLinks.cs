@@ -75,11 +75,13 @@ namespace Welririx.Property
 			Resolution = new CodeValue("Resolution");
 			FiledBy = new Employee();
 			ResolvedBy = new Employee();
+			Address = (IAddress)ComponentFactory.Create(ComponentFactory.AddressMoniker);
 		}
 
 		protected override string[] KeyColumns { get { return new string[] { "LienKey" }; } }
 
 		public int LienKey { get; set; }
+		public IAddress Address { get; set; }
 		public string FilingNumber { get; set; }
 		public CodeValue FilingStatus { get; private set; }
 		public CodeValue FilingType { get; private set; }

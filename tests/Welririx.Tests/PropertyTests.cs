@@ -88,7 +88,7 @@ namespace Welririx.Tests
 			loaded.ProcessCollectionsRecursively = true;
 			loaded.AddressKey = address.AddressKey;
 			Assert.True(loaded.LoadByKey().IsSuccess);
-			IAddressRelationship stored = loaded.RelationshipSources.Cast<IAddressRelationship>().Single();
+			IAddressRelationship stored = loaded.RelationshipDestinations.Cast<IAddressRelationship>().Single();
 			Assert.Equal(neighbour.AddressKey, stored.Destination.AddressKey);
 			Assert.Equal("CHD", stored.DestinationRelationship.Code);
 			Assert.Equal("Smith", loaded.AddressContactLinks.Single().Contact.Identity.LastName);

@@ -31,7 +31,7 @@ namespace Welririx.Core.Business
 
 		protected DataProvider Provider { get { return UserInfo.GetProvider(); } }
 
-		public object PrimaryKey { get { return GetValue(KeyColumns[0]); } }
+		public object PrimaryKey { get { return GetValue(KeyColumns[0]); } set { SetValue(KeyColumns[0], value); } }
 
 		public Component Parent { get; set; }
 

@@ -19,6 +19,7 @@ namespace Welririx.Core.Business
 		private readonly Component m_parent;
 		private readonly string m_moniker;
 		private readonly string m_parentColumn;
+		private DBOperativeCollection m_where;
 
 		public ComponentCollection(string moniker) : this(null, moniker, null) { }
 
@@ -91,9 +92,11 @@ namespace Welririx.Core.Business
 
 		public void SetDirty() { ForEach(delegate (IComponent item) { item.SetDirty(); return Result.Success; }); }
 
-		/// <summary>Reads the parent's items; a collection without a saved parent has none.</summary>
+		/// <summary>Reads the parent's items; a free-standing list reads again what its last conditions select, else keeps what was added to it.</summary>
 		public Result Load()
 		{
+			if (m_parent == null)
+				return m_where != null ? Load(m_where) : Result.Success;
 			m_items.Clear();
 			IsLoaded = true;
 			Component prototype = ComponentFactory.Create(m_moniker) as Component;
@@ -116,6 +119,8 @@ namespace Welririx.Core.Business
 		public Result Load(DBOperativeCollection where)
 		{
 			m_items.Clear();
+			m_where = where;
+			IsLoaded = true;
 			Component prototype = (Component)ComponentFactory.Create(m_moniker);
 			DBOperativeCollection select = new DBOperativeCollection();
 			foreach (string key in prototype.KeyNames)

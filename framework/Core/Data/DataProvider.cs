@@ -115,7 +115,7 @@ namespace Welririx.Core.Data
 			}
 		}
 
-		/// <summary>Runs a SELECT; the rows come back in a table whose columns are named as the SELECT names them.</summary>
+		/// <summary>Runs a SELECT; the rows come back in a table whose columns are named as the SELECT names them (integers as int, as the keys are).</summary>
 		internal Result Query(string sql, object[] args, out DataTable table)
 		{
 			table = new Paging.DataTablePager();
@@ -125,7 +125,7 @@ namespace Welririx.Core.Data
 				using (SqliteDataReader reader = command.ExecuteReader())
 				{
 					for (int i = 0; i < reader.FieldCount; i++)
-						result.Columns.Add(reader.GetName(i), reader.GetFieldType(i) ?? typeof(object));
+						result.Columns.Add(reader.GetName(i), reader.GetFieldType(i) == typeof(long) ? typeof(int) : reader.GetFieldType(i) ?? typeof(object));
 					object[] values = new object[reader.FieldCount];
 					while (reader.Read())
 					{

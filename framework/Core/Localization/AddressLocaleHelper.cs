@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Welririx.Core.Business;
 using Welririx.Property;
@@ -25,7 +26,7 @@ namespace Welririx.Core.Localization.AddressLocaleWorkhorse
 	{
 		private static string Locale { get { return ComponentFactory.AddressLocale.ToUpperInvariant(); } }
 
-		/// <summary>The locale's class for a generic moniker (…AddressValidApplet …); other monikers stay as they are.</summary>
+		/// <summary>The locale's class for a generic moniker (…AddressValidApplet, …AddressFullApplet for a page's address display …); other monikers stay as they are.</summary>
 		public static string GetLocaleMoniker(string moniker)
 		{
 			switch (moniker)
@@ -36,12 +37,55 @@ namespace Welririx.Core.Localization.AddressLocaleWorkhorse
 					return "Welririx.Property.Addr" + Locale + "ValidApplet";
 				case "Welririx.Property.AddressSearchApplet":
 					return "Welririx.Property.Addr" + Locale + "BrowserSearchApplet";
+				case "Welririx.Property.AddressFullApplet":
+					return "Welririx.Property.Addr" + Locale + "FullApplet";
 				default:
 					return moniker;
 			}
 		}
 
 		public static string GetAddressPopupOnlyPageName() { return "Addr" + Locale + "PopupOnly.ascx"; }
+
+		public static string GetUpdateRelationshipPageName() { return "UpdateRelationship" + Locale + ".aspx"; }
+
+		/// <summary>
+		/// The columns of a relationships grid: the key, this address's role, the other address in
+		/// the locale's fields, its role, the dates and whether the link is current.
+		/// </summary>
+		public static string[] GetAddressRelationshipColumnIDs()
+		{
+			return new string[] { "gcKey", "gcRole", "gcAddress", "gcOtherRole", "gcEffective", "gcExpired", "Current" };
+		}
+
+		/// <summary>A row for a relationship of RelationshipSources: the other address is its source.</summary>
+		public static object[] GetRelationshipSourceColumnData(IAddressRelationship relationship)
+		{
+			return Row(relationship, relationship.DestinationRelationship, relationship.Source, relationship.SourceRelationship);
+		}
+
+		/// <summary>A row for a relationship of RelationshipDestinations: the other address is its destination.</summary>
+		public static object[] GetRelationshipDestinationColumnData(IAddressRelationship relationship)
+		{
+			return Row(relationship, relationship.SourceRelationship, relationship.Destination, relationship.DestinationRelationship);
+		}
+
+		private static object[] Row(IAddressRelationship relationship, IAddressRelationshipType role, IAddress other, IAddressRelationshipType otherRole)
+		{
+			string text;
+			other.AsString(out text);
+			bool current = relationship.ExpireDate == DateTime.MinValue || relationship.ExpireDate > DateTime.Now;
+			return new object[] { relationship.AddressRelationshipKey, role.Code, text, otherRole.Code,
+				relationship.EffectiveDate == DateTime.MinValue ? (object)DBNull.Value : relationship.EffectiveDate,
+				relationship.ExpireDate == DateTime.MinValue ? (object)DBNull.Value : relationship.ExpireDate, current };
+		}
+
+		/// <summary>The source shows the address's fields: a separate source object takes them over.</summary>
+		public static void SetupRelationshipSourceAddressDisplayColumns(IAddress address, IAddress source)
+		{
+			if (source != null && source != address)
+				foreach (string field in ((Address)address).FieldNames)
+					source.SetProperty(field, address.GetProperty(field));
+		}
 
 		public static Result InsertFullAppletDefaultGridColumns(Grid grid, int index, string moniker, string bind, string zoom, string zoomColumn)
 		{

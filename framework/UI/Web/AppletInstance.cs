@@ -29,6 +29,8 @@ namespace Welririx.UI.Web
 		public string Container;
 		public string Bind;
 		public bool Ended;
+		/// <summary>Set by DefaultCloseRule: the applet closes when the request's rule has run.</summary>
+		public bool Closing;
 		public object PrimaryKey = 1;
 		public readonly Hashtable State = new Hashtable();
 		public readonly Hashtable ControlStates = new Hashtable();

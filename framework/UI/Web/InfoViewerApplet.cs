@@ -14,6 +14,7 @@ namespace Welririx.UI.Web
 		public Result InitInfoViewer(object key, string compListId)
 		{
 			PrimaryKey = key;
+			SaveStateValue("InfoViewerComp", compListId);
 			VisualApplet parent = null;
 			if (Instance.ParentId != null)
 				AppletRuntime.Load(Instance.ParentId, out parent);
@@ -26,16 +27,19 @@ namespace Welririx.UI.Web
 			return Result.Success;
 		}
 
-		public virtual Result InfoNextButtonClicked(object key, bool windowClosed)
-		{
-			PrimaryKey = key;
-			return Result.Success;
-		}
+		public virtual Result InfoNextButtonClicked(object key, bool windowClosed) { return Show(key); }
 
-		public virtual Result InfoPreviousButtonClicked(object key, bool windowClosed)
+		public virtual Result InfoPreviousButtonClicked(object key, bool windowClosed) { return Show(key); }
+
+		/// <summary>The viewer's record becomes the one of that key: its component is loaded by it.</summary>
+		private Result Show(object key)
 		{
 			PrimaryKey = key;
-			return Result.Success;
+			Welririx.Core.Business.Component record = CompList.GetByID(GetStateValue("InfoViewerComp") as string) as Welririx.Core.Business.Component;
+			if (record == null)
+				return Result.Success;
+			record.PrimaryKey = key;
+			return record.LoadByKey();
 		}
 
 		/// <summary>Keeps the edits of an editable grid of the viewer; the viewers save theirs.</summary>

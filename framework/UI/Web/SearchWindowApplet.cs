@@ -112,9 +112,22 @@ namespace Welririx.UI.Web
 			return result.IsSuccess ? grid.AddData(data.Tables[0]) : result;
 		}
 
+		/// <summary>Closes with the grid's state; its SelectedKey is the picked row's key as text.</summary>
 		public Result Rule_SelectInGrid()
 		{
-			return CloseModalView(GetControlValue(ResultGrid.ID));
+			GridState picked = (GridState)GetControlValue(ResultGrid.ID);
+			picked.SelectedKey = Converter.CastToString(picked.SelectedKey);
+			return CloseModalView(picked);
+		}
+
+		public Result InitView(bool modal, bool initialSearch, string view, bool unused, bool unused2, string family, string expireColumn)
+		{
+			DBOperativeCollection unexpired = new DBOperativeCollection();
+			unexpired.Add(new IDOperativeByCommonID(family, expireColumn, ComparisonOperator.IsNull, "null"));
+			unexpired.Add(new IDOperativeByCommonID(family, expireColumn, ComparisonOperator.GreaterThanOrEqual, ServerApplication.GetDateNow()));
+			DBOperativeCollection where = new DBOperativeCollection();
+			where.Add(new IDOpNestCollection(unexpired, Concatinator.Or, Concatinator.And));
+			return InitView(modal, initialSearch, view, where);
 		}
 
 		public Result Rule_CancelSearch()

@@ -266,6 +266,49 @@ namespace Welririx.UI.Web
 			return CallChildApplet(typeof(SearchWindowApplet).FullName, onClose, modal, initialSearch, view, initialData, where);
 		}
 
+		/// <summary>A search window over the rows not expired by the family's expireColumn.</summary>
+		public Result OpenCustomSearchWindow(EventDelegate onClose, bool modal, bool initialSearch, string view, bool unused, bool unused2, string family, string expireColumn)
+		{
+			return CallChildApplet(typeof(SearchWindowApplet).FullName, onClose, modal, initialSearch, view, unused, unused2, family, expireColumn);
+		}
+
+		/// <summary>Opens the applet of the zoom column of the grid that posted, with the row's key.</summary>
+		public Result OpenZoom(string key)
+		{
+			Grid grid = Find(ViewRoot, VContext.SourceID) as Grid;
+			foreach (GridColumn column in grid == null ? new ArrayList() : grid.Columns.All)
+				if (!string.IsNullOrEmpty(column.Zoom))
+					return CallChildApplet(column.Zoom, null, key);
+			return Result.Success;
+		}
+
+		/// <summary>Fills a tab of a TabPane with a view and shows that tab.</summary>
+		public Result FillTab(string tabPaneId, string tabPageId, string path)
+		{
+			TabPane pane = m_page == null ? null : Find(m_page, tabPaneId) as TabPane;
+			Control tab = pane == null ? null : Find(pane, tabPageId);
+			if (pane != null)
+				pane.ActivePage = tabPageId;
+			return SwapView(tab == null ? tabPageId : tab.ClientID, path);
+		}
+
+		public bool HasRight(int right) { return CurrentUser.HasRight(right); }
+
+		/// <summary>Closes the applet's window once the rule has run, unless it closed otherwise.</summary>
+		public virtual Result DefaultCloseRule()
+		{
+			Instance.Closing = true;
+			return Result.Success;
+		}
+
+		/// <summary>Puts a value into the parent's state.</summary>
+		public void SaveStateValueToParent(string key, object value)
+		{
+			AppletInstance parent = Instance.ParentId == null ? null : AppletRuntime.Store[Instance.ParentId] as AppletInstance;
+			if (parent != null)
+				parent.State[key] = value;
+		}
+
 		/// <summary>
 		/// Closes the applet's modal view: back to its own page under it, running the method of
 		/// this applet the first value names; or, over no page of its own, ends this applet and

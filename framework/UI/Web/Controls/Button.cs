@@ -17,8 +17,14 @@ namespace Welririx.UI.Web.Controls
 
 		public object WindowState
 		{
-			get { return new object[] { Text, Enabled }; }
-			set { Text = (string)((object[])value)[0]; Enabled = (bool)((object[])value)[1]; }
+			get { return new object[] { Text, Enabled, new ArrayList(m_contextMenu) }; }
+			set
+			{
+				Text = (string)((object[])value)[0];
+				Enabled = (bool)((object[])value)[1];
+				m_contextMenu.Clear();
+				m_contextMenu.AddRange((ArrayList)((object[])value)[2]);
+			}
 		}
 
 		protected override void Render(HtmlTextWriter writer)
@@ -27,6 +33,10 @@ namespace Welririx.UI.Web.Controls
 			if (!string.IsNullOrEmpty(Rule))
 				writer.Write(" onclick=\"" + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, Rule, "")) + "\"");
 			writer.Write(" />");
+			// The context menu's commands show as buttons beside it.
+			foreach (MenuCommand command in m_contextMenu)
+				writer.Write(" <input type=\"button\" id=\"" + ClientID + "_" + command.Rule + "\" value=\"" + HttpUtility.HtmlAttributeEncode(command.Text) + "\" onclick=\""
+					+ HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, command.Rule, "")) + "\" />");
 		}
 	}
 
@@ -79,14 +89,5 @@ namespace Welririx.UI.Web.Controls
 	public class SearchGridLayout : WebControl
 	{
 		public SearchGridLayout() : base(HtmlTextWriterTag.Div) { }
-	}
-
-	/// <summary>Tabs that show their pages for one record, the ReferenceValue.</summary>
-	[ParseChildren(false), PersistChildren(true)]
-	public class TabPane : WebControl
-	{
-		public TabPane() : base(HtmlTextWriterTag.Div) { }
-
-		public object ReferenceValue { get; set; }
 	}
 }

@@ -138,4 +138,50 @@ namespace Welririx.UI.Web.Controls
 			return Page.PostScript(container == null ? "" : container.UniqueID, m_callback, answer);
 		}
 	}
+
+	/// <summary>Tells the user the record was saved.</summary>
+	public class CmdUpdateRecordSuccess : IPageCommand
+	{
+		public void Apply(Page page) { page.ShowMessage("Saved."); }
+	}
+
+	/// <summary>Shows or hides a button of the page.</summary>
+	public class CmdSetInternalButtonVisible : IPageCommand
+	{
+		private readonly string m_id;
+		private readonly bool m_visible;
+
+		public CmdSetInternalButtonVisible(string buttonName, bool visible)
+		{
+			m_id = buttonName;
+			m_visible = visible;
+		}
+
+		public void Apply(Page page)
+		{
+			Control button = VisualApplet.Find(page, m_id);
+			if (button != null)
+				button.Visible = m_visible;
+		}
+	}
+
+	/// <summary>Disables or enables a button of the page.</summary>
+	public class CmdSetInternalButtonDisabled : IPageCommand
+	{
+		private readonly string m_id;
+		private readonly bool m_disabled;
+
+		public CmdSetInternalButtonDisabled(string buttonName, bool disabled)
+		{
+			m_id = buttonName;
+			m_disabled = disabled;
+		}
+
+		public void Apply(Page page)
+		{
+			WebControl button = VisualApplet.Find(page, m_id) as WebControl;
+			if (button != null)
+				button.Enabled = !m_disabled;
+		}
+	}
 }

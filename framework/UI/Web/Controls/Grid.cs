@@ -80,23 +80,137 @@ namespace Welririx.UI.Web.Controls
 
 		public Result AddData(DataTable table, bool unused = false) { return State.AddData(table); }
 
-		/// <summary>The rule a row's Remove link raises; the row's key is then the state's one DeletedKeys.</summary>
+		/// <summary>
+		/// The rules of editing: a row's Remove link raises DeleteRule (its key is then the state's
+		/// one DeletedKeys); the editor record's Add raises AddRule (AddedRows); a row's Edit link
+		/// raises BeforeUpdateRule, when set, with the row's value of the first column, and its Update raises UpdateRule
+		/// (UpdatedRows). The Editable columns take text.
+		/// </summary>
 		public string DeleteRule { get; set; }
+		public string AddRule { get; set; }
+		public string UpdateRule { get; set; }
+		public string BeforeUpdateRule { get; set; }
+
+		/// <summary>The rule a cell of a column with a Zoom (an applet moniker) posts: that applet opens with the row's key.</summary>
+		public const string ZoomRule = "OpenZoom";
+
+		/// <summary>The rule name an Edit link without BeforeUpdateRule posts: it runs nothing.</summary>
+		public const string EditRule = "";
 
 		public object GetPostedValue(HttpRequest request, string sourceId, string argument)
 		{
 			GridState state = State;
+			state.Columns.Set(Columns.All);
 			state.DeletedKeys.Clear();
-			if (sourceId == UniqueID && !string.IsNullOrEmpty(DeleteRule) && request.Form[Welririx.UI.Web.Controls.Page.RuleField] == DeleteRule)
-				state.DeletedKeys.Add(argument);
-			else if (sourceId == UniqueID)
-				state.SelectedKey = argument;
+			state.AddedRows.Clear();
+			state.UpdatedRows.Clear();
+			if (sourceId != UniqueID)
+				return state;
+			string rule = request.Form[Welririx.UI.Web.Controls.Page.RuleField];
+			if (!string.IsNullOrEmpty(DeleteRule) && rule == DeleteRule)
+				state.DeletedKeys.Add(TypedKey(state, argument));
+			else if (!string.IsNullOrEmpty(AddRule) && rule == AddRule)
+				state.AddedRows.Add(Posted(request, "new", null));
+			else if (!string.IsNullOrEmpty(UpdateRule) && rule == UpdateRule)
+			{
+				foreach (DataRow row in state.Table == null ? new DataRow[0] : state.Table.Select())
+					if (Convert.ToString(state.KeyOf(row)) == state.EditKey)
+						state.UpdatedRows.Add(Posted(request, "edit", row));
+				state.EditKey = null;
+			}
+			else if (!string.IsNullOrEmpty(BeforeUpdateRule) && rule == BeforeUpdateRule)
+			{
+				foreach (DataRow row in state.Table == null ? new DataRow[0] : state.Table.Select())
+					if (Convert.ToString(FirstValue(row)) == argument)
+						state.EditKey = Convert.ToString(state.KeyOf(row));
+			}
+			else if (rule == EditRule && argument.StartsWith("edit:"))
+				state.EditKey = argument.Substring(5);
+			else if (rule == EditRule)
+			{
+				state.EditKey = null;
+				if (argument.Length > 0)
+					state.SelectedKey = TypedKey(state, argument);
+			}
+			else
+				state.SelectedKey = TypedKey(state, argument);
 			return state;
+		}
+
+		/// <summary>
+		/// The key of the row the argument names, as the row holds it; a number, or a number in a
+		/// text column of a table the applet built, as an int.
+		/// </summary>
+		private static object TypedKey(GridState state, string argument)
+		{
+			int number;
+			foreach (DataRow row in state.Table == null ? new DataRow[0] : state.Table.Select())
+			{
+				object key = state.KeyOf(row);
+				if (Convert.ToString(key) != argument)
+					continue;
+				if (key is long && (long)key <= int.MaxValue)
+					return (int)(long)key;
+				bool textColumn = row.Table.Columns[string.IsNullOrEmpty(state.PrimaryColumn) || !row.Table.Columns.Contains(state.PrimaryColumn) ? 0 : row.Table.Columns.IndexOf(state.PrimaryColumn)].DataType == typeof(string);
+				return textColumn && int.TryParse(argument, out number) ? number : key;
+			}
+			return argument;
+		}
+
+		/// <summary>A row as posted: the editor record's or a data row's values, with the text of its Editable columns.</summary>
+		private GridState.GridRow Posted(HttpRequest request, string kind, DataRow row)
+		{
+			GridState state = State;
+			GridState.GridRow posted = row == null ? new GridState.GridRow() : state.RowOf(row);
+			if (row == null)
+				foreach (GridState.GridColumnInfo column in state.Columns)
+					posted.Cells.Add(new GridState.GridCell { Column = column, Value = state.Editor[column.ID] });
+			foreach (GridColumn column in Columns.All)
+			{
+				string text = column.Editable ? request.Form[UniqueID + "$" + kind + "$" + (column.ID ?? column.Bind)] : null;
+				GridState.GridCell cell = posted.Cells[column.ID ?? column.Bind];
+				if (text != null && cell != null)
+					cell.Value = As(text, cell.Value);
+			}
+			return posted;
+		}
+
+		/// <summary>The row's value of the grid's first column: what BeforeUpdateRule is raised with.</summary>
+		private object FirstValue(DataRow row)
+		{
+			GridColumn first = Columns.All.Count == 0 ? null : (GridColumn)Columns.All[0];
+			return first != null && first.Bind != null && row.Table.Columns.Contains(first.Bind) ? row[first.Bind] : State.KeyOf(row);
+		}
+
+		/// <summary>Text as the type of the value it replaces.</summary>
+		private static object As(string text, object old)
+		{
+			try
+			{
+				if (old is DateTime) return text.Trim().Length == 0 ? DateTime.MinValue : DateTime.Parse(text);
+				if (old is decimal) return decimal.Parse(text);
+				if (old is int) return int.Parse(text);
+				if (old is long) return long.Parse(text);
+				if (old is double) return double.Parse(text);
+			}
+			catch (FormatException) { }
+			return text;
+		}
+
+		private string Link(string text, string rule, string argument)
+		{
+			return "<a href=\"#\" onclick=\"event.stopPropagation(); " + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, rule, argument)) + "; return false;\">" + text + "</a> ";
+		}
+
+		private string Input(string kind, GridColumn column, object value)
+		{
+			return "<input type=\"text\" name=\"" + UniqueID + "$" + kind + "$" + (column.ID ?? column.Bind) + "\" value=\"" + HttpUtility.HtmlAttributeEncode(Convert.ToString(value)) + "\" />";
 		}
 
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
 			GridState state = State;
+			state.Columns.Set(Columns.All);
 			ArrayList columns = new ArrayList();
 			foreach (Control c in Controls)
 				if (c is GridColumn && c.Visible) columns.Add(c);
@@ -111,24 +225,37 @@ namespace Welririx.UI.Web.Controls
 			foreach (GridColumn column in columns)
 				writer.Write("<th>" + HttpUtility.HtmlEncode(column.HeaderText ?? column.Bind) + "</th>");
 			writer.Write("</tr>");
-			if (table == null)
-				return;
-			foreach (DataRow row in table.Rows)
+			foreach (DataRow row in table == null ? new DataRow[0] : table.Select())
 			{
 				string key = Convert.ToString(state.KeyOf(row));
 				bool selected = state.SelectedKey != null && Convert.ToString(state.SelectedKey) == key;
+				bool editing = key == state.EditKey && !string.IsNullOrEmpty(UpdateRule);
 				writer.Write("<tr data-key=\"" + HttpUtility.HtmlAttributeEncode(key) + "\"" + (selected ? " class=\"selected\"" : ""));
-				if (!string.IsNullOrEmpty(Rule))
-					writer.Write(" onclick=\"" + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, Rule, key)) + "\"");
+				// A click on a row raises Rule; without one, it selects the row.
+				if (!editing)
+					writer.Write(" onclick=\"" + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, Rule ?? EditRule, key)) + "\"");
 				writer.Write(">");
 				foreach (GridColumn column in columns)
 				{
 					object value = column.Bind != null && table.Columns.Contains(column.Bind) ? row[column.Bind] : null;
-					writer.Write("<td>" + HttpUtility.HtmlEncode(Convert.ToString(value)) + "</td>");
+					string text = HttpUtility.HtmlEncode(Convert.ToString(value));
+					writer.Write("<td>" + (editing && column.Editable ? Input("edit", column, value) : string.IsNullOrEmpty(column.Zoom) ? text : Link(text, ZoomRule, key)) + "</td>");
 				}
+				writer.Write("<td>");
+				if (editing)
+					writer.Write(Link("Update", UpdateRule, key) + Link("Cancel", EditRule, ""));
+				else if (!string.IsNullOrEmpty(UpdateRule))
+					writer.Write(string.IsNullOrEmpty(BeforeUpdateRule) ? Link("Edit", EditRule, "edit:" + key) : Link("Edit", BeforeUpdateRule, Convert.ToString(FirstValue(row))));
 				if (!string.IsNullOrEmpty(DeleteRule) && (CanDelete || state.CanDelete))
-					writer.Write("<td><a href=\"#\" onclick=\"event.stopPropagation(); " + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, DeleteRule, key)) + "; return false;\">Remove</a></td>");
-				writer.Write("</tr>");
+					writer.Write(Link("Remove", DeleteRule, key));
+				writer.Write("</td></tr>");
+			}
+			if (!string.IsNullOrEmpty(AddRule) && (CanAdd || state.CanAdd))
+			{
+				writer.Write("<tr class=\"wx-editor\">");
+				foreach (GridColumn column in columns)
+					writer.Write("<td>" + (column.Editable ? Input("new", column, state.Editor[column.ID ?? column.Bind]) : HttpUtility.HtmlEncode(Convert.ToString(state.Editor[column.ID ?? column.Bind]))) + "</td>");
+				writer.Write("<td>" + Link("Add", AddRule, "") + "</td></tr>");
 			}
 		}
 

@@ -10,5 +10,8 @@ namespace Welririx.UI.Web.Controls
 		public string Moniker { get; set; }
 		public string Zoom { get; set; }
 		public string ZoomColumn { get; set; }
+
+		/// <summary>The column takes text when a row is added or edited in place.</summary>
+		public bool Editable { get; set; }
 	}
 }

@@ -108,12 +108,26 @@ namespace Welririx.UI.Web.Controls
 					// The view is set up when it is first shown; shown again, it is as it was left.
 					applet.Instance.LoadedViews.Add(applet.Instance.View);
 					result += Safely(applet.InitialLoad);
+					// A TabPane shows its first tab, filled by its rule, until another is chosen.
+					foreach (TabPane pane in Descendants<TabPane>(this))
+						foreach (TabPage tab in pane.Pages)
+							if (pane.ActivePage == null && tab.Visible && !string.IsNullOrEmpty(tab.Rule))
+							{
+								applet.VContext.SourceID = pane.ID;
+								result += AppletRuntime.Invoke(applet, tab.Rule, new object[] { tab.ID });
+							}
 				}
 				else if (rule == null && applet.Instance.PendingCall != null)
 				{
 					object[] call = applet.Instance.PendingCall;
 					applet.Instance.PendingCall = null;
 					result += AppletRuntime.Invoke(applet, (string)call[0], (object[])call[1]);
+				}
+				else if (rule == Grid.EditRule)
+				{
+					// An Edit or Cancel of a grid row: the grid took it; no rule runs.
+					foreach (VisualApplet a in m_applets)
+						result += ReadControlValues(a.ViewRoot, a, Request.Form[SourceField], Request.Form[ArgumentField]);
 				}
 				else if (rule != null)
 				{
@@ -129,6 +143,8 @@ namespace Welririx.UI.Web.Controls
 					if (ran == null || ran.Code == AppletRuntime.UnknownRule)
 						ran = AppletRuntime.Invoke(owner, rule, new object[0]);
 					result += ran;
+					if (owner.Instance.Closing && !owner.Instance.Ended)
+						result += owner.CloseModalView();
 					// A contained view swapped by the rule is set up like the one it replaced.
 					foreach (VisualApplet a in m_applets.ToArray())
 						if (a.ViewRoot is UserControlContainer && ((UserControlContainer)a.ViewRoot).Loads > 1 && !a.Instance.Ended)
@@ -306,14 +322,14 @@ namespace Welririx.UI.Web.Controls
 			return dot != 0 && !string.IsNullOrEmpty(bind) && (dot < 0 || applet.CompList.GetByID(bind.Substring(0, dot)) != null);
 		}
 
-		/// <summary>The value a bind names: a property of a component of the applet ("Address.StreetName"), or of the applet.</summary>
+		/// <summary>The value a bind names: a property of a component of the applet ("Address.StreetName"), a component, or a property of the applet.</summary>
 		internal static object ReadBind(VisualApplet applet, string bind)
 		{
 			if (string.IsNullOrEmpty(bind))
 				return null;
 			int dot = bind.IndexOf('.');
 			if (dot < 0)
-				return Welririx.Core.MethodSet.GetObjectProperty(applet, bind);
+				return (object)applet.CompList.GetByID(bind) ?? Welririx.Core.MethodSet.GetObjectProperty(applet, bind);
 			Welririx.Core.Business.IComponent component = applet.CompList.GetByID(bind.Substring(0, dot));
 			return component == null ? null : component.GetProperty(bind.Substring(dot + 1));
 		}

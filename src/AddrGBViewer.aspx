@@ -1,0 +1,42 @@
+<%@ Page Language="C#" Inherits="Welririx.UI.Web.Controls.InfoViewerPage" %>
+<%@ Register TagPrefix="w" Namespace="Welririx.UI.Web.Controls" Assembly="Welririx.Framework" %>
+<%-- The GB address viewer (AddressViewerApplet): the address's fields, which UpdateRule saves, and its
+     tabs, each filled by its Rule_TabSwap* rule when chosen. --%>
+<html>
+<head runat="server"><title>Address</title></head>
+<body>
+  <form id="form1" runat="server">
+    <w:NavigationBar ID="NavigationBar1" runat="server" />
+    <div>
+      <w:Button ID="btnPrevious" runat="server" Text="Previous" Rule="InfoPrevious" />
+      <w:Button ID="btnNext" runat="server" Text="Next" Rule="InfoNext" />
+      <w:Button ID="btnFind" runat="server" Text="Find" Rule="OnClickPopupAddress" />
+      <w:Button ID="btnUpdate" runat="server" Text="Update" Rule="UpdateRule" />
+      <w:Button ID="cmdCreateNewVersion" runat="server" Text="Version:" />
+      <w:Button ID="btnClose" runat="server" Text="Close" Rule="CloseRule" />
+    </div>
+    <w:GroupBox ID="gbAddr" runat="server" GroupBoxTitle="Address">
+      <div>
+        <w:DropDownBox ID="StreetDropDownBox1" runat="server" LabelText="Type" Bind="Address.Type" Enabled="false">
+          <w:DropDownItem runat="server" Text="Street" Value="1" />
+          <w:DropDownItem runat="server" Text="Block" Value="2" />
+          <w:DropDownItem runat="server" Text="Intersection" Value="3" />
+          <w:DropDownItem runat="server" Text="Range" Value="4" />
+        </w:DropDownBox>
+      </div>
+      <div><w:EditBox ID="ebSubHouseName" runat="server" LabelText="Sub-unit / flat" Bind="Address.SubUnitHouseName" /></div>
+      <div><w:EditBox ID="StreetebHouseName" runat="server" LabelText="House name" Bind="Address.HouseName" /></div>
+      <div><w:EditBox ID="StreetebStNum" runat="server" LabelText="House number" Bind="Address.HouseNumber" /></div>
+      <div><w:EditBox ID="StreetebStName" runat="server" LabelText="Street" Bind="Address.StreetName" /></div>
+      <div><w:EditBox ID="StreetebIsectStName" runat="server" LabelText="Second street" Bind="Address.Street2Name" /></div>
+      <div><w:EditBox ID="StreetebBlockStName" runat="server" LabelText="Third street" Bind="Address.Street3Name" /></div>
+      <div><w:EditBox ID="StreetebLocality" runat="server" LabelText="Locality" Bind="Address.Locality" /></div>
+      <div><w:EditBox ID="ebLocality2" runat="server" LabelText="Locality 2" Bind="Address.Locality2" /></div>
+      <div><w:EditBox ID="StreetebTown" runat="server" LabelText="Town" Bind="Address.Town" /></div>
+      <div><w:EditBox ID="StreetebCounty" runat="server" LabelText="County" Bind="Address.County" /></div>
+      <div><w:EditBox ID="StreetebPostCode" runat="server" LabelText="Postcode" Bind="Address.PostCode" /></div>
+    </w:GroupBox>
+    <w:TabPane ID="tabViewer" runat="server"><w:TabPage ID="tbInfo" runat="server" Text="Info" Rule="Rule_TabSwapInfo" /><w:TabPage ID="tbLegal" runat="server" Text="Legal" Rule="Rule_TabSwapLegal" /><w:TabPage ID="tbLiens" runat="server" Text="Liens" Rule="Rule_TabSwapLien" /><w:TabPage ID="tbNotices" runat="server" Text="Notices" Rule="Rule_TabSwapNotice" /><w:TabPage ID="tbParcels" runat="server" Text="Parcels" Rule="Rule_TabSwapParcel" /><w:TabPage ID="tbAssets" runat="server" Text="Assets" Rule="Rule_TabSwapAsset" /><w:TabPage ID="tbAttachments" runat="server" Text="Attachments" Rule="Rule_TabSwapAttachments" /><w:TabPage ID="tbRelationships" runat="server" Text="Relationships" Rule="Rule_TabSwapRelationships" /><w:TabPage ID="tbContacts" runat="server" Text="Contacts" Rule="Rule_TabSwapContact" /><w:TabPage ID="tbServices" runat="server" Text="Services" Rule="Rule_TabSwapServices" /><w:TabPage ID="tbPositions" runat="server" Text="Positions" Rule="Rule_TabSwapPositions" /></w:TabPane>
+  </form>
+</body>
+</html>

@@ -1,0 +1,8 @@
+<%@ Control Language="C#" Inherits="System.Web.UI.UserControl" %>
+<%@ Register TagPrefix="w" Namespace="Welririx.UI.Web.Controls" Assembly="Welririx.Framework" %>
+<%-- The viewer's parcels tab: the parcels linked to the address; a parcel ID typed in the new row links it
+     (AddrAddParcelLinkRule), Remove unlinks it (AddrDeleteParcelLinkRule). --%>
+<w:Grid ID="grdParcelLink" runat="server" Bind="Address.AddressParcelLinks" PrimaryColumn="Parcel.ParcelID" AddRule="AddrAddParcelLinkRule" DeleteRule="AddrDeleteParcelLinkRule" CanAdd="true" CanDelete="true">
+  <w:GridColumn ID="gcParcel" runat="server" Bind="Parcel.ParcelID" HeaderText="Parcel" Editable="true" />
+  <w:GridColumn ID="gcParcelName" runat="server" Bind="Parcel.ParcelName" HeaderText="Name" />
+</w:Grid>
