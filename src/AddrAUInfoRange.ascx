@@ -21,7 +21,7 @@
       <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" Enabled="false" /></div>
     </w:GroupBox>
   </div>
-  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /></div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
   <w:EditBox ID="StreetebIsectStName" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="StreetebIsectSuffix" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="StreetebBlockStName" runat="server" Enabled="false" Visible="false" />

@@ -19,7 +19,7 @@
   <div><w:EditBox ID="StreetebState" runat="server" LabelText="State" Bind="Address.State" /></div>
   <div><w:EditBox ID="StreetebZip" runat="server" LabelText="Postcode" Bind="Address.PostalCode" /></div>
   <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" /></div>
-  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /></div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
   <w:EditBox ID="StreetebIsectStName" runat="server" Visible="false" />
   <w:EditBox ID="StreetebIsectSuffix" runat="server" Visible="false" />
 </w:GroupBox>

@@ -18,7 +18,7 @@
   <div><w:EditBox ID="StreetebState" runat="server" LabelText="Province" Bind="Address.Province" Enabled="false" /></div>
   <div><w:EditBox ID="ebPostalCode" runat="server" LabelText="Postal code" Bind="Address.PostalCode" Enabled="false" /></div>
   <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" Enabled="false" /></div>
-  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /></div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
   <w:EditBox ID="RangeebStNumHigh" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="StreetebIsectPreDir" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="StreetebIsectStName" runat="server" Enabled="false" Visible="false" />

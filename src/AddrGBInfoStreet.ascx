@@ -19,7 +19,7 @@
   <div><w:EditBox ID="StreetebCounty" runat="server" LabelText="County" Bind="Address.County" Enabled="false" /></div>
   <div><w:EditBox ID="StreetebPostCode" runat="server" LabelText="Postcode" Bind="Address.PostCode" Enabled="false" /></div>
   <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" Enabled="false" /></div>
-  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /></div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
   <w:EditBox ID="StreetebBlockStName" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="StreetebIsectStName" runat="server" Enabled="false" Visible="false" />
 </w:GroupBox>

@@ -17,7 +17,7 @@
   <div><w:EditBox ID="StreetebCounty" runat="server" LabelText="County" Bind="Address.County" /></div>
   <div><w:EditBox ID="StreetebPostCode" runat="server" LabelText="Postcode" Bind="Address.PostCode" /></div>
   <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" /></div>
-  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /></div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
   <w:EditBox ID="ebSubHouseName" runat="server" Visible="false" />
   <w:EditBox ID="StreetebBlockStName" runat="server" Visible="false" />
   <w:EditBox ID="StreetebIsectStName" runat="server" Visible="false" />

@@ -8,5 +8,5 @@
   <div><w:EditBox ID="BuildingArea" runat="server" LabelText="Block / building" Bind="Address.SubArea_Building_Block" Enabled="false" /></div>
   <div><w:EditBox ID="Name" runat="server" LabelText="Name" Bind="Address.LastNameFirstNameTitle" Enabled="false" /></div>
   <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" Enabled="false" /></div>
-  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /></div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
 </w:GroupBox>

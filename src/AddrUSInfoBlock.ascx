@@ -22,7 +22,7 @@
   <div><w:EditBox ID="BlockebState" runat="server" LabelText="State" Bind="Address.State" Enabled="false" /></div>
   <div><w:EditBox ID="BlockebZip" runat="server" LabelText="ZIP" Bind="Address.ZIP" Enabled="false" /></div>
   <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" Enabled="false" /></div>
-  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /></div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
   <w:EditBox ID="BlockebIsectPreDir" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="BlockebIsectStName" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="BlockebIsectSuffix" runat="server" Enabled="false" Visible="false" />

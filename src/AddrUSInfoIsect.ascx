@@ -21,7 +21,7 @@
   <div><w:EditBox ID="IsectebState" runat="server" LabelText="State" Bind="Address.State" Enabled="false" /></div>
   <div><w:EditBox ID="IsectebZip" runat="server" LabelText="ZIP" Bind="Address.ZIP" Enabled="false" /></div>
   <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" Enabled="false" /></div>
-  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /></div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
   <w:EditBox ID="IsectebBlockPreDir" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="IsectebBlockStName" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="IsectebBlockSuffix" runat="server" Enabled="false" Visible="false" />

@@ -18,7 +18,7 @@
   <div><w:EditBox ID="RangeebState" runat="server" LabelText="State" Bind="Address.State" Enabled="false" /></div>
   <div><w:EditBox ID="RangeebZip" runat="server" LabelText="ZIP" Bind="Address.ZIP" Enabled="false" /></div>
   <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" Enabled="false" /></div>
-  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /></div>
+  <div><w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
   <w:EditBox ID="RangeebStNumHigh" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="RangeebIsectPreDir" runat="server" Enabled="false" Visible="false" />
   <w:EditBox ID="RangeebIsectStName" runat="server" Enabled="false" Visible="false" />

@@ -47,6 +47,12 @@
     <li><form action="Applet.ashx">Add an asset position at an address:
       <input type="hidden" name="moniker" value="Welririx.Property.AddressPositionPopupApplet" />
       address key <input name="arg" size="6" value="<%= Newest() %>" /> <input type="submit" value="Add a position" /></form></li>
+    <li><form action="Applet.ashx">View an address:
+      <input type="hidden" name="moniker" value="Welririx.Property.AddressViewerApplet" />
+      address key <input name="arg" size="6" value="<%= Newest() %>" /> <input type="submit" value="View" /></form></li>
+    <li><form action="Applet.ashx">View a lien:
+      <input type="hidden" name="moniker" value="Welririx.Property.AddressLienInfoViewerApplet" />
+      lien key <input name="arg" size="6" /> <input type="submit" value="View" /></form></li>
   </ul>
 </body>
 </html>

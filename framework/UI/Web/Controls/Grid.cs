@@ -204,7 +204,7 @@ namespace Welririx.UI.Web.Controls
 
 		private string Input(string kind, GridColumn column, object value)
 		{
-			return "<input type=\"text\" name=\"" + UniqueID + "$" + kind + "$" + (column.ID ?? column.Bind) + "\" value=\"" + HttpUtility.HtmlAttributeEncode(Convert.ToString(value)) + "\" />";
+			return "<input type=\"text\" name=\"" + UniqueID + "$" + kind + "$" + (column.ID ?? column.Bind) + "\" value=\"" + HttpUtility.HtmlAttributeEncode(value is DateTime && (DateTime)value == DateTime.MinValue ? "" : Convert.ToString(value)) + "\" />";
 		}
 
 		protected override void RenderContents(HtmlTextWriter writer)
@@ -238,7 +238,8 @@ namespace Welririx.UI.Web.Controls
 				foreach (GridColumn column in columns)
 				{
 					object value = column.Bind != null && table.Columns.Contains(column.Bind) ? row[column.Bind] : null;
-					string text = HttpUtility.HtmlEncode(Convert.ToString(value));
+					// A date never set (MinValue) shows empty.
+					string text = value is DateTime && (DateTime)value == DateTime.MinValue ? "" : HttpUtility.HtmlEncode(Convert.ToString(value));
 					writer.Write("<td>" + (editing && column.Editable ? Input("edit", column, value) : string.IsNullOrEmpty(column.Zoom) ? text : Link(text, ZoomRule, key)) + "</td>");
 				}
 				writer.Write("<td>");
