@@ -12,6 +12,7 @@ using Welririx.Core.Data.Paging;
 using Welririx.Core.Localization.AddressLocaleWorkhorse;
 using Welririx.Core.Utilities;
 using Welririx.Core.Messaging;
+using Button = Welririx.UI.Web.Controls.Button;
 
 namespace Welririx.Property
 {

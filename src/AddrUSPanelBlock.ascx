@@ -22,7 +22,7 @@
   <div><w:EditBox ID="BlockebState" runat="server" LabelText="State" Bind="Address.State" /></div>
   <div><w:EditBox ID="BlockebZip" runat="server" LabelText="ZIP" Bind="Address.ZIP" /></div>
   <div><w:EditBox ID="ebAddressLocation" runat="server" LabelText="Location" /></div>
-  <div><w:Button ID="butAddrInfo" runat="server" Text="Details" Rule="OnClickDetail" /> <w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
+  <div><w:Button ID="BlockbutAddrInfo" runat="server" Text="Details" Rule="OnClickDetail" /> <w:Button ID="btnAddrInfo" runat="server" Text="Info" Rule="OnClickDetail" /> <w:Button ID="btnLookup" runat="server" Text="Lookup" Rule="OnClickPopupAddress" /> <w:Button ID="btnZoom" runat="server" Text="View" Rule="OnZoomAddress" /></div>
   <w:EditBox ID="ebStNum" runat="server" Visible="false" />
   <w:EditBox ID="ebBlockSuffix" runat="server" Visible="false" />
   <w:EditBox ID="ebBlockStName" runat="server" Visible="false" />

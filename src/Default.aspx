@@ -47,6 +47,8 @@
     <li><form action="Applet.ashx">Add an asset position at an address:
       <input type="hidden" name="moniker" value="Welririx.Property.AddressPositionPopupApplet" />
       address key <input name="arg" size="6" value="<%= Newest() %>" /> <input type="submit" value="Add a position" /></form></li>
+    <li><a href="Applet.ashx?moniker=Welririx.Property.AddressCreateApplet">Create an address</a></li>
+    <li><a href="Applet.ashx?moniker=Welririx.Stubs.HostFormApplet&amp;arg=Full">Pick an address (address popup)</a>: the form's "Pick an address"</li>
     <li><form action="Applet.ashx">View an address:
       <input type="hidden" name="moniker" value="Welririx.Property.AddressViewerApplet" />
       address key <input name="arg" size="6" value="<%= Newest() %>" /> <input type="submit" value="View" /></form></li>

@@ -7,7 +7,8 @@
   <form id="form1" runat="server">
     <w:NavigationBar ID="NavigationBar1" runat="server" />
     <w:AddressControl ID="AddressCtrl" runat="server" GroupTitle="Address" />
-    <div><w:Button ID="btnValidate" runat="server" Text="Validate" Rule="Validate" /></div>
+    <div><w:Button ID="btnValidate" runat="server" Text="Validate" Rule="Validate" />
+      <w:Button ID="btnPickAddress" runat="server" Text="Pick an address" Rule="PickAddress" /></div>
     <pre><w:Label ID="lblShown" runat="server" /></pre>
     <w:Grid ID="grdMatches" runat="server" />
   </form>

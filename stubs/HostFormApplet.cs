@@ -1,7 +1,8 @@
 // Stand-in: the form of another module that holds the address control. It starts the
 // configured locale's address applet of the kind it is given (Full, Compact, AddrOnly,
-// AddrOnlyReadOnly) in its AddressControl, validates it, and shows what the address applet
-// hands back to it: keys, and the matching rows of a compact search in a grid.
+// AddrOnlyReadOnly) in its AddressControl, validates it, opens the address popup, and shows what
+// the address applet and the popup hand back to it: keys, and the matching rows of a compact
+// search in a grid.
 using System;
 using System.Data;
 using Welririx.Core;
@@ -63,6 +64,12 @@ namespace Welririx.Stubs
 		public Result Continue(params object[] args) { return Show("Continue: address key " + ChildKey()); }
 
 		public Result Cancel(params object[] args) { return Show("Cancel"); }
+
+		/// <summary>Opens the address popup (J10); the key it closes with is shown.</summary>
+		public Result PickAddress()
+		{
+			return CallChildApplet("Welririx.Property.AddressPopupApplet", new Welririx.UI.Web.Events.EventDelegate(OnAddressPopupClosed));
+		}
 
 		public Result OnAddressPopupClosed(params object[] keys) { return Show("OnAddressPopupClosed: address key " + keys[0]); }
 

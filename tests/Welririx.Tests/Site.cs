@@ -86,6 +86,14 @@ namespace Welririx.Tests
 			}
 		}
 
+		/// <summary>A saved US address on a street of its own; its key.</summary>
+		public string NewAddress(string number, out string street)
+		{
+			street = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			return Scalar("INSERT INTO Address (Type, StreetNumber, StreetName, City, State) VALUES ('A', '" + number + "', '" + street
+				+ "', 'Springfield', 'IL'); UPDATE Address SET AddressID = AddressKey WHERE AddressID = 0; SELECT last_insert_rowid();").ToString();
+		}
+
 		public static string Get(HttpClient client, string url, out Uri at)
 		{
 			HttpResponseMessage response = client.GetAsync(url).Result;

@@ -12,14 +12,6 @@ namespace Welririx.Tests
 		private readonly Site m_site;
 		public ViewerSiteTests(Site site) { m_site = site; }
 
-		/// <summary>A saved US address on a street of its own; its key.</summary>
-		private string NewAddress(string number, out string street)
-		{
-			street = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
-			return m_site.Scalar("INSERT INTO Address (Type, StreetNumber, StreetName, City, State) VALUES ('A', '" + number + "', '" + street
-				+ "', 'Springfield', 'IL'); UPDATE Address SET AddressID = AddressKey WHERE AddressID = 0; SELECT last_insert_rowid();").ToString();
-		}
-
 		private string Viewer(HttpClient client, string key, out Uri at)
 		{
 			return Site.Get(client, m_site.BaseUrl + "Applet.ashx?moniker=Welririx.Property.AddressViewerApplet&arg=" + key, out at);
@@ -34,7 +26,7 @@ namespace Welririx.Tests
 		public void J11_TheViewerShowsASavedAddressWithItsInfoTabAndKeepsAnUpdatedCity()
 		{
 			string street;
-			string key = NewAddress("12", out street);
+			string key = m_site.NewAddress("12", out street);
 			using (HttpClient client = m_site.NewClient())
 			{
 				Uri at;
@@ -58,7 +50,7 @@ namespace Welririx.Tests
 			using (HttpClient client = m_site.NewClient())
 			{
 				Uri at;
-				string page = Viewer(client, NewAddress("3", out street), out at);
+				string page = Viewer(client, m_site.NewAddress("3", out street), out at);
 				Assert.Contains("Rule_TabSwapPositions", page);
 				Assert.DoesNotContain("Rule_TabSwapServices", page);
 			}
@@ -68,7 +60,7 @@ namespace Welririx.Tests
 		public void J11_ANewVersionRetiresTheOldOneAndIsShown()
 		{
 			string street;
-			string key = NewAddress("14", out street);
+			string key = m_site.NewAddress("14", out street);
 			using (HttpClient client = m_site.NewClient())
 			{
 				Uri at;
@@ -85,7 +77,7 @@ namespace Welririx.Tests
 		public void J15_ALienOpenedFromTheLiensTabWalksTheLiensAndKeepsASavedResolution()
 		{
 			string street;
-			string key = NewAddress("16", out street);
+			string key = m_site.NewAddress("16", out street);
 			string first = m_site.Scalar("INSERT INTO AddressLien (Address, FilingNumber) VALUES (" + key + ", 'F-1'); SELECT last_insert_rowid();").ToString();
 			string second = m_site.Scalar("INSERT INTO AddressLien (Address, FilingNumber, ResolvedBy, ResolvedDateTime) VALUES (" + key
 				+ ", 'F-2', 'CLERK', '2025-05-01'); SELECT last_insert_rowid();").ToString();
@@ -114,7 +106,7 @@ namespace Welririx.Tests
 		public void J15_WithoutTheBillingLicenceTheLiensTabSavesAResolutionWithoutItsChecksAndDeletes()
 		{
 			string street;
-			string key = NewAddress("18", out street);
+			string key = m_site.NewAddress("18", out street);
 			string lien = m_site.Scalar("INSERT INTO AddressLien (Address, FilingNumber) VALUES (" + key + ", 'F-3'); SELECT last_insert_rowid();").ToString();
 			using (HttpClient client = m_site.NewClient())
 			{
@@ -135,7 +127,7 @@ namespace Welririx.Tests
 		public void J12_ARelationshipCreatedIsListedItsUpdateReplacesItAndItsDeleteRemovesIt()
 		{
 			string street, other;
-			string key = NewAddress("20", out street), to = NewAddress("22", out other);
+			string key = m_site.NewAddress("20", out street), to = m_site.NewAddress("22", out other);
 			using (HttpClient client = m_site.NewClient())
 			{
 				Uri at;

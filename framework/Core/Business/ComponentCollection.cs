@@ -92,17 +92,17 @@ namespace Welririx.Core.Business
 
 		public void SetDirty() { ForEach(delegate (IComponent item) { item.SetDirty(); return Result.Success; }); }
 
-		/// <summary>Reads the parent's items; a free-standing list reads again what its last conditions select, else keeps what was added to it.</summary>
+		/// <summary>Reads the parent's items; a free-standing list reads again what its last conditions select; a list of an unsaved parent, or a free-standing one, keeps what was added to it.</summary>
 		public Result Load()
 		{
 			if (m_parent == null)
 				return m_where != null ? Load(m_where) : Result.Success;
-			m_items.Clear();
 			IsLoaded = true;
 			Component prototype = ComponentFactory.Create(m_moniker) as Component;
-			object key = m_parent == null ? null : m_parent.PrimaryKey;
+			object key = m_parent.PrimaryKey;
 			if (prototype == null || !(key is int) || (int)key < 2)
 				return Result.Success;
+			m_items.Clear();
 			DataTable rows;
 			Result result = prototype.UserInfo.GetProvider().Query("SELECT * FROM \"" + prototype.TableName + "\" WHERE \"" + m_parentColumn + "\" = @p0", new object[] { key }, out rows);
 			if (result.IsSuccess)

@@ -186,9 +186,10 @@ namespace Welririx.UI.Web
 		/// <summary>The posted value of the control whose ID contains the text.</summary>
 		public object GetControlValueContaining(string partialId)
 		{
+			// A control not posted (on a tab not shown) gives its current value.
 			foreach (DictionaryEntry entry in VContext.ControlValues)
-				if (((string)entry.Key).Contains(partialId))
-					return entry.Value;
+				if (((string)entry.Key).Contains(partialId) && GetControlValue((string)entry.Key) != null)
+					return GetControlValue((string)entry.Key);
 			foreach (DictionaryEntry entry in Instance.ControlStates)
 				if (((string)entry.Key).Contains(partialId))
 					return entry.Value;
@@ -272,6 +273,12 @@ namespace Welririx.UI.Web
 			return CallChildApplet(typeof(SearchWindowApplet).FullName, onClose, modal, initialSearch, view, unused, unused2, family, expireColumn);
 		}
 
+		/// <summary>The applet of a context's instance (a child found by FindChild), as it is on this request.</summary>
+		public static Result GetAppletInstance(out VisualApplet applet, VisualContext context)
+		{
+			return AppletRuntime.Load(Convert.ToString(context.InstanceId), out applet);
+		}
+
 		/// <summary>Opens the applet of the zoom column of the grid that posted, with the row's key.</summary>
 		public Result OpenZoom(string key)
 		{
@@ -317,6 +324,9 @@ namespace Welririx.UI.Web
 		/// </summary>
 		public Result CloseModalView(params object[] values)
 		{
+			// A leading true or false says the view closes with a result; the values after it are that result.
+			if (values.Length > 0 && values[0] is bool)
+				values = values.Skip(1).ToArray();
 			string named = values.Length > 0 ? values[0] as string : null;
 			if (Instance.Views.Count > 0)
 			{

@@ -11,6 +11,20 @@ namespace Welririx.UI.Web
 		public object Page { get; set; }
 		public Hashtable ControlValues { get; private set; }
 
+		/// <summary>The applet the context is of, by its moniker.</summary>
+		public string Moniker { get; set; }
+
 		public VisualContext() { ControlValues = new Hashtable(); }
+
+		/// <summary>The context of another applet (instanceId, moniker) on a page.</summary>
+		public VisualContext(string sourceId, object page, Hashtable controlValues, object instanceId, string moniker, object data)
+		{
+			SourceID = sourceId;
+			Page = page;
+			ControlValues = controlValues ?? new Hashtable();
+			InstanceId = instanceId;
+			Moniker = moniker;
+			Data = data;
+		}
 	}
 }

@@ -184,4 +184,18 @@ namespace Welririx.UI.Web.Controls
 				button.Enabled = !m_disabled;
 		}
 	}
+
+	/// <summary>Puts the cursor in the first field of the page that takes text.</summary>
+	public class CmdSetFocusFirst : IPageCommand
+	{
+		public void Apply(Page page)
+		{
+			foreach (EditBox box in Page.Descendants<EditBox>(page))
+				if (box.Visible && box.Enabled)
+				{
+					page.SetFocus(box);
+					return;
+				}
+		}
+	}
 }

@@ -175,6 +175,14 @@ namespace Welririx.UI.Web.Controls
 			return posted;
 		}
 
+		/// <summary>Whether the applet the grid belongs to has the rule (a view shared by applets offers only what its applet does).</summary>
+		private bool HasRule(string rule)
+		{
+			Page page = Page as Page;
+			VisualApplet applet = page == null ? null : page.AppletOf(this);
+			return applet == null || applet.GetType().GetMethod(rule) != null;
+		}
+
 		/// <summary>The row's value of the grid's first column: what BeforeUpdateRule is raised with.</summary>
 		private object FirstValue(DataRow row)
 		{
@@ -247,7 +255,7 @@ namespace Welririx.UI.Web.Controls
 					writer.Write(Link("Update", UpdateRule, key) + Link("Cancel", EditRule, ""));
 				else if (!string.IsNullOrEmpty(UpdateRule))
 					writer.Write(string.IsNullOrEmpty(BeforeUpdateRule) ? Link("Edit", EditRule, "edit:" + key) : Link("Edit", BeforeUpdateRule, Convert.ToString(FirstValue(row))));
-				if (!string.IsNullOrEmpty(DeleteRule) && (CanDelete || state.CanDelete))
+				if (!string.IsNullOrEmpty(DeleteRule) && (CanDelete || state.CanDelete) && HasRule(DeleteRule))
 					writer.Write(Link("Remove", DeleteRule, key));
 				writer.Write("</td></tr>");
 			}
