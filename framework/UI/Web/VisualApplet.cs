@@ -55,7 +55,7 @@ namespace Welririx.UI.Web
 		{
 			get
 			{
-				AppletInstance parent = Instance.ParentId == null ? null : AppletRuntime.Store[Instance.ParentId] as AppletInstance;
+				AppletInstance parent = ParentInstance;
 				return parent == null ? new VisualDelegate() : Delegate(parent);
 			}
 		}
@@ -188,8 +188,11 @@ namespace Welririx.UI.Web
 		{
 			// A control not posted (on a tab not shown) gives its current value.
 			foreach (DictionaryEntry entry in VContext.ControlValues)
-				if (((string)entry.Key).Contains(partialId) && GetControlValue((string)entry.Key) != null)
-					return GetControlValue((string)entry.Key);
+			{
+				object value = ((string)entry.Key).Contains(partialId) ? GetControlValue((string)entry.Key) : null;
+				if (value != null)
+					return value;
+			}
 			foreach (DictionaryEntry entry in Instance.ControlStates)
 				if (((string)entry.Key).Contains(partialId))
 					return entry.Value;
@@ -308,10 +311,16 @@ namespace Welririx.UI.Web
 			return Result.Success;
 		}
 
+		/// <summary>The instance of the applet that started this one, if any.</summary>
+		private AppletInstance ParentInstance
+		{
+			get { return Instance.ParentId == null ? null : AppletRuntime.Store[Instance.ParentId] as AppletInstance; }
+		}
+
 		/// <summary>Puts a value into the parent's state.</summary>
 		public void SaveStateValueToParent(string key, object value)
 		{
-			AppletInstance parent = Instance.ParentId == null ? null : AppletRuntime.Store[Instance.ParentId] as AppletInstance;
+			AppletInstance parent = ParentInstance;
 			if (parent != null)
 				parent.State[key] = value;
 		}
@@ -340,7 +349,7 @@ namespace Welririx.UI.Web
 				return Result.Success;
 			}
 			AppletRuntime.End(this);
-			AppletInstance parent = Instance.ParentId == null ? null : AppletRuntime.Store[Instance.ParentId] as AppletInstance;
+			AppletInstance parent = ParentInstance;
 			AppletInstance page = AppletRuntime.PageOwner(parent);
 			AppletRuntime.Redirect = page == null ? "~/Default.aspx" : AppletRuntime.ViewUrl(page);
 			if (parent == null)
@@ -373,7 +382,7 @@ namespace Welririx.UI.Web
 		/// <summary>Tells the parent, when it has a handler of that name; nobody else listens here.</summary>
 		public Result PublishMessages(object sender, string message, object arg1, object arg2)
 		{
-			AppletInstance parent = Instance.ParentId == null ? null : AppletRuntime.Store[Instance.ParentId] as AppletInstance;
+			AppletInstance parent = ParentInstance;
 			Type type = parent == null ? null : AppletRuntime.FindAppletType(parent.Moniker);
 			if (type == null || type.GetMethod(message) == null)
 				return Result.Success;

@@ -146,43 +146,15 @@ namespace Welririx.UI.Web.Controls
 	}
 
 	/// <summary>Shows or hides a button of the page.</summary>
-	public class CmdSetInternalButtonVisible : IPageCommand
+	public class CmdSetInternalButtonVisible : CmdSetControlAttribute
 	{
-		private readonly string m_id;
-		private readonly bool m_visible;
-
-		public CmdSetInternalButtonVisible(string buttonName, bool visible)
-		{
-			m_id = buttonName;
-			m_visible = visible;
-		}
-
-		public void Apply(Page page)
-		{
-			Control button = VisualApplet.Find(page, m_id);
-			if (button != null)
-				button.Visible = m_visible;
-		}
+		public CmdSetInternalButtonVisible(string buttonName, bool visible) : base(buttonName, "visible", visible) { }
 	}
 
 	/// <summary>Disables or enables a button of the page.</summary>
-	public class CmdSetInternalButtonDisabled : IPageCommand
+	public class CmdSetInternalButtonDisabled : CmdSetControlAttribute
 	{
-		private readonly string m_id;
-		private readonly bool m_disabled;
-
-		public CmdSetInternalButtonDisabled(string buttonName, bool disabled)
-		{
-			m_id = buttonName;
-			m_disabled = disabled;
-		}
-
-		public void Apply(Page page)
-		{
-			WebControl button = VisualApplet.Find(page, m_id) as WebControl;
-			if (button != null)
-				button.Enabled = !m_disabled;
-		}
+		public CmdSetInternalButtonDisabled(string buttonName, bool disabled) : base(buttonName, "enabled", !disabled) { }
 	}
 
 	/// <summary>Puts the cursor in the first field of the page that takes text.</summary>

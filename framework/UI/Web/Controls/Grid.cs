@@ -138,8 +138,8 @@ namespace Welririx.UI.Web.Controls
 		}
 
 		/// <summary>
-		/// The key of the row the argument names, as the row holds it; a number, or a number in a
-		/// text column of a table the applet built, as an int.
+		/// The key of the row the argument names, as the row holds it; a number in a text column
+		/// (of a table the applet built) as an int.
 		/// </summary>
 		private static object TypedKey(GridState state, string argument)
 		{
@@ -147,12 +147,8 @@ namespace Welririx.UI.Web.Controls
 			foreach (DataRow row in state.Table == null ? new DataRow[0] : state.Table.Select())
 			{
 				object key = state.KeyOf(row);
-				if (Convert.ToString(key) != argument)
-					continue;
-				if (key is long && (long)key <= int.MaxValue)
-					return (int)(long)key;
-				bool textColumn = row.Table.Columns[string.IsNullOrEmpty(state.PrimaryColumn) || !row.Table.Columns.Contains(state.PrimaryColumn) ? 0 : row.Table.Columns.IndexOf(state.PrimaryColumn)].DataType == typeof(string);
-				return textColumn && int.TryParse(argument, out number) ? number : key;
+				if (Convert.ToString(key) == argument)
+					return key is string && int.TryParse(argument, out number) && row.Table.Columns[state.KeyColumnOf(row.Table)].DataType == typeof(string) ? number : key;
 			}
 			return argument;
 		}
@@ -198,7 +194,6 @@ namespace Welririx.UI.Web.Controls
 				if (old is DateTime) return text.Trim().Length == 0 ? DateTime.MinValue : DateTime.Parse(text);
 				if (old is decimal) return decimal.Parse(text);
 				if (old is int) return int.Parse(text);
-				if (old is long) return long.Parse(text);
 				if (old is double) return double.Parse(text);
 			}
 			catch (FormatException) { }

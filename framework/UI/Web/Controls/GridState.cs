@@ -189,9 +189,11 @@ namespace Welririx.UI.Web.Controls
 		}
 
 		/// <summary>The key of a row: its PrimaryColumn, else its first column.</summary>
-		public object KeyOf(DataRow row)
+		public object KeyOf(DataRow row) { return row[KeyColumnOf(row.Table)]; }
+
+		internal int KeyColumnOf(DataTable table)
 		{
-			return !string.IsNullOrEmpty(PrimaryColumn) && row.Table.Columns.Contains(PrimaryColumn) ? row[PrimaryColumn] : row[0];
+			return !string.IsNullOrEmpty(PrimaryColumn) && table.Columns.Contains(PrimaryColumn) ? table.Columns.IndexOf(PrimaryColumn) : 0;
 		}
 	}
 }
