@@ -108,7 +108,7 @@ namespace Welririx.Property
                 whereAddrDateCol.Add(new IDOperativeByCommonID("Property", "Address.ExpireDate",
                     ComparisonOperator.GreaterEqual, Welririx.Core.ServerApplication.GetDateNow()));
                 whereCol.Add(new IDOpNestCollection(whereAddrDateCol, 
-                Concatinator.And, Concatinator.Or));
+                Concatinator.Or, Concatinator.And));
 
                 SqlBuilder sqlBuilder = new SqlBuilder(this.Context.CurrentUser.GetProvider());
 

@@ -47,6 +47,8 @@ namespace Welririx.Tests
 			string street = Street();
 			AddSimpleAddress(street, "1");
 			AddSimpleAddress(street, "2");
+			// An expired version on the same street is left out.
+			m_site.Scalar("INSERT INTO Address (Type, StreetNumber, StreetName, IsCurrent, ExpireDate) VALUES ('A', '3', '" + street + "', 'N', '2020-01-01')");
 			using (HttpClient client = m_site.NewClient())
 			{
 				Uri at;
