@@ -116,7 +116,7 @@ namespace Welririx.Property
 				// is open.
 				if (Address.StreetName.Length > 0 && Address.AddressKey < 2)
 				{
-					Address.Type = AddressType.Block;
+					Address.Type = AddressType.NormalStreet;
 
 					//Need to search from here
 					object[] keys = new object[] { Address, Address.StreetName.Length > 0 };
