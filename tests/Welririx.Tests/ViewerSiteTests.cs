@@ -89,9 +89,11 @@ namespace Welririx.Tests
 				page = Site.PostRule(client, ref at, page, Source(page, "grdAddrLien"), "OpenZoom", first);
 				Assert.Contains("/AddressLienInfoViewer.aspx", at.ToString());
 				Assert.Matches("id=\"ebFilingNo\" value=\"F-1\"", page);
+				Assert.Matches("id=\"uccAddress_v_StreetebStName\" value=\"" + street + "\"", page);
 				Assert.Matches("id=\"ebResolution\"[^>]*disabled", page);
 				page = Site.PostRule(client, ref at, page, "btnNext", "InfoNext", "");
 				Assert.Matches("id=\"ebFilingNo\" value=\"F-2\"", page);
+				Assert.Matches("id=\"uccAddress_v_StreetebStName\" value=\"" + street + "\"", page);
 				Site.PostRule(client, ref at, page, "btnSave", "OnClickSaveResolution", "", "ebResolution", "PAID");
 			}
 			using (HttpClient client = m_site.NewClient())

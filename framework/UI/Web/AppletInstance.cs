@@ -28,6 +28,8 @@ namespace Welririx.UI.Web
 		public readonly ArrayList LoadedViews = new ArrayList();
 		public string Container;
 		public string Bind;
+		/// <summary>The key of the bound value a contained applet was started with.</summary>
+		public string BoundKey;
 		public bool Ended;
 		/// <summary>Set by DefaultCloseRule: the applet closes when the request's rule has run.</summary>
 		public bool Closing;

@@ -150,6 +150,8 @@ namespace Welririx.UI.Web.Controls
 						if (a.ViewRoot is UserControlContainer && ((UserControlContainer)a.ViewRoot).Loads > 1 && !a.Instance.Ended)
 							result += Safely(a.InitialLoad);
 				}
+				if (!applet.Instance.Ended)
+					result += Rebind(applet);
 				AppletRuntime.SaveAll();
 			}
 			if (!result.IsSuccess)
@@ -262,7 +264,9 @@ namespace Welririx.UI.Web.Controls
 					child.Page = this;
 					child.ViewRoot = ucc;
 					result += child.SetDefaultValues();
-					result += ((ContainedVisualApplet)child).InitViewEx(ReadBind(applet, ucc.Bind), ucc);
+					object bound = ReadBind(applet, ucc.Bind);
+					child.Instance.BoundKey = KeyOf(bound);
+					result += ((ContainedVisualApplet)child).InitViewEx(bound, ucc);
 					child.SaveStateSettings(true);
 				}
 				ucc.Applet = child;
@@ -273,6 +277,35 @@ namespace Welririx.UI.Web.Controls
 				result += Safely(child.InitialLoad);
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// A contained applet whose bound value the page's applet has since changed (a record
+		/// loaded, or moved to) starts again in its container with the new value.
+		/// </summary>
+		private Result Rebind(VisualApplet applet)
+		{
+			Result result = Result.Success;
+			foreach (UserControlContainer ucc in Containers(applet.ViewRoot))
+			{
+				VisualApplet child = ucc.Applet;
+				object bound = ReadBind(applet, ucc.Bind);
+				if (child == null || !Bound(applet, ucc.Bind) || KeyOf(bound) == child.Instance.BoundKey)
+					continue;
+				child.Instance.BoundKey = KeyOf(bound);
+				result += ((ContainedVisualApplet)child).InitViewEx(bound, ucc);
+				result += ucc.LoadContent(child.Instance.View);
+				result += AttachContainers(child, ucc);
+				result += Safely(child.InitialLoad);
+			}
+			return result;
+		}
+
+		/// <summary>A bound value as the key it names: a component's primary key, else the value.</summary>
+		private static string KeyOf(object bound)
+		{
+			Welririx.Core.Business.IComponent component = bound as Welririx.Core.Business.IComponent;
+			return Converter.CastToString(component == null ? bound : component.PrimaryKey);
 		}
 
 		/// <summary>The containers under root, not those inside another container.</summary>
