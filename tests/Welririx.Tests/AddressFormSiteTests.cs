@@ -106,6 +106,11 @@ namespace Welririx.Tests
 				string water = NewService(client, address, "2", out at);
 				string refused = Site.PostRule(client, ref at, water, "btnSave", "OnSaveAddressService", "", "UCCServiceField$v$ebServiceField1", "0.8");
 				Assert.Contains("Not an allowed value", refused);
+				// A new service starts with its definition's defaults: untouched, it saves them.
+				water = NewService(client, address, "2", out at);
+				Site.PostRule(client, ref at, water, "btnSave", "OnSaveAddressService", "");
+				Assert.EndsWith("/Default.aspx", at.AbsolutePath);
+				Assert.Equal(0.75, Convert.ToDouble(m_site.Scalar("SELECT ServiceField1Value FROM AddressService WHERE Address = " + address)));
 
 				string page = NewService(client, address, "6", out at);
 				page = Site.PostRule(client, ref at, page, "btnAddServicePosition", "OnAddAddressServicePosition", "");

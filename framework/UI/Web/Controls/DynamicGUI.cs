@@ -20,6 +20,7 @@ namespace Welririx.UI.Web.Controls
 		private static readonly string[] Kept = { "ID", "Text", "LabelText", "LabelTip", "Template", "Html", "Bind", "Moniker", "Rule", "Title",
 			"Enabled", "Visible", "Width", "Required", "TextFormat", "MaxValue", "MinValue", "IndentAutoLayout", "LayoutStyle", "ClientIDMode" };
 
+		private readonly VisualApplet m_applet;
 		private readonly Control m_root;
 		private readonly ArrayList m_made;
 		private Control m_parent;
@@ -30,9 +31,9 @@ namespace Welririx.UI.Web.Controls
 			m_root = m_parent = parent;
 			m_made = new ArrayList();
 			Page page = parent.Page as Page;
-			VisualApplet applet = page == null ? null : page.AppletOf(parent);
-			if (applet != null)
-				applet.Instance.Dynamic[parent.UniqueID] = m_made;
+			m_applet = page == null ? null : page.AppletOf(parent);
+			if (m_applet != null)
+				m_applet.Instance.Dynamic[parent.UniqueID] = m_made;
 		}
 
 		/// <summary>Later controls go into the control of that ID under the parent.</summary>
@@ -82,11 +83,18 @@ namespace Welririx.UI.Web.Controls
 			return Add(new Label { ID = id, Text = text, Html = isHtml });
 		}
 
-		/// <summary>An edit box with its value, bind, format and range; a change posts onChangeRule.</summary>
+		/// <summary>
+		/// An edit box with its value, bind, format and range; a change posts onChangeRule. The
+		/// component property it is bound to starts with the same value.
+		/// </summary>
 		public Result AddEditBox(string id, string value, bool unused, int maxLength, string moniker, string bind, EditBox.TextFormats format,
 			bool unused2, bool unused3, int width, string maxValue, string minValue, string onChangeRule, string unused4, string unused5,
 			string tooltip, int unused6, bool unused7, int unused8, int row, int column)
 		{
+			int dot = bind == null ? -1 : bind.IndexOf('.');
+			Welririx.Core.Business.IComponent component = m_applet == null || dot < 1 || string.IsNullOrEmpty(value) ? null : m_applet.CompList.GetByID(bind.Substring(0, dot));
+			if (component != null)
+				component.SetProperty(bind.Substring(dot + 1), value);
 			return Add(new EditBox
 			{
 				ID = id, Text = value, Moniker = moniker, Bind = bind, TextFormat = format, MaxValue = maxValue, MinValue = minValue,
