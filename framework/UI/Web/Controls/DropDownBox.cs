@@ -69,9 +69,6 @@ namespace Welririx.UI.Web.Controls
 			if (!string.IsNullOrEmpty(Rule))
 				writer.Write(" onchange=\"" + HttpUtility.HtmlAttributeEncode(Welririx.UI.Web.Controls.Page.PostScript(UniqueID, Rule, "")) + "\"");
 			writer.Write(">");
-			// A value that none of the items has is still shown, so that it is posted back as it is.
-			if (!string.IsNullOrEmpty(SelectedValue) && !m_items.Exists(i => i.Value == SelectedValue))
-				writer.Write("<option value=\"" + HttpUtility.HtmlAttributeEncode(SelectedValue) + "\" selected=\"selected\">" + HttpUtility.HtmlEncode(SelectedValue) + "</option>");
 			foreach (DropDownItem item in m_items)
 				writer.Write("<option value=\"" + HttpUtility.HtmlAttributeEncode(item.Value) + "\"" + (item.Value == SelectedValue ? " selected=\"selected\"" : "")
 					+ ">" + HttpUtility.HtmlEncode(item.Text) + "</option>");
