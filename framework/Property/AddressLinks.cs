@@ -52,14 +52,18 @@ namespace Welririx.Property
 		public Parcel()
 		{
 			ParcelKey = 1;
-			ParcelID = "";
+			ParcelID = ParcelName = "";
 		}
 
 		public int ParcelKey { get; set; }
 		public string ParcelID { get; set; }
+		public string ParcelName { get; set; }
 
-		/// <summary>Loads the parcel with this ParcelID; "no data found" when there is none.</summary>
-		public override Result LoadByID() { return LoadWhere("ParcelID = @p0", ParcelID); }
+		/// <summary>Loads the parcel with this ParcelID; "no data found" when there is none (the null record has none).</summary>
+		public override Result LoadByID() { return LoadWhere("ParcelID = @p0 AND ParcelKey > 1", ParcelID); }
+
+		/// <summary>A parcel is found by its ParcelID.</summary>
+		public override Result Load() { return LoadByID(); }
 	}
 
 	/// <summary>A lien filed against an address.</summary>
