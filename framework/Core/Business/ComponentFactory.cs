@@ -32,12 +32,13 @@ namespace Welririx.Core.Business
 			return (IComponent)Activator.CreateInstance(type);
 		}
 
+		public static T Create<T>() where T : class { return Create(typeof(T)) as T; }
+
 		/// <summary>The component of an interface: IAddressContactLink gives AddressContactLink, in the same namespace.</summary>
-		public static T Create<T>() where T : class
+		public static IComponent Create(Type type)
 		{
-			Type type = typeof(T);
 			string name = type.IsInterface && type.Name.StartsWith("I") ? type.Namespace + "." + type.Name.Substring(1) : type.FullName;
-			return Create(name) as T;
+			return Create(name);
 		}
 	}
 }

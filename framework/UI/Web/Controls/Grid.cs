@@ -158,17 +158,32 @@ namespace Welririx.UI.Web.Controls
 		{
 			GridState state = State;
 			GridState.GridRow posted = row == null ? new GridState.GridRow() : state.RowOf(row);
+			IComponent blank = null;
 			if (row == null)
+			{
 				foreach (GridState.GridColumnInfo column in state.Columns)
 					posted.Cells.Add(new GridState.GridCell { Column = column, Value = state.Editor[column.ID] });
+				blank = NewItem();
+			}
 			foreach (GridColumn column in Columns.All)
 			{
 				string text = column.Editable ? request.Form[UniqueID + "$" + kind + "$" + (column.ID ?? column.Bind)] : null;
 				GridState.GridCell cell = posted.Cells[column.ID ?? column.Bind];
+				// An added cell's text is typed as a new item's value is (a date as a date).
 				if (text != null && cell != null)
-					cell.Value = As(text, cell.Value);
+					cell.Value = As(text, cell.Value ?? (blank == null || column.Bind == null ? null : blank.GetProperty(column.Bind)));
 			}
 			return posted;
+		}
+
+		/// <summary>A new item of the collection the grid is bound to; null when it is bound to none.</summary>
+		private IComponent NewItem()
+		{
+			Page page = Page as Page;
+			VisualApplet applet = page == null ? null : page.AppletOf(this);
+			object bound = applet == null ? null : Welririx.UI.Web.Controls.Page.ReadBind(applet, Bind);
+			Type items = bound == null ? null : bound.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(System.Collections.Generic.IEnumerable<>));
+			return items == null ? null : ComponentFactory.Create(items.GetGenericArguments()[0]);
 		}
 
 		/// <summary>Whether the applet the grid belongs to has the rule (a view shared by applets offers only what its applet does).</summary>
