@@ -357,6 +357,9 @@ namespace Welririx.Core.Business
 				return type == typeof(string) ? "" : type.IsValueType ? Activator.CreateInstance(type) : null;
 			if (type.IsInstanceOfType(value))
 				return value;
+			// A date left empty is unset.
+			if (type == typeof(DateTime) && value is string && ((string)value).Trim().Length == 0)
+				return DateTime.MinValue;
 			if (type == typeof(bool))
 				return value.CastToBool();
 			if (type == typeof(int))

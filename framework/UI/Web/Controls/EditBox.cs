@@ -60,10 +60,11 @@ namespace Welririx.UI.Web.Controls
 			}
 		}
 
+		/// <summary>The text of a value; a date never set (MinValue) shows empty.</summary>
 		public object Value
 		{
 			get { return Text; }
-			set { Text = value is Enum ? Convert.ToInt32(value).ToString() : Convert.ToString(value).Trim(); }
+			set { Text = value is Enum ? Convert.ToInt32(value).ToString() : value is DateTime && (DateTime)value == DateTime.MinValue ? "" : Convert.ToString(value).Trim(); }
 		}
 
 		public object GetPostedValue(HttpRequest request, string sourceId, string argument)
