@@ -3,10 +3,15 @@
 	// A job of an applet kind of the configured locale: its link, or a note that the locale has none.
 	string Job(string kind, string text)
 	{
-		string locale = Welririx.Core.Business.ComponentFactory.AddressLocale.ToUpperInvariant();
-		if (Welririx.UI.Web.AppletRuntime.FindAppletType("Welririx.Property.Addr" + locale + kind + "Applet") == null)
-			return text + ": the " + locale + " address locale has none.";
+		if (!Has(kind))
+			return text + ": the " + Welririx.Core.Business.ComponentFactory.AddressLocale.ToUpperInvariant() + " address locale has none.";
 		return "<a href=\"Applet.ashx?moniker=Welririx.Stubs.HostFormApplet&amp;arg=" + kind + "\">" + text + "</a>";
+	}
+
+	// Whether the configured locale has an applet of that kind.
+	bool Has(string kind)
+	{
+		return Welririx.UI.Web.AppletRuntime.FindAppletType("Welririx.Property.Addr" + Welririx.Core.Business.ComponentFactory.AddressLocale.ToUpperInvariant() + kind + "Applet") != null;
 	}
 
 	// The key of the newest current address, which the forms below offer.
@@ -36,10 +41,10 @@
     <li><a href="Applet.ashx?moniker=Welririx.Search.SearchApplet">Search addresses</a></li>
     <li><%= Job("Compact", "Compact address entry") %></li>
     <li><%= Job("AddrOnly", "Simple street address") %></li>
-    <li><form action="Applet.ashx"><%= Job("AddrOnlyReadOnly", "Show an address read-only") %>
+    <li><form action="Applet.ashx"><%= Job("AddrOnlyReadOnly", "Show an address read-only") %><% if (Has("AddrOnlyReadOnly")) { %>
       <input type="hidden" name="moniker" value="Welririx.Stubs.HostFormApplet" />
       <input type="hidden" name="arg" value="AddrOnlyReadOnly" />
-      address key <input name="arg" size="6" /> (empty: the newest) <input type="submit" value="Show" /></form></li>
+      address key <input name="arg" size="6" /> (empty: the newest) <input type="submit" value="Show" /><% } %></form></li>
     <li><form action="Applet.ashx">Manage an address service:
       <input type="hidden" name="moniker" value="Welririx.Property.ManageAddressServiceApplet" />
       <input type="hidden" name="arg" value="0" />
