@@ -290,7 +290,7 @@ namespace Welririx.UI.Web.Controls
 			{
 				VisualApplet child = ucc.Applet;
 				object bound = ReadBind(applet, ucc.Bind);
-				if (child == null || !Bound(applet, ucc.Bind) || KeyOf(bound) == child.Instance.BoundKey)
+				if (child == null || child.Instance.Ended || !Bound(applet, ucc.Bind) || KeyOf(bound) == child.Instance.BoundKey)
 					continue;
 				child.Instance.BoundKey = KeyOf(bound);
 				result += ((ContainedVisualApplet)child).InitViewEx(bound, ucc);
