@@ -8,6 +8,9 @@ using System.Threading;
 using System.Collections.Generic;
 using Xunit;
 
+// The sites share one database, and tests read its newest rows: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Welririx.Tests
 {
 	/// <summary>The site as the README starts it (start.sh, already built), on a port of its own; the locale of web.config unless given.</summary>
