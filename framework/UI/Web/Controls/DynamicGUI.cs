@@ -91,10 +91,8 @@ namespace Welririx.UI.Web.Controls
 			bool unused2, bool unused3, int width, string maxValue, string minValue, string onChangeRule, string unused4, string unused5,
 			string tooltip, int unused6, bool unused7, int unused8, int row, int column)
 		{
-			int dot = bind == null ? -1 : bind.IndexOf('.');
-			Welririx.Core.Business.IComponent component = m_applet == null || dot < 1 || string.IsNullOrEmpty(value) ? null : m_applet.CompList.GetByID(bind.Substring(0, dot));
-			if (component != null)
-				component.SetProperty(bind.Substring(dot + 1), value);
+			if (m_applet != null && !string.IsNullOrEmpty(value))
+				Page.WriteBind(m_applet, bind, value);
 			return Add(new EditBox
 			{
 				ID = id, Text = value, Moniker = moniker, Bind = bind, TextFormat = format, MaxValue = maxValue, MinValue = minValue,

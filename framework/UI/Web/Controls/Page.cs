@@ -290,9 +290,10 @@ namespace Welririx.UI.Web.Controls
 			{
 				VisualApplet child = ucc.Applet;
 				object bound = ReadBind(applet, ucc.Bind);
-				if (child == null || child.Instance.Ended || !Bound(applet, ucc.Bind) || KeyOf(bound) == child.Instance.BoundKey)
+				string key = KeyOf(bound);
+				if (child == null || child.Instance.Ended || !Bound(applet, ucc.Bind) || key == child.Instance.BoundKey)
 					continue;
-				child.Instance.BoundKey = KeyOf(bound);
+				child.Instance.BoundKey = key;
 				result += ((ContainedVisualApplet)child).InitViewEx(bound, ucc);
 				result += ucc.LoadContent(child.Instance.View);
 				result += AttachContainers(child, ucc);
@@ -367,6 +368,15 @@ namespace Welririx.UI.Web.Controls
 			return component == null ? null : component.GetProperty(bind.Substring(dot + 1));
 		}
 
+		/// <summary>Sets the property a bind names on a component of the applet ("Address.StreetName"), when it names one.</summary>
+		internal static void WriteBind(VisualApplet applet, string bind, object value)
+		{
+			int dot = bind == null ? -1 : bind.IndexOf('.');
+			Welririx.Core.Business.IComponent component = dot < 0 ? null : applet.CompList.GetByID(bind.Substring(0, dot));
+			if (component != null)
+				component.SetProperty(bind.Substring(dot + 1), value);
+		}
+
 		private Result ReadControlValues(Control root, VisualApplet applet, string source, string argument)
 		{
 			Result result = Result.Success;
@@ -377,12 +387,10 @@ namespace Welririx.UI.Web.Controls
 				if (control.ID != null)
 					applet.VContext.ControlValues[control.ID] = value;
 				IBoundControl bound = posted as IBoundControl;
-				int dot = bound == null || bound.Bind == null ? -1 : bound.Bind.IndexOf('.');
-				Welririx.Core.Business.IComponent component = dot < 0 || !(value is string || value is bool) ? null : applet.CompList.GetByID(bound.Bind.Substring(0, dot));
 				try
 				{
-					if (component != null)
-						component.SetProperty(bound.Bind.Substring(dot + 1), value);
+					if (bound != null && (value is string || value is bool))
+						WriteBind(applet, bound.Bind, value);
 				}
 				catch (Exception ex)
 				{
