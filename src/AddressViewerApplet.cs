@@ -1921,7 +1921,7 @@ namespace Welririx.Property
                                 if (res.IsSuccess)
                                     res = CurrentUser.GetProvider().Commit();
                                 else
-                                    res = CurrentUser.GetProvider().Rollback();
+                                    res += CurrentUser.GetProvider().Rollback();
                             }
                         }
                     }
@@ -2459,7 +2459,7 @@ namespace Welririx.Property
                 if (res.IsSuccess)
                     res = CurrentUser.GetProvider().Commit();
                 else
-                    res = CurrentUser.GetProvider().Rollback();
+                    res += CurrentUser.GetProvider().Rollback();
             }
             return res;
         }
