@@ -1711,6 +1711,8 @@ namespace Welririx.Property
                                                 CmdShowMessageBox.MessageBoxButton.No);
                                         }
 
+                                        // The lien in the complist waits for the answer; later rows load into a new one.
+                                        AddrLienPart = (IAddressLien)NewComponent(m_ADDRESSLIENMoniker);
                                     }
                                     else //The Collection of DelinquencyHistory Rows is empty so we can Persist the lien
                                     {
