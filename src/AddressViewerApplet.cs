@@ -267,9 +267,12 @@ namespace Welririx.Property
                     }
 
                     // Set applet ID for the startup tab
+                    if (tabPane != null)
                     foreach (Control ctrl in tabPane.Controls)
                     {
                         TabPage page = ctrl as TabPage;
+                        if (page == null)
+                            continue;
 
                         // The startup tab gets this applet's instance ID so that bookmarks can
                         // restore it.
@@ -297,7 +300,7 @@ namespace Welririx.Property
                 ShowOrRemoveControlsByType();
             }
 
-            return base.InitialLoad();
+            return result + base.InitialLoad();
         }
 
         public override Result InitView(object objKey)
@@ -737,7 +740,8 @@ namespace Welririx.Property
                     }
 
 
-                    res = UpdateRelationshipLinks();
+                    if (res.IsSuccess)
+                        res = UpdateRelationshipLinks();
                     if (res.IsSuccess)
                         res += RefreshRelationshipsTab();
                 }
@@ -996,7 +1000,8 @@ namespace Welririx.Property
                     // keeps the marked rows and they are tried again on the next save.
                     res = aviAddr.CommitTransaction("UpdateRelationships");
                     // Clear the collection.
-                    delRels.Clear();
+                    if (res.IsSuccess)
+                        delRels.Clear();
                 }
                 else
                     aviAddr.RollBackTransaction("UpdateRelationships");
@@ -1411,7 +1416,7 @@ namespace Welririx.Property
                     IAddress av = (IAddress)CompList.GetByID(_AddressCompListID);
 
                     string delParcel = (string)keys[0];
-                    DeleteParcelLink(delParcel);
+                    res += DeleteParcelLink(delParcel);
                     res += av.AddressParcelLinks.Load();
 
                     res += ((GridState)val).Refresh();
