@@ -73,8 +73,8 @@ namespace Welririx.Property
 			object objState = this.VContext.ControlValues["Grid1"];
 			if ( objState is GridState ) 
 			{
-				// Falls back to 1 when the selected key is neither an int nor a non-empty string,
-				// so the dialog still closes with that value.
+				// Stays 1 when the selected key is neither an int nor a non-empty string: no row
+				// was picked, so the dialog stays open.
 				int jobKey = 1;
 				if ( ((GridState) objState).SelectedKey is int ) 
 					jobKey = (int)((GridState) objState).SelectedKey;
@@ -88,8 +88,9 @@ namespace Welririx.Property
 				}
 
 				// Nothing happens, and the dialog stays open, when the grid state is missing or
-				// not a GridState.
-				res += CloseModalView(jobKey);
+				// not a GridState, or no row is picked.
+				if ( jobKey > 1 )
+					res += CloseModalView(jobKey);
 			}
 
 			return res;

@@ -81,6 +81,15 @@ namespace Welririx.Tests
 				Assert.Equal(int.Parse(picked.ToString()), after.GetStateValue("answer"));
 				Assert.Empty(after.ChildDelegates);
 			}
+
+			// No row picked: the dialog stays open and hands nothing back.
+			form.CallChildApplet("Welririx.Property.AddressValidApplet", new EventDelegate(((AskingApplet)form).Answered), Entered("Elm"), false, false, false);
+			VisualApplet open, waiting;
+			AppletRuntime.Load((string)((VisualDelegate)form.ChildDelegates[0]).AppletID, out open);
+			open.VContext.ControlValues["Grid1"] = new GridState { SelectedKey = "" };
+			AppletRuntime.Invoke(open, "Rule_SelectInGrid", new object[0]);
+			AppletRuntime.Load((string)form.VContext.InstanceId, out waiting);
+			Assert.Single(waiting.ChildDelegates);
 		}
 
 		[Fact]
