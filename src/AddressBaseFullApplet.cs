@@ -525,9 +525,9 @@ namespace Welririx.Property
 
             res = this.GetSearchResults(out result, opSelect, opWhere);
 
-            nCount = (int)result.Tables[0].Rows.Count;
+            nCount = (res.IsSuccess && result != null && result.Tables.Count > 0) ? (int)result.Tables[0].Rows.Count : 0;
             //See if we have any.
-            if (result.Tables.Count > 0 && nCount == 1)
+            if (nCount == 1)
             {
                 //Update the Address with the valid one
                 addrTest.AddressKey = ServerApplication.GetInt(result.Tables[0].Rows[0][0]);
