@@ -187,7 +187,7 @@ namespace Welririx.Property
 					if(intAddressKey > 1)
 					{
 						res = LoadAddress(intAddressKey);
-						PrimaryKey = intAddressKey;
+						PrimaryKey = m_bBindWasInt ? (object)intAddressKey : CompList.GetByID("Address");
 					}
 				}
 			}

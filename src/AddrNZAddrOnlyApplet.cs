@@ -228,7 +228,7 @@ namespace Welririx.Property
 					if(addrKey > 1) 
 					{
 						res = LoadAddress(addrKey);
-						PrimaryKey = addrKey;
+						PrimaryKey = m_bBindWasInt ? (object)addrKey : CompList.GetByID("Address");
 					}
 				}
 			}

@@ -93,6 +93,22 @@ namespace Welririx.Tests
 		}
 
 		[Fact]
+		public void AnAddressPickedInTheLookupComesBackAsTheAddressTheControlIsBoundTo()
+		{
+			ComponentFactory.AddressLocale = "NZ";
+			INZAddress saved = (INZAddress)ComponentFactory.Create("Welririx.Property.Address");
+			saved.StreetName = "Rata";
+			Assert.True(saved.Add().IsSuccess);
+			VisualApplet applet;
+			AppletRuntime.Start(typeof(AddrNZAddrOnlyApplet).FullName, null, null, null, out applet);
+			((ContainedVisualApplet)applet).InitViewEx(ComponentFactory.Create("Welririx.Property.Address"), new AddressControl { ID = "AddressCtrl" });
+
+			Assert.True(((AddrNZAddrOnlyApplet)applet).OnAddrPopupClose(new GridState { SelectedKey = saved.AddressKey.ToString() }).IsSuccess);
+
+			Assert.Equal(saved.AddressKey, Assert.IsAssignableFrom<IAddress>(applet.PrimaryKey).AddressKey);
+		}
+
+		[Fact]
 		public void AMessageBoxAnswerReachesTheCallbackOfTheAppletThatAsked()
 		{
 			foreach (string answer in new[] { "Yes", "No" })
