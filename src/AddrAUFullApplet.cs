@@ -77,8 +77,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        // This path starts with "//", unlike the others, which start with "/".
-                        pageToSwap = "//AddrAUSearchPanel.ascx";
+                        pageToSwap = "/AddrAUSearchPanel.ascx";
                     }
                 }
 

@@ -69,7 +69,7 @@ namespace Welririx.Property
                 }
                 else
                 {
-                    returnValue = "//AddrCASearchPanel.ascx";
+                    returnValue = "/AddrCASearchPanel.ascx";
                 }
 
                 return returnValue;

@@ -81,8 +81,7 @@ namespace Welririx.Property
                 }
                 else
                 {
-                    // This path starts with a double slash, unlike the others.
-                    pPage = "//AddrGBSearchPanel.ascx";
+                    pPage = "/AddrGBSearchPanel.ascx";
                 }
                 return pPage;
             }

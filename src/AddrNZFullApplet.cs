@@ -90,8 +90,7 @@ namespace Welririx.Property {
                 }
 
                 else {
-                    // This path starts with a double slash, unlike every other page path here.
-                    panelPageToUse = "//AddrNZSearchPanel.ascx";
+                    panelPageToUse = "/AddrNZSearchPanel.ascx";
                 }
 
                 return panelPageToUse;
