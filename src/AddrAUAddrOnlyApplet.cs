@@ -73,7 +73,7 @@ namespace Welririx.Property
 					// key on the business component.
 					m_bBindWasInt = true;
 					// For speed we can tell if this is not "0" or "-1"
-					if ((int)key > 1 ) { res = LoadAddress( (int) key ); }
+					if ((int)key > 1 ) { res += LoadAddress( (int) key ); }
 				} else {
 					// It is not an int so get the key another way.
 					int intAddrKey = 0;

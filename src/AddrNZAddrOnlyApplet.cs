@@ -90,7 +90,7 @@ namespace Welririx.Property
 					
 					if((int)key > 1) 
 					{
-						res = LoadAddress ((int)key);
+						res += LoadAddress ((int)key);
 					}
 				} 
 				else 
