@@ -90,7 +90,7 @@ namespace Welririx.Property
 					
 					if((int)key > 1) 
 					{
-						res = LoadAddress ((int)key);
+						res += LoadAddress ((int)key);
 					}
 				} 
 				else 
@@ -228,7 +228,7 @@ namespace Welririx.Property
 					if(addrKey > 1) 
 					{
 						res = LoadAddress(addrKey);
-						PrimaryKey = addrKey;
+						PrimaryKey = m_bBindWasInt ? (object)addrKey : CompList.GetByID("Address");
 					}
 				}
 			}

@@ -81,6 +81,31 @@ namespace Welririx.Tests
 				Assert.Equal(int.Parse(picked.ToString()), after.GetStateValue("answer"));
 				Assert.Empty(after.ChildDelegates);
 			}
+
+			// No row picked: the dialog stays open and hands nothing back.
+			form.CallChildApplet("Welririx.Property.AddressValidApplet", new EventDelegate(((AskingApplet)form).Answered), Entered("Elm"), false, false, false);
+			VisualApplet open, waiting;
+			AppletRuntime.Load((string)((VisualDelegate)form.ChildDelegates[0]).AppletID, out open);
+			open.VContext.ControlValues["Grid1"] = new GridState { SelectedKey = "" };
+			AppletRuntime.Invoke(open, "Rule_SelectInGrid", new object[0]);
+			AppletRuntime.Load((string)form.VContext.InstanceId, out waiting);
+			Assert.Single(waiting.ChildDelegates);
+		}
+
+		[Fact]
+		public void AnAddressPickedInTheLookupComesBackAsTheAddressTheControlIsBoundTo()
+		{
+			ComponentFactory.AddressLocale = "NZ";
+			INZAddress saved = (INZAddress)ComponentFactory.Create("Welririx.Property.Address");
+			saved.StreetName = "Rata";
+			Assert.True(saved.Add().IsSuccess);
+			VisualApplet applet;
+			AppletRuntime.Start(typeof(AddrNZAddrOnlyApplet).FullName, null, null, null, out applet);
+			((ContainedVisualApplet)applet).InitViewEx(ComponentFactory.Create("Welririx.Property.Address"), new AddressControl { ID = "AddressCtrl" });
+
+			Assert.True(((AddrNZAddrOnlyApplet)applet).OnAddrPopupClose(new GridState { SelectedKey = saved.AddressKey.ToString() }).IsSuccess);
+
+			Assert.Equal(saved.AddressKey, Assert.IsAssignableFrom<IAddress>(applet.PrimaryKey).AddressKey);
 		}
 
 		[Fact]
