@@ -324,14 +324,18 @@ namespace Welririx.Property
             int nSelectedRelationshipKey = 0;
 
             // A key passed in by the caller takes precedence; otherwise the grid's current
-            // selection is used.
+            // selection is used, and with no row selected there is nothing to update.
             if (args.Length > 0)
             {
                 nSelectedRelationshipKey = (int)args[0];
             }
             else
             {
-                GridState state = (GridState)GetControlValue(_RelationshipsGridID);
+                GridState state = (GridState)GetControlValueContaining(_RelationshipsGridID);
+                if (state == null || state.SelectedKey == null)
+                {
+                    return r;
+                }
                 nSelectedRelationshipKey = (int)state.SelectedKey;
             }
 

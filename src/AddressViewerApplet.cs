@@ -848,8 +848,10 @@ namespace Welririx.Property
             }
             else
             {
-                // Fetch the key of the selected row.
-                GridState gs = (GridState)GetControlValue(_RelationshipsGridID);
+                // Fetch the key of the selected row; with none selected there is nothing to update.
+                GridState gs = (GridState)GetControlValueContaining(_RelationshipsGridID);
+                if (gs == null || gs.SelectedKey == null)
+                    return res;
                 key = (int)gs.SelectedKey;
             }
             // Get the IAddressRelationship object.

@@ -59,6 +59,20 @@ namespace Welririx.Tests
 		}
 
 		[Fact]
+		public void J7_UpdateWithNoRelationshipChosenOpensNothingAndFailsNothing()
+		{
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string page = Create(client, out at);
+				page = Site.PostRule(client, ref at, page, "tabViewer", "Rule_TabSwapRelationships", "tbRelationships");
+				page = Site.PostRule(client, ref at, page, "btnUpdateRelationship", "UpdateRelationship", "");
+				Assert.Contains("/AddressCreateAddress.aspx", at.ToString());
+				Assert.DoesNotContain("wx-message", page);
+			}
+		}
+
+		[Fact]
 		public void J10_ThePopupListsTheAddressesOfAStreetAndClosesWithThePickedKey()
 		{
 			string street;

@@ -135,6 +135,8 @@ namespace Welririx.Tests
 				Uri at;
 				string page = Viewer(client, key, out at);
 				page = Site.PostRule(client, ref at, page, "tabViewer", "Rule_TabSwapRelationships", "tbRelationships");
+				page = Site.PostRule(client, ref at, page, "btnUpdateRelationship", "UpdateRelationship", "");
+				Assert.DoesNotContain("wx-message", page);
 				page = Site.PostRule(client, ref at, page, "btnNewRelationship", "CreateNewRelationship", "");
 				Assert.Contains("/CreateRelationship.aspx", at.ToString());
 				page = Site.PostRule(client, ref at, page, "btnAddAddress", "OnAddAddress", "");
