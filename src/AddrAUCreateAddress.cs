@@ -58,9 +58,8 @@ namespace Welririx.Property
             PutPageContextOntoTabPanes();       
             
             FixLabelOnConfirmPage();            
-            result = this.PreLoadInfoTab();
-            // The base load result is combined with the info tab result. The earlier dropdown
-            // result is overwritten by PreLoadInfoTab.
+            result += this.PreLoadInfoTab();
+            // The base load result is combined with the dropdown and info tab results.
             result += base.InitialLoad();
             return result;
         }

@@ -93,9 +93,8 @@ namespace Welririx.Property
 
             FixLabelOnConfirmPage();
 
-            // The result assigned inside the swap branch is discarded here; only PreLoadInfoTab
-            // and the base load decide the outcome.
-            result = PreLoadInfoTab();
+            // The result assigned inside the swap branch is kept with PreLoadInfoTab's.
+            result += PreLoadInfoTab();
 
             // Results are combined with '+', so a failure from either call is kept.
             result = result + base.InitialLoad();

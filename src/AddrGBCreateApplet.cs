@@ -104,9 +104,9 @@ namespace Welririx.Property
             // another temp fix to fix incorrect labels on confirm page
             FixLabelOnConfirmPage();
             
-            // The result of Rule_AddrPanelDropdown is overwritten here, so only PreLoadInfoTab's
-            // result is combined with the base result.
-            ret = PreLoadInfoTab();
+            // The result of Rule_AddrPanelDropdown is combined with PreLoadInfoTab's and the base
+            // result.
+            ret += PreLoadInfoTab();
             ret += base.InitialLoad();
 
             return ret;

@@ -73,11 +73,9 @@ namespace Welririx.Property
       }
       this.PutPageContextOntoTabPanes();
       this.FixLabelOnConfirmPage();
-      // This result is replaced by the next statement, so only the base load result and the steps
-      // after it count.
-      res = this.PreLoadInfoTab();
+      // The dropdown result is kept with the info tab and base load results.
+      res += this.PreLoadInfoTab();
 
-      // res has been set in the above call, but not in use.
       res += base.InitialLoad();
 
       return res;

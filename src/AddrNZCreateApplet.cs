@@ -107,9 +107,9 @@ namespace Welririx.Property {
             // AP Bug 47078 - doing this here saves multiple roundtrips
             FixLabelOnConfirmPage();
 
-            // The status from the panel swap is replaced here rather than combined. A failed swap
-            // is therefore not reported unless PreLoadInfoTab also fails.
-            returnStatus = PreLoadInfoTab();
+            // The status from the panel swap is combined with the preload's, so a failed swap is
+            // reported.
+            returnStatus += PreLoadInfoTab();
 
             // call the base implementation as well.
             returnStatus = returnStatus + base.InitialLoad();

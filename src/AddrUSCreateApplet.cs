@@ -121,9 +121,8 @@ namespace Welririx.Property
 			PutPageContextOntoTabPanes();
 			FixLabelOnConfirmPage();
 
-			// This assignment drops any failure from the dropdown rule; only the preload and base
-			// results are returned.
-			result = PreLoadInfoTab();
+			// Any failure from the dropdown rule is kept with the preload and base results.
+			result += PreLoadInfoTab();
 			result += base.InitialLoad ();
 			return result;
 
