@@ -450,13 +450,14 @@ namespace Welririx.Property
                                 sources.Remove(selectedRelationship);
                             }
 
-                            // The key is also looked up in the database; only relationships that
-                            // already exist there are queued in the delete list kept in page
-                            // state. Locally numbered ones that load nothing are just dropped. r
+                            // A key beyond this page's counter is also looked up in the database;
+                            // only relationships that exist there are queued in the delete list
+                            // kept in page state. Locally numbered ones are not looked up (a
+                            // stored relationship may have the same key) and are just dropped. r
                             // is overwritten on each pass, so the refresh below depends on the
                             // last key's load result.
                             relationshipDelete.AddressRelationshipKey = selectedKey;
-                            r = relationshipDelete.LoadByKey();
+                            r = selectedKey <= (int)GetStateValue(_RelationshipCountStateId) ? Result.NoDataFound : relationshipDelete.LoadByKey();
 
                             if (r.IsSuccess && !r.IsNoDataFound)
                             {
