@@ -988,10 +988,10 @@ namespace Welririx.Property
                                     break;
                             }
                         }
-                        // If the owner-from date falls after the owner-to date, only the from date
-                        // is put back and a message is shown. Other edited fields keep their new
-                        // values.
-                        if (AddressContactLink.OwnerFromDate > AddressContactLink.OwnerToDate)
+                        // If the owner-from date falls after a set owner-to date, only the from
+                        // date is put back and a message is shown. Other edited fields keep their
+                        // new values.
+                        if (AddressContactLink.OwnerToDate != DateTime.MinValue && AddressContactLink.OwnerFromDate > AddressContactLink.OwnerToDate)
                         {
                             string strMessage = "";
                             ServerApplication.Strings.LoadStringFromResourceFile(ref strMessage, "SearchApplet_Compare", "Welririx.Core", "Onwer From : " + AddressContactLink.OwnerFromDate.ToShortDateString(), "Onwer To : " + AddressContactLink.OwnerToDate.ToShortDateString());

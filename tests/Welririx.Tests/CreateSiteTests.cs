@@ -73,6 +73,29 @@ namespace Welririx.Tests
 		}
 
 		[Fact]
+		public void J7_AnOwnerFromDateEditedOnAContactWithoutAnOwnerToDateIsKept()
+		{
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string page = Create(client, out at);
+				const string grid = "tbContacts$v$grdAddrCntc";
+				page = Site.PostRule(client, ref at, page, "tabViewer", "Rule_TabSwapContact", "tbContacts");
+				page = Site.PostRule(client, ref at, page, "btnPickContact", "AddrAddContactLinkRule", "");
+				page = Site.PostRule(client, ref at, page, "btnSearch", "Rule_Search", "", "ebLastName", "Smith");
+				page = Site.PostRule(client, ref at, page, "uccSearch$v$grdContacts", "Rule_SelectInGrid", "2");
+				page = Site.PostRule(client, ref at, page, grid, "OnAddContactLink", "", grid + "$new$ContactCapacity.Code", "OWN", grid + "$new$IsOwner", "Y",
+					grid + "$new$OwnerFromDate", "", grid + "$new$IsOccupant", "N", grid + "$new$OccupantFromDate", "");
+				page = Site.PostRule(client, ref at, page, grid, "OnBeforeContactLinkUpdate", "0");
+				page = Site.PostRule(client, ref at, page, grid, "AddrEditContactLinkRule", "2", grid + "$edit$ContactCapacity.Code", "OWN", grid + "$edit$IsOwner", "Y",
+					grid + "$edit$OwnerFromDate", "2024-02-01", grid + "$edit$IsOccupant", "N", grid + "$edit$OccupantFromDate", "");
+				Assert.DoesNotContain("wx-message", page);
+				Site.PostRule(client, ref at, page, "btnSave", "Rule_Save", "", Fields + "StreetebStName", "Aspen", "tabPageAddrInfo1$v$ebManagementGroupId", "");
+				Assert.Equal(new DateTime(2024, 2, 1), m_site.Scalar("SELECT OwnerFromDate FROM AddressContactLink WHERE Address = " + Newest()));
+			}
+		}
+
+		[Fact]
 		public void J10_ThePopupListsTheAddressesOfAStreetAndClosesWithThePickedKey()
 		{
 			string street;
