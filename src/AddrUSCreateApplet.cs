@@ -204,7 +204,7 @@ namespace Welririx.Property
 					for (int i = 0; i < addr.AddressParcelLinks.Count; i++)
 					{
 						// Matches the parcel by ParcelID as a string. The loop keeps going after a
-						// removal, so the link that moves into slot i is skipped.
+						// removal, and looks at the link that moves into slot i next.
 						if (((IParcel)addr.AddressParcelLinks[i].Parcel).ParcelID.Equals(  (String) deletedKey[0]))
 						{
 								//This is supposed to delete the link from the database if the link comp is persistent.
@@ -229,6 +229,7 @@ namespace Welririx.Property
 									// successful delete, so the list and the database stay in
 									// step.
 									addr.AddressParcelLinks.RemoveAt (i);	 
+									i--;
 									// COMMIT TRANSACTION								
 									result = CurrentUser.GetProvider().Commit();
 								}

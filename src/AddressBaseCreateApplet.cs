@@ -839,6 +839,7 @@ namespace Welririx.Property
                         if (((IAddressContactLink)address.AddressContactLinks[g]).Contact.ContactKey == gContactKey)
                         {
                             address.AddressContactLinks.RemoveAt(g);
+                            g--;
                         }
                     }
                 }
@@ -1199,11 +1200,14 @@ namespace Welririx.Property
                     dtp = dsp.Tables[0];
                 }
 
-                r = OpenCustomSearchWindow(
-                        new EventDelegate(this.OnAddrPopupClose),
-                        true, true,
-                        PagePath + AddressPopupOnlyPage,
-                        dtp, wheres);
+                if (r.IsSuccess)
+                {
+                    r = OpenCustomSearchWindow(
+                            new EventDelegate(this.OnAddrPopupClose),
+                            true, true,
+                            PagePath + AddressPopupOnlyPage,
+                            dtp, wheres);
+                }
             }
             else
             {
@@ -1257,7 +1261,7 @@ namespace Welririx.Property
             {
                 r = this.LoadAddress(clickedKey);
 
-                r = Rule_AddrPanelDropdown();
+                r += Rule_AddrPanelDropdown();
             }
             return r;
         }
@@ -1347,7 +1351,7 @@ namespace Welririx.Property
                 // An ID is looked up only when it differs from the current management group. An
                 // unknown ID gives a validation message and stops the save, and a blank field
                 // removes the management group.
-                string strProfIdFromControl = ((string)GetControlValueContaining("ebManagementGroupId")).Trim();
+                string strProfIdFromControl = ((string)GetControlValueContaining("ebManagementGroupId"))?.Trim();
                 if (strProfIdFromControl != null && strProfIdFromControl != string.Empty)
                 {
                     if (strProfIdFromControl != addr.ManagementGroup.ContractorId)

@@ -279,8 +279,9 @@ namespace Welririx.Property
                 i++;
             }
 
-            // The collection is handed to the parent before the dialog closes, even when the
-            // result holds a failure.
+            // The collection is handed to the parent before the dialog closes, only when every
+            // destination was filled in; a failure keeps the dialog open and is shown.
+            if ( result.HasFailed ) return result;
             IAddressRelationshipCollection relshipVal = Relationships;
             SaveStateValueToParent( "AddressRelationships", relshipVal );
 
