@@ -121,9 +121,8 @@ namespace Welririx.Property
 			PutPageContextOntoTabPanes();
 			FixLabelOnConfirmPage();
 
-			// This assignment drops any failure from the dropdown rule; only the preload and base
-			// results are returned.
-			result = PreLoadInfoTab();
+			// Any failure from the dropdown rule is kept with the preload and base results.
+			result += PreLoadInfoTab();
 			result += base.InitialLoad ();
 			return result;
 
@@ -205,7 +204,7 @@ namespace Welririx.Property
 					for (int i = 0; i < addr.AddressParcelLinks.Count; i++)
 					{
 						// Matches the parcel by ParcelID as a string. The loop keeps going after a
-						// removal, so the link that moves into slot i is skipped.
+						// removal, and looks at the link that moves into slot i next.
 						if (((IParcel)addr.AddressParcelLinks[i].Parcel).ParcelID.Equals(  (String) deletedKey[0]))
 						{
 								//This is supposed to delete the link from the database if the link comp is persistent.
@@ -230,6 +229,7 @@ namespace Welririx.Property
 									// successful delete, so the list and the database stay in
 									// step.
 									addr.AddressParcelLinks.RemoveAt (i);	 
+									i--;
 									// COMMIT TRANSACTION								
 									result = CurrentUser.GetProvider().Commit();
 								}

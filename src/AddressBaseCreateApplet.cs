@@ -324,14 +324,18 @@ namespace Welririx.Property
             int nSelectedRelationshipKey = 0;
 
             // A key passed in by the caller takes precedence; otherwise the grid's current
-            // selection is used.
+            // selection is used, and with no row selected there is nothing to update.
             if (args.Length > 0)
             {
                 nSelectedRelationshipKey = (int)args[0];
             }
             else
             {
-                GridState state = (GridState)GetControlValue(_RelationshipsGridID);
+                GridState state = (GridState)GetControlValueContaining(_RelationshipsGridID);
+                if (state == null || state.SelectedKey == null)
+                {
+                    return r;
+                }
                 nSelectedRelationshipKey = (int)state.SelectedKey;
             }
 
@@ -446,13 +450,14 @@ namespace Welririx.Property
                                 sources.Remove(selectedRelationship);
                             }
 
-                            // The key is also looked up in the database; only relationships that
-                            // already exist there are queued in the delete list kept in page
-                            // state. Locally numbered ones that load nothing are just dropped. r
+                            // A key beyond this page's counter is also looked up in the database;
+                            // only relationships that exist there are queued in the delete list
+                            // kept in page state. Locally numbered ones are not looked up (a
+                            // stored relationship may have the same key) and are just dropped. r
                             // is overwritten on each pass, so the refresh below depends on the
                             // last key's load result.
                             relationshipDelete.AddressRelationshipKey = selectedKey;
-                            r = relationshipDelete.LoadByKey();
+                            r = selectedKey <= (int)GetStateValue(_RelationshipCountStateId) ? Result.NoDataFound : relationshipDelete.LoadByKey();
 
                             if (r.IsSuccess && !r.IsNoDataFound)
                             {
@@ -834,6 +839,7 @@ namespace Welririx.Property
                         if (((IAddressContactLink)address.AddressContactLinks[g]).Contact.ContactKey == gContactKey)
                         {
                             address.AddressContactLinks.RemoveAt(g);
+                            g--;
                         }
                     }
                 }
@@ -983,10 +989,10 @@ namespace Welririx.Property
                                     break;
                             }
                         }
-                        // If the owner-from date falls after the owner-to date, only the from date
-                        // is put back and a message is shown. Other edited fields keep their new
-                        // values.
-                        if (AddressContactLink.OwnerFromDate > AddressContactLink.OwnerToDate)
+                        // If the owner-from date falls after a set owner-to date, only the from
+                        // date is put back and a message is shown. Other edited fields keep their
+                        // new values.
+                        if (AddressContactLink.OwnerToDate != DateTime.MinValue && AddressContactLink.OwnerFromDate > AddressContactLink.OwnerToDate)
                         {
                             string strMessage = "";
                             ServerApplication.Strings.LoadStringFromResourceFile(ref strMessage, "SearchApplet_Compare", "Welririx.Core", "Onwer From : " + AddressContactLink.OwnerFromDate.ToShortDateString(), "Onwer To : " + AddressContactLink.OwnerToDate.ToShortDateString());
@@ -1194,11 +1200,14 @@ namespace Welririx.Property
                     dtp = dsp.Tables[0];
                 }
 
-                r = OpenCustomSearchWindow(
-                        new EventDelegate(this.OnAddrPopupClose),
-                        true, true,
-                        PagePath + AddressPopupOnlyPage,
-                        dtp, wheres);
+                if (r.IsSuccess)
+                {
+                    r = OpenCustomSearchWindow(
+                            new EventDelegate(this.OnAddrPopupClose),
+                            true, true,
+                            PagePath + AddressPopupOnlyPage,
+                            dtp, wheres);
+                }
             }
             else
             {
@@ -1252,7 +1261,7 @@ namespace Welririx.Property
             {
                 r = this.LoadAddress(clickedKey);
 
-                r = Rule_AddrPanelDropdown();
+                r += Rule_AddrPanelDropdown();
             }
             return r;
         }
@@ -1342,7 +1351,7 @@ namespace Welririx.Property
                 // An ID is looked up only when it differs from the current management group. An
                 // unknown ID gives a validation message and stops the save, and a blank field
                 // removes the management group.
-                string strProfIdFromControl = ((string)GetControlValueContaining("ebManagementGroupId")).Trim();
+                string strProfIdFromControl = ((string)GetControlValueContaining("ebManagementGroupId"))?.Trim();
                 if (strProfIdFromControl != null && strProfIdFromControl != string.Empty)
                 {
                     if (strProfIdFromControl != addr.ManagementGroup.ContractorId)
