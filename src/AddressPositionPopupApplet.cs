@@ -114,9 +114,11 @@ namespace Welririx.Property
 									{
 										// Commit the transaction
 										result = oAsset.CommitTransaction();
-										// This overwrites the commit result, so a commit failure
-										// is not reported if the close succeeds.
-										result = this.CloseModalView();
+										// A failed commit keeps the window open with its error.
+										if (result.IsSuccess)
+										{
+											result = this.CloseModalView();
+										}
 									}
 									else
 									{
@@ -152,7 +154,7 @@ namespace Welririx.Property
 										// if the user has chaged the address position information,
 										// ask if they want to apply the new info to the rest of the assets
 										// of this type at this address
-										if (m_Area != oAsset.Area ||
+										if (result.IsSuccess && (m_Area != oAsset.Area ||
 											m_SubArea != oAsset.SubArea ||
 											m_District != oAsset.District ||
 											m_Location != oAsset.Location ||
@@ -160,7 +162,7 @@ namespace Welririx.Property
 											m_Parcel != oAsset.Parcel.ParcelID ||
 											m_XCoord != oAsset.XCoordinate ||
 											m_YCoord != oAsset.YCoordinate ||
-											m_ZCoord != oAsset.ZCoordinate)
+											m_ZCoord != oAsset.ZCoordinate))
 										{
 											// Setting this before the question page opens makes
 											// the OK and Cancel rules on that page take the
@@ -168,7 +170,7 @@ namespace Welririx.Property
 											m_Command = "Change";
 											this.OnAddressLocationChanged(oAsset.AssetType.Description);
 										}
-										else
+										else if (result.IsSuccess)
 										{
 											result = this.CloseModalView();
 										}
