@@ -854,7 +854,7 @@ namespace Welririx.Property
             if (ValidatePageControls() == true)
             {
                 // The save runs only after the page controls validate.
-                SaveAddressServicePosition(true);
+                l_oResult += SaveAddressServicePosition(true);
             }
 
             return l_oResult;

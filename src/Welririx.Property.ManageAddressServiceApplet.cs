@@ -375,6 +375,11 @@ namespace Welririx.Property
 						objDummyAddressServicePosition.SetDirty();
 						myResult += objDummyAddressServicePosition.Update();	
 					}
+					// A failed update leaves the listed component as it was.
+					if(!myResult.IsSuccess)
+					{
+						return myResult;
+					}
 
 					myResult += objAddressServicePosition.CopyFrom(objDummyAddressServicePosition);						
 					objAddressServicePosition.Address.AddressKey = objDummyAddressServicePosition.Address.AddressKey;
@@ -386,10 +391,10 @@ namespace Welririx.Property
 					}
 					else if(this.GetStateValue(m_AddUpdateMode).CastToString().Equals("EDIT"))
 					{
-						// A changed position needs the grid row, the CompList key and the saved
-						// current position moved to the new value together, so later lookups find
-						// the component.
-						if(position != objDummyAddressServicePosition.Position)
+						// A changed position or address needs the grid row, the CompList key and the
+						// saved current position moved to the new value together, so later lookups
+						// find the component.
+						if(strComponentKeytoUpdate != strComponentKeytoAdd)
 						{
 							myResult += UpdateGridStateBasedData(position,objDummyAddressServicePosition.Position);
 							CompList.RemoveByID(strComponentKeytoUpdate);
@@ -398,12 +403,11 @@ namespace Welririx.Property
 						}
 					}
 				
-					if(closeWindow)
+					// A failed save keeps the popup open with its errors.
+					if(closeWindow && myResult.IsSuccess)
 					{
 						this.ChildDelegates.Clear();
-						// Assignment, not +=: results gathered before this point are replaced by
-						// the result of Clear.
-						myResult = objDummyAddressServicePosition.Clear();
+						myResult += objDummyAddressServicePosition.Clear();
 						objDummyAddressServicePosition.SetClean();				
 						// Resetting the key and next state values leaves nothing of this edit
 						// behind for the next modal session.

@@ -132,6 +132,44 @@ namespace Welririx.Tests
 			}
 		}
 
+		/// <summary>Opens the position of the number from the service's grid and saves it with the fields given.</summary>
+		private string SavePosition(HttpClient client, ref Uri at, string page, string number, params string[] fields)
+		{
+			string row = Regex.Match(page, "<tr data-key=\"(\\d+)\"[^>]*><td>" + number + "</td>").Groups[1].Value;
+			page = Site.PostRule(client, ref at, page, "UCCQuantityGarbageField$v$uccServicePosGrid$v$gdAddressServicePosition", "OnEditAddressServicePosition", row);
+			return Site.PostRule(client, ref at, page, "btnSaveSP", "OnSaveAddressServicePosition", "", fields);
+		}
+
+		[Fact]
+		public void J13_APositionMovedToAnotherAddressOpensAgainAndOneMovedOntoATakenPositionIsRefused()
+		{
+			string street = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8), other;
+			string address = AddAddress(street, "5"), moved = m_site.NewAddress("6", out other);
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string page = NewService(client, address, "6", out at);
+				page = Site.PostRule(client, ref at, page, "btnAddServicePosition", "OnAddAddressServicePosition", "");
+				page = Site.PostRule(client, ref at, page, "btnSaveSP", "OnSaveAddressServicePosition", "", "uccServicePos$v$ebPosition", "2",
+					"uccServicePos$v$AddressCtrl$v$StreetebStNum", "5", "uccServicePos$v$AddressCtrl$v$StreetebStName", street);
+				page = SavePosition(client, ref at, page, "2", "uccServicePos$v$AddressCtrl$v$StreetebStNum", "6", "uccServicePos$v$AddressCtrl$v$StreetebStName", other);
+				page = SavePosition(client, ref at, page, "2");
+				Assert.Contains("/ManageAddressServicePage.aspx", at.ToString());
+				Site.PostRule(client, ref at, page, "btnSave", "OnSaveAddressService", "");
+				Assert.EndsWith("/Default.aspx", at.AbsolutePath);
+			}
+			object service = m_site.Scalar("SELECT MAX(AddressServiceKey) FROM AddressService WHERE Address = " + address);
+			m_site.Scalar("INSERT INTO AddressServicePosition (AddressService, Address, Position, AssetType) VALUES (" + service + ", " + moved + ", 3, 14)");
+			using (HttpClient client = m_site.NewClient())
+			{
+				Uri at;
+				string page = Site.Get(client, m_site.BaseUrl + "Applet.ashx?moniker=Welririx.Property.ManageAddressServiceApplet&arg=" + service, out at);
+				page = SavePosition(client, ref at, page, "3", "uccServicePos$v$ebPosition", "2");
+				Assert.Contains("/AddressServicePositionPopUp.aspx", at.ToString());
+				Assert.Contains("UNIQUE constraint failed", page);
+			}
+		}
+
 		[Fact]
 		public void J14_AnAssetPositionAddedAtAnAddressShowsWhenReopened()
 		{
