@@ -246,8 +246,8 @@ namespace Welririx.Property
 
 		/// <summary>
 		/// Rebuilds the grid table from the position components held in CompList. For a stored
-		/// service (key above 1) only suffixes above 1 are used; otherwise suffixes of 1 and up are
-		/// used.
+		/// service (key above 1) only suffixes above 1 are used; otherwise suffixes of 1 and up and
+		/// the seeded "_00" position are used.
 		/// </summary>
 		private Result ReloadServicePositions(DynamicGUI dgAccountServices,DataTable dtAddressServicePosition,int addressServiceKey)
 		{
@@ -293,14 +293,15 @@ namespace Welririx.Property
 					}
 					else
 					{
-						if(i >= 1)
+						if(i >= 1 || GetControlIDSuffix(de.Key.CastToString()) == "00")
 						{
-							IAddressServicePosition objAddressServicePosition	= CompList.GetByID("AddressServicePosition_" + i.CastToString()) as IAddressServicePosition;
+							IAddressServicePosition objAddressServicePosition	= CompList.GetByID(de.Key.CastToString()) as IAddressServicePosition;
 							if(objAddressServicePosition != null)
 							{
 								AST=objAddressServicePosition.AssetType;
+								// The seeded "_00" row keeps no address, as when it was seeded.
 								res += BuildAddressServicePositionDataTable(ref dtAddressServicePosition,
-									objAddressServicePosition.Address,
+									i >= 1 ? objAddressServicePosition.Address : null,
 									objAddressServicePosition.Position,
 									objAddressServicePosition.IsSubtractive,
 									objAddressServicePosition.ConsumptionPercentage,											

@@ -118,6 +118,7 @@ namespace Welririx.Tests
 				page = Site.PostRule(client, ref at, page, "btnSaveSP", "OnSaveAddressServicePosition", "", "uccServicePos$v$ebPosition", "2",
 					"uccServicePos$v$AddressCtrl$v$StreetebStNum", "5", "uccServicePos$v$AddressCtrl$v$StreetebStName", street);
 				Assert.Contains("/ManageAddressServicePage.aspx", at.ToString());
+				Assert.Contains("<td>0</td><td></td>", page);
 				page = Site.PostRule(client, ref at, page, "btnSave", "OnSaveAddressService", "");
 				Assert.EndsWith("/Default.aspx", at.AbsolutePath);
 			}
