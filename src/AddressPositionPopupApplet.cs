@@ -280,8 +280,8 @@ namespace Welririx.Property
 									result = oAssetToUpdate.LoadByKey();
 									// Each asset has its own transaction. A failure on one asset
 									// does not undo the assets already updated, and the loop goes
-									// on.
-									if (!result.IsNoDataFound)
+									// on; an asset that did not load is left as it is.
+									if (result.IsSuccess && !result.IsNoDataFound)
 									{
 										oAssetToUpdate.SetProperty("Area.Code", oAsset.Area);
 										oAssetToUpdate.SetProperty("SubArea.Code", oAsset.SubArea);
