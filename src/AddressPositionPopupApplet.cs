@@ -630,7 +630,7 @@ namespace Welririx.Property
                 IComponent component = this.NewComponent(oAssetType.ComponentMoniker);
                 string refProdFam = component.TablesProductFamily;
 
-                if (oAssetType.IsSystemType())
+                if (oAssetType.IsSystemType() || refProdFam == "AssetManagement.Railway")
 				{
 					// special case for railway products
 					if (refProdFam == "AssetManagement.Railway")
