@@ -332,7 +332,7 @@ namespace Welririx.Property
             if (((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField2).ServiceFieldKey > 1)
             {
                 // Find value of p_iServiceFieldTitleLength
-                if (p_iServiceFieldTitleLength < ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField2).Title.Length)
+                if (p_iServiceFieldTitleLength <= ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField2).Title.Length)
                 {
                     p_iServiceFieldTitleLength = ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField2).Title.Length + 1;
                 }
@@ -341,7 +341,7 @@ namespace Welririx.Property
             if (((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField3).ServiceFieldKey > 1)
             {
                 // Find value of p_iServiceFieldTitleLength
-                if (p_iServiceFieldTitleLength < ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField3).Title.Length)
+                if (p_iServiceFieldTitleLength <= ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField3).Title.Length)
                 {
                     p_iServiceFieldTitleLength = ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField3).Title.Length + 1;
                 }

@@ -520,7 +520,7 @@ namespace Welririx.Property
 						else if( p_objAddressService.ServiceOptions.AssetType.Equals( ServiceDefinitionAssetType.TimeAndMaterials ) || p_objAddressService.ServiceOptions.AssetType.Equals( ServiceDefinitionAssetType.Collections )
 							 || p_objAddressService.ServiceOptions.AssetType.Equals( ServiceDefinitionAssetType.Note )	)
 						{
-							l_resResult = PopulateAddressServicePositions( p_objAddressService, ref p_bValidData );
+							l_resResult += PopulateAddressServicePositions( p_objAddressService, ref p_bValidData );
 						}
 					}
 				}

@@ -425,11 +425,10 @@ namespace Welririx.Property
                     // of the dummy component.
                     result += objAddressServicePosition.Clear();
                     result += objAddressServicePosition.CopyFrom(objAddressServicePositionFromComplist);
-                    // Only positions with a real stored key (above 1) are reloaded from storage;
-                    // the Result of LoadByKey is not added to result.
+                    // Only positions with a real stored key (above 1) are reloaded from storage.
                     if (objAddressServicePosition.AddressServicePositionKey > 1)
                     {
-                        objAddressServicePosition.LoadByKey();
+                        result += objAddressServicePosition.LoadByKey();
                     }
                     // Marked clean so that filling the dummy for display is not treated as an
                     // edit.

@@ -37,7 +37,7 @@ namespace Welririx.Property
             {
                 #region Render Service Quantity Fields and Garbage Fields Section
 
-                RenderServiceQtyAndGarbageFieldSection(objAddressService, true);
+                objResult += RenderServiceQtyAndGarbageFieldSection(objAddressService, true);
 
                 #endregion
             }
