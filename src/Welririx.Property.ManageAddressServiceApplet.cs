@@ -246,8 +246,8 @@ namespace Welririx.Property
 
 		/// <summary>
 		/// Rebuilds the grid table from the position components held in CompList. For a stored
-		/// service (key above 1) only suffixes above 1 are used; otherwise suffixes of 1 and up are
-		/// used.
+		/// service (key above 1) only suffixes above 1 are used; otherwise suffixes of 1 and up and
+		/// the seeded "_00" position are used.
 		/// </summary>
 		private Result ReloadServicePositions(DynamicGUI dgAccountServices,DataTable dtAddressServicePosition,int addressServiceKey)
 		{
@@ -293,14 +293,15 @@ namespace Welririx.Property
 					}
 					else
 					{
-						if(i >= 1)
+						if(i >= 1 || GetControlIDSuffix(de.Key.CastToString()) == "00")
 						{
-							IAddressServicePosition objAddressServicePosition	= CompList.GetByID("AddressServicePosition_" + i.CastToString()) as IAddressServicePosition;
+							IAddressServicePosition objAddressServicePosition	= CompList.GetByID(de.Key.CastToString()) as IAddressServicePosition;
 							if(objAddressServicePosition != null)
 							{
 								AST=objAddressServicePosition.AssetType;
+								// The seeded "_00" row keeps no address, as when it was seeded.
 								res += BuildAddressServicePositionDataTable(ref dtAddressServicePosition,
-									objAddressServicePosition.Address,
+									i >= 1 ? objAddressServicePosition.Address : null,
 									objAddressServicePosition.Position,
 									objAddressServicePosition.IsSubtractive,
 									objAddressServicePosition.ConsumptionPercentage,											
@@ -375,6 +376,11 @@ namespace Welririx.Property
 						objDummyAddressServicePosition.SetDirty();
 						myResult += objDummyAddressServicePosition.Update();	
 					}
+					// A failed update leaves the listed component as it was.
+					if(!myResult.IsSuccess)
+					{
+						return myResult;
+					}
 
 					myResult += objAddressServicePosition.CopyFrom(objDummyAddressServicePosition);						
 					objAddressServicePosition.Address.AddressKey = objDummyAddressServicePosition.Address.AddressKey;
@@ -386,10 +392,10 @@ namespace Welririx.Property
 					}
 					else if(this.GetStateValue(m_AddUpdateMode).CastToString().Equals("EDIT"))
 					{
-						// A changed position needs the grid row, the CompList key and the saved
-						// current position moved to the new value together, so later lookups find
-						// the component.
-						if(position != objDummyAddressServicePosition.Position)
+						// A changed position or address needs the grid row, the CompList key and the
+						// saved current position moved to the new value together, so later lookups
+						// find the component.
+						if(strComponentKeytoUpdate != strComponentKeytoAdd)
 						{
 							myResult += UpdateGridStateBasedData(position,objDummyAddressServicePosition.Position);
 							CompList.RemoveByID(strComponentKeytoUpdate);
@@ -398,12 +404,11 @@ namespace Welririx.Property
 						}
 					}
 				
-					if(closeWindow)
+					// A failed save keeps the popup open with its errors.
+					if(closeWindow && myResult.IsSuccess)
 					{
 						this.ChildDelegates.Clear();
-						// Assignment, not +=: results gathered before this point are replaced by
-						// the result of Clear.
-						myResult = objDummyAddressServicePosition.Clear();
+						myResult += objDummyAddressServicePosition.Clear();
 						objDummyAddressServicePosition.SetClean();				
 						// Resetting the key and next state values leaves nothing of this edit
 						// behind for the next modal session.
