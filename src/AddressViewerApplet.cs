@@ -1308,7 +1308,7 @@ namespace Welririx.Property
                 {
 					bool UpdateAddress = true;
 
-					string strManagementGroupContractorID = ((string)GetControlValueContaining("ebManagementGroupId")).Trim();
+					string strManagementGroupContractorID = ((string)GetControlValueContaining("ebManagementGroupId"))?.Trim();
 					if(strManagementGroupContractorID != null && strManagementGroupContractorID != string.Empty)
 					{
 						//Just assigning wouldn't show validation errors. so need to call copyfrom
