@@ -169,9 +169,9 @@ namespace Welririx.Property
                 VisualApplet child;
                 result = VisualApplet.GetAppletInstance(out child, new VisualContext(null, Page, null, childDelegate.AppletID, childDelegate.Moniker, VContext.Data));
 
-				// This result overwrites the one from GetAppletInstance, so only a failure here
-				// stops the query.
-				result = child.GetSearchParams(selectProdOps, conditionOps, orderProdOps, false);
+				// Asked only when GetAppletInstance found the child; either failure stops the query.
+				if (result.IsSuccess)
+					result = child.GetSearchParams(selectProdOps, conditionOps, orderProdOps, false);
 
 				if (oSQL != null)
 				{
@@ -205,7 +205,7 @@ namespace Welririx.Property
 					foreach (IDOperativeByCommonID prod in orderProdOps)
 					{
 						// may not be a table based product
-						result = oSQL.AddOrderBy(prod.ProductFamilyAndTableArray[0].sProductFamily, prod.QualifiedCommonID);
+						result += oSQL.AddOrderBy(prod.ProductFamilyAndTableArray[0].sProductFamily, prod.QualifiedCommonID);
 					}
 				}
 				
