@@ -180,8 +180,8 @@ namespace Welririx.Property
       // get the search params here
       res = GetSearchParams(oSelect, oWhere, null, false);
   		
-      // do the search here
-      res = GetSearchResults(out data,oSelect,oWhere);
+      // do the search here; a failure of the search params is kept
+      res += GetSearchResults(out data,oSelect,oWhere);
 
       return res;
     }
@@ -288,9 +288,9 @@ namespace Welririx.Property
           }  
         }
 
-        // The leading underscore keeps this from matching "PrefixNameId", which also ends in
-        // "NameId".
-        if (compoundName.EndsWith ("_NameId"))
+        // The leading underscore or "eb" (the manual search ID) keeps this from matching
+        // "PrefixNameId", which also ends in "NameId".
+        if (compoundName.EndsWith ("_NameId") || compoundName.EndsWith ("ebNameId"))
         {
           if (id.Value != null && id.Value.ToString ().Length > 0)
           {

@@ -209,10 +209,11 @@ namespace Welririx.Property
 
 			if (oKey != null && addrKey > 1) 
 			{
-				// The address is loaded before PrimaryKey is set, so PrimaryKey is updated even
-				// when the load does not succeed.
+				// The address is loaded before PrimaryKey is set; PrimaryKey follows only a load
+				// that succeeded.
 				res = LoadAddress(addrKey);
-				this.PrimaryKey = addrKey;
+				if (res.IsSuccess)
+					this.PrimaryKey = addrKey;
 			}
 
 			return res;
@@ -226,6 +227,8 @@ namespace Welririx.Property
 			IComponent containingComp = CompList.GetByID(MakeID());
 			addr = (IAddress)FindAddressProperty(containingComp);
 
+			// Create a blank record of this type if current item not assigned
+			if (addr == null) addr = NewComponent("Welririx.Property.Address") as IAddress;
 			result = addr.GetSearchParams(strFamily, strPrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
 
 			return result;

@@ -72,6 +72,32 @@ namespace Welririx.Tests
 		}
 
 		[Fact]
+		public void TheJPNameBoxRenamedForManualSearchIsACriterion()
+		{
+			ComponentFactory.AddressLocale = "JP";
+			VisualApplet search;
+			AppletRuntime.Create(typeof(AddrJPBrowserSearchApplet).FullName, null, null, out search);
+			DBOperativeCollection where = new DBOperativeCollection();
+			Hashtable posted = new Hashtable { { "ebNameId", "Tanaka" } };
+			((BrowserSearchApplet)search).GetSearchParams(posted.GetEnumerator(), "Property", "Address", null, where, null, false);
+			ComponentFactory.AddressLocale = "US";
+			IDOperativeByCommonID condition = (IDOperativeByCommonID)Assert.Single(where.Cast<object>());
+			Assert.Equal("Address.LastNameFirstNameTitle", condition.QualifiedCommonID);
+		}
+
+		[Fact]
+		public void ASearchOfAContainingComponentWithoutAnAddressAsksForNothing()
+		{
+			VisualApplet search;
+			AppletRuntime.Create(typeof(AddrUSBrowserSearchApplet).FullName, null, null, out search);
+			((ContainedVisualApplet)search).InitViewEx(null, new UserControlContainer { ID = "uccSearch", Bind = "Link.Address", Moniker = "Welririx.Property.AddressContactLink" });
+			((IAddressContactLink)search.CompList.GetByID("Link")).Address = null;
+			DBOperativeCollection where = new DBOperativeCollection();
+			Assert.True(((BrowserSearchApplet)search).GetSearchParams("Property", "Address", null, where, null, false).IsSuccess);
+			Assert.Equal(0, where.Count);
+		}
+
+		[Fact]
 		public void ADetailPanelBoundToAnUnknownTypeAnswersError1219032()
 		{
 			VisualApplet detail;
