@@ -123,6 +123,8 @@ namespace Welririx.Property
             DBOperativeCollection oWhere = new DBOperativeCollection();
             DBOperativeCollection oWhereDup = new DBOperativeCollection();
             DBOperativeCollection oWhereDup2 = new DBOperativeCollection();
+            DBOperativeCollection oWhereStreet = new DBOperativeCollection();
+            DBOperativeCollection oWhereStreets = new DBOperativeCollection();
             IAUAddress addrMaster = null;
             // The master address component must exist and hold an IAUAddress, since its street
             // name and type are used without a null check.
@@ -131,26 +133,36 @@ namespace Welririx.Property
             //get the master address to look up
             addrMaster = (IAUAddress)FindAddressProperty(componentMaster);
 
-            //get the search params
+            //get the search params, all but the street, which is matched on any of the three
+            //  streets below
+            string strStreetName = addrMaster.StreetName, strStreetType = addrMaster.StreetType.Code;
+            addrMaster.StreetName = "";
+            addrMaster.StreetType.Code = " ";
             result = GetSearchParams(oSelect, oWhere, null, false);
+            addrMaster.StreetName = strStreetName;
+            addrMaster.StreetType.Code = strStreetType;
+            oWhereStreet.Add(new IDOperativeByCommonID("Property", "Address.StreetName", ComparisonOperator.Like, strStreetName.Trim()));
+            oWhereStreet.Add(new IDOperativeByCommonID("Property", "Address.StreetType", ComparisonOperator.Like, addrMaster.StreetType));
+            oWhereStreets.Add(new IDOpNestCollection(oWhereStreet, Concatinator.AND, Concatinator.OR));
 
-            //add the alternate street names, each as a nested collection of the where clause.
+            //add the alternate street names, each as a nested collection of the street group.
             //  The dups will always be 'like'... cause you know they look differently.
             oWhereDup.Add(new IDOperativeByCommonID("Property", "Address.Street2Name", ComparisonOperator.Like, addrMaster.StreetName));
-            // Name and type are ANDed inside each group, and each group is ORed with the rest of
-            // the where clause, so an address is also found by its alternate street.
+            // Name and type are ANDed inside each group, and the groups are ORed with each other
+            // and ANDed with the rest of the where clause, so an address is also found by its
+            // alternate street, within the other criteria.
             oWhereDup.Add(new IDOperativeByCommonID("Property", "Address.Street2Type", ComparisonOperator.Like, addrMaster.StreetType));
-            oWhere.Add(new IDOpNestCollection(oWhereDup, Concatinator.AND, Concatinator.OR));
+            oWhereStreets.Add(new IDOpNestCollection(oWhereDup, Concatinator.AND, Concatinator.OR));
 
             oWhereDup2.Add(new IDOperativeByCommonID("Property", "Address.Street3Name", ComparisonOperator.Like, addrMaster.StreetName));
             oWhereDup2.Add(new IDOperativeByCommonID("Property", "Address.Street3Type", ComparisonOperator.Like, addrMaster.StreetType));
             // Street3 gets its own group so Street2 and Street3 conditions stay separate.
-            oWhere.Add(new IDOpNestCollection(oWhereDup2, Concatinator.AND, Concatinator.OR));
+            oWhereStreets.Add(new IDOpNestCollection(oWhereDup2, Concatinator.AND, Concatinator.OR));
+            oWhere.Add(new IDOpNestCollection(oWhereStreets, Concatinator.AND, Concatinator.AND));
                 
             //perform the search. This puts the results where they belong in the UCC.
-            result = base.GetSearchResults(out data, oSelect, oWhere);
-            // Only the result of the final search is returned; a failure from GetSearchParams is
-            // overwritten.
+            result += base.GetSearchResults(out data, oSelect, oWhere);
+            // A failure from GetSearchParams is kept; the search result only follows a success.
             return result;
         }
 

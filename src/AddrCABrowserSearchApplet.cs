@@ -123,6 +123,8 @@ namespace Welririx.Property
             DBOperativeCollection oWhere = new DBOperativeCollection();
             DBOperativeCollection oWhereIntTo = new DBOperativeCollection();
             DBOperativeCollection oWhereIntFrom = new DBOperativeCollection();
+            DBOperativeCollection oWhereStreet = new DBOperativeCollection();
+            DBOperativeCollection oWhereStreets = new DBOperativeCollection();
 
             // The current address supplies the street parts that are matched against both cross
             // street columns below.
@@ -132,12 +134,24 @@ namespace Welririx.Property
             // property reads below throw.
             searchAddress = (ICAAddress)FindAddressProperty(oParent);
 
-            // Street, city and linked record conditions go into oWhere first; the cross street
-            // groups are appended after them.
+            // City and linked record conditions go into oWhere first; the street is left out of
+            // them and matched in the street groups appended after them.
+            string strPreDir = searchAddress.PreDirection.Code, strName = searchAddress.StreetName, strSuffix = searchAddress.StreetSuffix.Code, strPostDir = searchAddress.PostDirection.Code;
+            searchAddress.PreDirection.Code = searchAddress.StreetSuffix.Code = searchAddress.PostDirection.Code = " ";
+            searchAddress.StreetName = "";
             result = GetSearchParams(oSelect, oWhere, null, false);
-            // Each group requires all four parts to match (And) and joins the rest of the
-            // conditions with Or, so an address is found when its second or third street equals
-            // the searched street.
+            searchAddress.PreDirection.Code = strPreDir;
+            searchAddress.StreetName = strName;
+            searchAddress.StreetSuffix.Code = strSuffix;
+            searchAddress.PostDirection.Code = strPostDir;
+            oWhereStreet.Add(new IDOperativeByCommonID("Property", "Address.PreDirection", ComparisonOperator.Like, searchAddress.PreDirection));
+            oWhereStreet.Add(new IDOperativeByCommonID("Property", "Address.StreetName", ComparisonOperator.Like, strName.Trim()));
+            oWhereStreet.Add(new IDOperativeByCommonID("Property", "Address.StreetSuffix", ComparisonOperator.Like, searchAddress.StreetSuffix));
+            oWhereStreet.Add(new IDOperativeByCommonID("Property", "Address.PostDirection", ComparisonOperator.Like, searchAddress.PostDirection));
+            oWhereStreets.Add(new IDOpNestCollection(oWhereStreet, Concatinator.And, Concatinator.Or));
+            // Each group requires all four parts to match (And) and joins the other street groups
+            // with Or, so an address is found when its first, second or third street equals the
+            // searched street; the groups together are ANDed with the other conditions.
             oWhereIntFrom.Add(new IDOperativeByCommonID("Property", "Address.Street2PreDirection", ComparisonOperator.Like,
                 searchAddress.PreDirection));
             oWhereIntFrom.Add(new IDOperativeByCommonID("Property", "Address.Street2Name", ComparisonOperator.Like, searchAddress.StreetName));
@@ -146,7 +160,7 @@ namespace Welririx.Property
             oWhereIntFrom.Add(new IDOperativeByCommonID("Property", "Address.Street2PostDirection", ComparisonOperator.Like,
                 searchAddress.PostDirection));
 
-            oWhere.Add(new IDOpNestCollection(oWhereIntFrom, Concatinator.And, Concatinator.Or));
+            oWhereStreets.Add(new IDOpNestCollection(oWhereIntFrom, Concatinator.And, Concatinator.Or));
 
             oWhereIntTo.Add(new IDOperativeByCommonID("Property", "Address.Street3PreDirection", ComparisonOperator.Like,
                 searchAddress.PreDirection));
@@ -156,11 +170,12 @@ namespace Welririx.Property
             oWhereIntTo.Add(new IDOperativeByCommonID("Property", "Address.Street3PostDirection", ComparisonOperator.Like,
                 searchAddress.PostDirection));
 
-            oWhere.Add(new IDOpNestCollection(oWhereIntTo, Concatinator.And, Concatinator.Or));
+            oWhereStreets.Add(new IDOpNestCollection(oWhereIntTo, Concatinator.And, Concatinator.Or));
+            oWhere.Add(new IDOpNestCollection(oWhereStreets, Concatinator.And, Concatinator.And));
 
-            // Only the result of GetSearchResults is returned; a failure from GetSearchParams
-            // above is overwritten.
-            result = GetSearchResults(out data, oSelect, oWhere);
+            // A failure from GetSearchParams above is kept; the search result only follows a
+            // success.
+            result += GetSearchResults(out data, oSelect, oWhere);
 
             return result;
         }

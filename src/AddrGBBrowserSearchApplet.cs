@@ -199,6 +199,7 @@ namespace Welririx.Property
             DBOperativeCollection oWhere = new DBOperativeCollection();
             DBOperativeCollection ocAnd1 = new DBOperativeCollection();
             DBOperativeCollection ocAnd2 = new DBOperativeCollection();
+            DBOperativeCollection ocStreets = new DBOperativeCollection();
             IGBAddress currItem = null;
             
             // This needs the registration made in InitViewEx. If the component is missing,
@@ -207,19 +208,24 @@ namespace Welririx.Property
 
             currItem = (IGBAddress)FindAddressProperty(myComp);
 
-            // The result of GetSearchParams is overwritten by GetSearchResults, so a failure there
-            // is not reported on its own.
+            // A failure of GetSearchParams is kept by the sum with GetSearchResults. The street
+            // name is left out of its criteria: it is matched below on any of the three streets.
+            string strStreet = currItem.StreetName;
+            currItem.StreetName = "";
             ret = GetSearchParams(oSelect, oWhere, null, false);
+            currItem.StreetName = strStreet;
+            ocStreets.Add(new IDOperativeByCommonID("Property", "Address.StreetName", ComparisonOperator.Like, strStreet.Trim()));
             // Each street clause is wrapped in its own nest joined by OR, so an address matches
-            // when the current street name appears as either its intersecting street (Street2Name)
-            // or its block street (Street3Name).
+            // when the current street name is its street or appears as either its intersecting
+            // street (Street2Name) or its block street (Street3Name); the other criteria narrow all.
             ocAnd1.Add(new IDOperativeByCommonID("Property", "Address.Street2Name" , ComparisonOperator.CONTAINS, currItem.StreetName));
-            oWhere.Add(new IDOpNestCollection(ocAnd1, Concatinator.AND, Concatinator.OR));
+            ocStreets.Add(new IDOpNestCollection(ocAnd1, Concatinator.AND, Concatinator.OR));
 
             ocAnd2.Add(new IDOperativeByCommonID("Property", "Address.Street3Name" , ComparisonOperator.CONTAINS, currItem.StreetName));
-            oWhere.Add(new IDOpNestCollection(ocAnd2, Concatinator.AND, Concatinator.OR));
+            ocStreets.Add(new IDOpNestCollection(ocAnd2, Concatinator.AND, Concatinator.OR));
+            oWhere.Add(new IDOpNestCollection(ocStreets, Concatinator.AND, Concatinator.AND));
 
-            ret = base.GetSearchResults(out data, oSelect, oWhere);
+            ret += base.GetSearchResults(out data, oSelect, oWhere);
 
             return ret;
         }

@@ -126,29 +126,41 @@ namespace Welririx.Property
             DBOperativeCollection selectownerNameOperativeCollection = new DBOperativeCollection(); //collection to  search on address
             DBOperativeCollection selectStreet3OperativeCollection = new DBOperativeCollection(); //collection to hold select of Street 3 Name and Street 3 Type
             DBOperativeCollection selectstreettOperativeCollection = new DBOperativeCollection(); //collection to hold select of Street 2 Name and Street 2 Type
+            DBOperativeCollection selectStreet1OperativeCollection = new DBOperativeCollection(); //collection to hold the street name and type of street 1
+            DBOperativeCollection selectStreetsOperativeCollection = new DBOperativeCollection(); //collection to hold the groups of the three streets
             INZAddress NewHomeAddress = null;
             IComponent addrComponent = CompList.GetByID(MakeID()); // address search panel
             NewHomeAddress = (INZAddress)FindAddressProperty(addrComponent);
             
-            // This result is overwritten by the later call, so a failure here does not stop the
-            // search.
+            // A failure here is kept by the later call. The street is left out of these criteria:
+            // it is matched below on any of the three streets.
+            String streetName = NewHomeAddress.StreetName, streetType = NewHomeAddress.StreetType.Code;
+            NewHomeAddress.StreetName = "";
+            NewHomeAddress.StreetType.Code = " ";
             result = GetSearchParams(whereclasuseOperativeCollection, selectownerNameOperativeCollection, null, false);
+            NewHomeAddress.StreetName = streetName;
+            NewHomeAddress.StreetType.Code = streetType;
+            selectStreet1OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.StreetName", ComparisonOperator.Like, streetName.Trim()));
+            selectStreet1OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.StreetType", ComparisonOperator.Like, NewHomeAddress.StreetType));
+            selectStreetsOperativeCollection.Add(new IDOpNestCollection(selectStreet1OperativeCollection, Concatinator.And, Concatinator.Or));
 
             // Adds an OR group that also matches the entered street name and type against the
             // second street of the address.
             selectstreettOperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street2Name", ComparisonOperator.Equals, NewHomeAddress.StreetName));
             selectstreettOperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street2Type", ComparisonOperator.Equals, NewHomeAddress.StreetType));
             // The name and type are ANDed inside the group, and the group is ORed with the
-            // criteria before it.
-            selectownerNameOperativeCollection.Add(new IDOpNestCollection(selectstreettOperativeCollection, Concatinator.And, Concatinator.Or));
+            // first street's group.
+            selectStreetsOperativeCollection.Add(new IDOpNestCollection(selectstreettOperativeCollection, Concatinator.And, Concatinator.Or));
 
             // Adds the same OR group for the third street.
             selectStreet3OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street3Name", ComparisonOperator.Equals, NewHomeAddress.StreetName));
             selectStreet3OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street3Type", ComparisonOperator.Equals, NewHomeAddress.StreetType));
-            selectownerNameOperativeCollection.Add(new IDOpNestCollection(selectStreet3OperativeCollection, Concatinator.And, Concatinator.Or));
+            selectStreetsOperativeCollection.Add(new IDOpNestCollection(selectStreet3OperativeCollection, Concatinator.And, Concatinator.Or));
+            // The street groups are ANDed with the other criteria, which narrow every street.
+            selectownerNameOperativeCollection.Add(new IDOpNestCollection(selectStreetsOperativeCollection, Concatinator.And, Concatinator.And));
 
 
-            result = GetSearchResults(out data, whereclasuseOperativeCollection, selectownerNameOperativeCollection);
+            result += GetSearchResults(out data, whereclasuseOperativeCollection, selectownerNameOperativeCollection);
 
             return result;
         }
@@ -285,21 +297,21 @@ namespace Welririx.Property
         }
 
         /// <summary>
-        /// Adds an equality filter on a property linked to the address.
+        /// Adds a LIKE filter on a property linked to the address.
         /// </summary>
         private void AddLinkedPropertyWhere(DBOperativeCollection oWhere, String controlID, String propertyName)
         {
             String value = (String)GetControlValueContaining(controlID);
             if (value != null && value != String.Empty)
             {
-                // "?" is replaced with "_" in the entered value.
+                // "?" is replaced with "_", the single-character LIKE wildcard.
                 value = value.ToString().Replace("?","_");
-                oWhere.Add(new IDOperativeByCommonID("Property", "Address.PropertyAddressLinks.PropertyKey." + propertyName, ComparisonOperator.Equals, value));
+                oWhere.Add(new IDOperativeByCommonID("Property", "Address.PropertyAddressLinks.PropertyKey." + propertyName, ComparisonOperator.Like, value));
             }
         }
 
         /// <summary>
-        /// Adds an equality filter on a parcel linked to the address, for example
+        /// Adds a LIKE filter on a parcel linked to the address, for example
         /// "Address.AddressParcelLinks.Parcel.Lot".
         /// </summary>
         private void AddLinkedParcelWhere(DBOperativeCollection oWhere, String controlID, String propertyName)
@@ -308,7 +320,7 @@ namespace Welririx.Property
             if (value != null && value != String.Empty)
             {
                 value = value.ToString().Replace("?", "_");
-                oWhere.Add(new IDOperativeByCommonID("Property", "Address.AddressParcelLinks.Parcel." + propertyName, ComparisonOperator.Equals, value));
+                oWhere.Add(new IDOperativeByCommonID("Property", "Address.AddressParcelLinks.Parcel." + propertyName, ComparisonOperator.Like, value));
             }
         }
 

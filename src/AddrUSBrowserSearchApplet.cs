@@ -175,6 +175,8 @@ namespace Welririx.Property
 			DBOperativeCollection whereOps = new DBOperativeCollection();
 			DBOperativeCollection whereOpsStreet2 = new DBOperativeCollection();
 			DBOperativeCollection whereOpsStreet3 = new DBOperativeCollection();
+			DBOperativeCollection whereOpsStreet1 = new DBOperativeCollection();
+			DBOperativeCollection whereOpsStreets = new DBOperativeCollection();
 			IUSAddress addrComp = null;
 
 
@@ -183,30 +185,44 @@ namespace Welririx.Property
 			// does not, addrComp is null and the first property access throws.
 			addrComp = (IUSAddress)FindAddressProperty(component);
 			
-			// The result of GetSearchParams is overwritten by GetSearchResults, so a failure here
-			// does not stop the search.
+			// A failure of GetSearchParams is kept by the sum with GetSearchResults. Street 1 is
+			// left out of its criteria: it is matched below in one group with streets 2 and 3.
+			string strPreDir = addrComp.PreDirection.Code, strName = addrComp.StreetName, strSuffix = addrComp.Suffix.Code, strPostDir = addrComp.PostDirection.Code;
+			addrComp.PreDirection.Code = addrComp.Suffix.Code = addrComp.PostDirection.Code = " ";
+			addrComp.StreetName = "";
 			rc = GetSearchParams(selectOps,whereOps,null,false);
+			addrComp.PreDirection.Code = strPreDir;
+			addrComp.StreetName = strName;
+			addrComp.Suffix.Code = strSuffix;
+			addrComp.PostDirection.Code = strPostDir;
+			whereOpsStreet1.Add(new IDOperativeByCommonID("Property", "Address.PreDirection", ComparisonOperator.Like, addrComp.PreDirection));
+			whereOpsStreet1.Add(new IDOperativeByCommonID("Property", "Address.StreetName", ComparisonOperator.Like, strName.Trim()));
+			whereOpsStreet1.Add(new IDOperativeByCommonID("Property", "Address.Suffix", ComparisonOperator.Like, addrComp.Suffix));
+			whereOpsStreet1.Add(new IDOperativeByCommonID("Property", "Address.PostDirection", ComparisonOperator.Like, addrComp.PostDirection));
+			whereOpsStreets.Add(new IDOpNestCollection(whereOpsStreet1, Concatinator.Begin, Concatinator.OR ) );
 
 			// The same pre-direction, name, suffix and post-direction values are also matched
 			// against street 2 and street 3, so an address is also found by its second or third
-			// street, as in intersection addresses.
+			// street, as in intersection addresses, within the other criteria.
 			whereOpsStreet2.Add(new IDOperativeByCommonID("Property", "Address.Street2PreDirection", ComparisonOperator.Like, addrComp.PreDirection));				
 			whereOpsStreet2.Add(new IDOperativeByCommonID("Property", "Address.Street2Name", ComparisonOperator.Like, addrComp.StreetName));				
 			whereOpsStreet2.Add(new IDOperativeByCommonID("Property", "Address.Street2Suffix", ComparisonOperator.Like, addrComp.Suffix));				
 			whereOpsStreet2.Add(new IDOperativeByCommonID("Property", "Address.Street2PostDirection", ComparisonOperator.Like, addrComp.PostDirection));				
 
 			// Each street group is added as a nested collection with Begin and OR, so its four
-			// conditions stay grouped together when combined with the other criteria.
-			whereOps.Add(new IDOpNestCollection(whereOpsStreet2, Concatinator.Begin, Concatinator.OR ) );
+			// conditions stay grouped together; the three groups are ORed with each other and
+			// ANDed with the other criteria.
+			whereOpsStreets.Add(new IDOpNestCollection(whereOpsStreet2, Concatinator.Begin, Concatinator.OR ) );
 
 			whereOpsStreet3.Add(new IDOperativeByCommonID("Property", "Address.Street3PreDirection", ComparisonOperator.Like, addrComp.PreDirection));				
 			whereOpsStreet3.Add(new IDOperativeByCommonID("Property", "Address.Street3Name", ComparisonOperator.Like, addrComp.StreetName));				
 			whereOpsStreet3.Add(new IDOperativeByCommonID("Property", "Address.Street3Suffix", ComparisonOperator.Like, addrComp.Suffix));				
 			whereOpsStreet3.Add(new IDOperativeByCommonID("Property", "Address.Street3PostDirection", ComparisonOperator.Like, addrComp.PostDirection));				
 
-			whereOps.Add(new IDOpNestCollection(whereOpsStreet3, Concatinator.Begin, Concatinator.OR ) );
+			whereOpsStreets.Add(new IDOpNestCollection(whereOpsStreet3, Concatinator.Begin, Concatinator.OR ) );
+			whereOps.Add(new IDOpNestCollection(whereOpsStreets, Concatinator.Begin, Concatinator.And ) );
 
-			rc = GetSearchResults(out data, selectOps, whereOps );		
+			rc += GetSearchResults(out data, selectOps, whereOps );		
 
 			return rc;
 		}

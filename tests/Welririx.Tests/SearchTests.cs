@@ -48,11 +48,17 @@ namespace Welririx.Tests
 			oak2.ProcessCollectionsRecursively = true;
 			Assert.True(oak2.Add().IsSuccess);
 			TestDatabase.NewAddress("Elm", "Springfield");
+			// On Elm, at its corner with Oak: found by its second street, but only where the other criteria hold.
+			IUSAddress corner = (IUSAddress)ComponentFactory.Create("Welririx.Property.Address");
+			corner.StreetName = "Elm";
+			((Address)corner).Street2Name = "Oak";
+			corner.City = "Springfield";
+			Assert.True(corner.Add().IsSuccess);
 
 			VisualApplet search = SearchApplet();
 			IUSAddress criteria = (IUSAddress)search.CompList.GetByID("Address");
 			criteria.StreetName = "Oak";
-			Assert.Equal(new[] { oak1.AddressKey, oak2.AddressKey }, Found(search));
+			Assert.Equal(new[] { oak1.AddressKey, oak2.AddressKey, corner.AddressKey }, Found(search));
 			criteria.StreetNumber = "2";
 			Assert.Equal(new[] { oak2.AddressKey }, Found(search));
 
