@@ -126,12 +126,13 @@ namespace Welririx.Property
             DBOperativeCollection oWhereStreet = new DBOperativeCollection();
             DBOperativeCollection oWhereStreets = new DBOperativeCollection();
             IAUAddress addrMaster = null;
-            // The master address component must exist and hold an IAUAddress, since its street
-            // name and type are used without a null check.
+            // The master address component must exist; without an address it gets a blank
+            // IAUAddress, which asks for nothing.
             IComponent componentMaster = base.CompList.GetByID(MakeID());
 
             //get the master address to look up
             addrMaster = (IAUAddress)FindAddressProperty(componentMaster);
+            if (addrMaster == null) addrMaster = (IAUAddress)NewComponent("Welririx.Property.Address");
 
             //get the search params, all but the street, which is matched on any of the three
             //  streets below
@@ -209,6 +210,7 @@ namespace Welririx.Property
             componentMaster = base.CompList.GetByID(MakeID());
 
             addrMaster = (IAddress)FindAddressProperty(componentMaster);
+            if (addrMaster == null) addrMaster = (IAddress)NewComponent("Welririx.Property.Address");
 
             // Takes everything after the first dot of the moniker, then drops the last segment.
             // For example "A.B.C.D" gives "B.C.D" and then "B.C". If the moniker has no second

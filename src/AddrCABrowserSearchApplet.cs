@@ -130,9 +130,10 @@ namespace Welririx.Property
             // street columns below.
             ICAAddress searchAddress = null;
             IComponent oParent = CompList.GetByID(MakeID());
-            // The cast assumes the found component implements ICAAddress; a null result makes the
-            // property reads below throw.
+            // The cast assumes the found component implements ICAAddress; a component without an
+            // address gets a blank one, which asks for nothing.
             searchAddress = (ICAAddress)FindAddressProperty(oParent);
+            if (searchAddress == null) searchAddress = (ICAAddress)NewComponent("Welririx.Property.Address");
 
             // City and linked record conditions go into oWhere first; the street is left out of
             // them and matched in the street groups appended after them.
@@ -213,6 +214,7 @@ namespace Welririx.Property
             ICAAddress address = null;
             IComponent oParent = CompList.GetByID(MakeID());
             address = (ICAAddress)FindAddressProperty(oParent);
+            if (address == null) address = (ICAAddress)NewComponent("Welririx.Property.Address");
 
             // The text before the first dot is dropped and the text after the last dot is dropped
             // too. For "A.B.C" this gives "B.C" and then the family "B". A moniker with fewer than

@@ -202,11 +202,12 @@ namespace Welririx.Property
             DBOperativeCollection ocStreets = new DBOperativeCollection();
             IGBAddress currItem = null;
             
-            // This needs the registration made in InitViewEx. If the component is missing,
-            // FindAddressProperty gets null and the cast or StreetName access below can fail.
+            // This needs the registration made in InitViewEx. A component without an address
+            // gets a blank one, which asks for nothing.
             IComponent myComp = CompList.GetByID(MakeID());
 
             currItem = (IGBAddress)FindAddressProperty(myComp);
+            if (currItem == null) currItem = (IGBAddress)NewComponent("Welririx.Property.Address");
 
             // A failure of GetSearchParams is kept by the sum with GetSearchResults. The street
             // name is left out of its criteria: it is matched below on any of the three streets.
@@ -270,6 +271,7 @@ namespace Welririx.Property
             IComponent myComp = CompList.GetByID(MakeID());
 
             currItem = (IGBAddress)FindAddressProperty(myComp);
+            if (currItem == null) currItem = (IGBAddress)NewComponent("Welririx.Property.Address");
 
             // The moniker is taken to have at least two dots. For "A.Fam.X" the family is "Fam":
             // the text after the first dot is "Fam.X", and the last dot trims it. With no second

@@ -202,6 +202,7 @@ namespace Welririx.Property
       IAddress ID = null;
       IComponent IC = CompList.GetByID (MakeID ());
       ID = (IAddress) FindAddressProperty (IC);
+      if (ID == null) ID = (IAddress) NewComponent ("Welririx.Property.Address");
 
       // Get specific portion
       string specificFamily = this.m_strMoniker.Substring (this.m_strMoniker.IndexOf (".") + 1);

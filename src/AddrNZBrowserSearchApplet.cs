@@ -131,6 +131,7 @@ namespace Welririx.Property
             INZAddress NewHomeAddress = null;
             IComponent addrComponent = CompList.GetByID(MakeID()); // address search panel
             NewHomeAddress = (INZAddress)FindAddressProperty(addrComponent);
+            if (NewHomeAddress == null) NewHomeAddress = (INZAddress)NewComponent("Welririx.Property.Address");
             
             // A failure here is kept by the later call. The street is left out of these criteria:
             // it is matched below on any of the three streets.
@@ -198,6 +199,7 @@ namespace Welririx.Property
             IAddress address = null;
             IComponent addrComponent = CompList.GetByID(MakeID());
             address = (IAddress)FindAddressProperty(addrComponent);
+            if (address == null) address = (IAddress)NewComponent("Welririx.Property.Address");
 
 
             // Drops everything up to the first dot and then everything from the last dot. For

@@ -181,9 +181,9 @@ namespace Welririx.Property
 
 
 			IComponent component = CompList.GetByID ( MakeID ( ) );
-			// The cast and the property reads below assume the component has an address; if it
-			// does not, addrComp is null and the first property access throws.
+			// A component without an address gets a blank one, which asks for nothing.
 			addrComp = (IUSAddress)FindAddressProperty(component);
+			if (addrComp == null) addrComp = (IUSAddress)NewComponent("Welririx.Property.Address");
 			
 			// A failure of GetSearchParams is kept by the sum with GetSearchResults. Street 1 is
 			// left out of its criteria: it is matched below in one group with streets 2 and 3.
@@ -260,6 +260,7 @@ namespace Welririx.Property
 			IUSAddress addrComp = null;
 			IComponent component = CompList.GetByID ( MakeID ( ) );
 			addrComp = (IUSAddress)FindAddressProperty(component);
+			if (addrComp == null) addrComp = (IUSAddress)NewComponent("Welririx.Property.Address");
 			// Drops everything up to and including the first dot, then the last segment. For
 			// example, "A.Prop.Addr" gives "Prop.Addr" and then the family "Prop". The moniker
 			// needs at least two dots, otherwise LastIndexOf returns -1 and Substring throws.

@@ -96,11 +96,13 @@ namespace Welririx.Tests
 		{
 			VisualApplet search;
 			AppletRuntime.Create(typeof(AddrUSBrowserSearchApplet).FullName, null, null, out search);
-			((ContainedVisualApplet)search).InitViewEx(null, new UserControlContainer { ID = "uccSearch", Bind = "Link.Address", Moniker = "Welririx.Property.AddressContactLink" });
-			((IAddressContactLink)search.CompList.GetByID("Link")).Address = null;
+			((ContainedVisualApplet)search).InitViewEx(null, new UserControlContainer { ID = "uccSearch", Bind = "AddressContactLink.Address", Moniker = "Welririx.Property.AddressContactLink" });
+			((IAddressContactLink)search.CompList.GetByID("AddressContactLink")).Address = null;
 			DBOperativeCollection where = new DBOperativeCollection();
 			Assert.True(((BrowserSearchApplet)search).GetSearchParams("Property", "Address", null, where, null, false).IsSuccess);
 			Assert.Equal(0, where.Count);
+			DataSetPager data;
+			Assert.True(((BrowserSearchApplet)search).DoSearch(out data).IsSuccess);
 		}
 
 		[Fact]
