@@ -48,11 +48,17 @@ namespace Welririx.Tests
 			oak2.ProcessCollectionsRecursively = true;
 			Assert.True(oak2.Add().IsSuccess);
 			TestDatabase.NewAddress("Elm", "Springfield");
+			// On Elm, at its corner with Oak: found by its second street, but only where the other criteria hold.
+			IUSAddress corner = (IUSAddress)ComponentFactory.Create("Welririx.Property.Address");
+			corner.StreetName = "Elm";
+			((Address)corner).Street2Name = "Oak";
+			corner.City = "Springfield";
+			Assert.True(corner.Add().IsSuccess);
 
 			VisualApplet search = SearchApplet();
 			IUSAddress criteria = (IUSAddress)search.CompList.GetByID("Address");
 			criteria.StreetName = "Oak";
-			Assert.Equal(new[] { oak1.AddressKey, oak2.AddressKey }, Found(search));
+			Assert.Equal(new[] { oak1.AddressKey, oak2.AddressKey, corner.AddressKey }, Found(search));
 			criteria.StreetNumber = "2";
 			Assert.Equal(new[] { oak2.AddressKey }, Found(search));
 
@@ -69,6 +75,34 @@ namespace Welririx.Tests
 			((BrowserSearchApplet)SearchApplet()).GetSearchParams(posted.GetEnumerator(), "Property", "Address", null, where, null, false);
 			IDOperativeByCommonID condition = (IDOperativeByCommonID)Assert.Single(where.Cast<object>());
 			Assert.Equal(new object[] { "Address.StreetName", ComparisonOperator.Like, "Main" }, new object[] { condition.QualifiedCommonID, condition.Operator, condition.Value });
+		}
+
+		[Fact]
+		public void TheJPNameBoxRenamedForManualSearchIsACriterion()
+		{
+			ComponentFactory.AddressLocale = "JP";
+			VisualApplet search;
+			AppletRuntime.Create(typeof(AddrJPBrowserSearchApplet).FullName, null, null, out search);
+			DBOperativeCollection where = new DBOperativeCollection();
+			Hashtable posted = new Hashtable { { "ebNameId", "Tanaka" } };
+			((BrowserSearchApplet)search).GetSearchParams(posted.GetEnumerator(), "Property", "Address", null, where, null, false);
+			ComponentFactory.AddressLocale = "US";
+			IDOperativeByCommonID condition = (IDOperativeByCommonID)Assert.Single(where.Cast<object>());
+			Assert.Equal("Address.LastNameFirstNameTitle", condition.QualifiedCommonID);
+		}
+
+		[Fact]
+		public void ASearchOfAContainingComponentWithoutAnAddressAsksForNothing()
+		{
+			VisualApplet search;
+			AppletRuntime.Create(typeof(AddrUSBrowserSearchApplet).FullName, null, null, out search);
+			((ContainedVisualApplet)search).InitViewEx(null, new UserControlContainer { ID = "uccSearch", Bind = "AddressContactLink.Address", Moniker = "Welririx.Property.AddressContactLink" });
+			((IAddressContactLink)search.CompList.GetByID("AddressContactLink")).Address = null;
+			DBOperativeCollection where = new DBOperativeCollection();
+			Assert.True(((BrowserSearchApplet)search).GetSearchParams("Property", "Address", null, where, null, false).IsSuccess);
+			Assert.Equal(0, where.Count);
+			DataSetPager data;
+			Assert.True(((BrowserSearchApplet)search).DoSearch(out data).IsSuccess);
 		}
 
 		[Fact]
