@@ -122,46 +122,46 @@ namespace Welririx.Property
         public override Result DoSearch(out DataSetPager data) 
         {
             Result result = Result.Success;
-            DBOperativeCollection whereclasuseOperativeCollection = new DBOperativeCollection();
-            DBOperativeCollection selectownerNameOperativeCollection = new DBOperativeCollection(); //collection to  search on address
-            DBOperativeCollection selectStreet3OperativeCollection = new DBOperativeCollection(); //collection to hold select of Street 3 Name and Street 3 Type
-            DBOperativeCollection selectstreettOperativeCollection = new DBOperativeCollection(); //collection to hold select of Street 2 Name and Street 2 Type
-            DBOperativeCollection selectStreet1OperativeCollection = new DBOperativeCollection(); //collection to hold the street name and type of street 1
-            DBOperativeCollection selectStreetsOperativeCollection = new DBOperativeCollection(); //collection to hold the groups of the three streets
-            INZAddress NewHomeAddress = null;
+            DBOperativeCollection selectOperativeCollection = new DBOperativeCollection();
+            DBOperativeCollection whereOperativeCollection = new DBOperativeCollection(); //collection to  search on address
+            DBOperativeCollection whereStreet3OperativeCollection = new DBOperativeCollection(); //collection to hold the conditions on Street 3 Name and Street 3 Type
+            DBOperativeCollection whereStreet2OperativeCollection = new DBOperativeCollection(); //collection to hold the conditions on Street 2 Name and Street 2 Type
+            DBOperativeCollection whereStreet1OperativeCollection = new DBOperativeCollection(); //collection to hold the street name and type of street 1
+            DBOperativeCollection whereStreetsOperativeCollection = new DBOperativeCollection(); //collection to hold the groups of the three streets
+            INZAddress searchAddress = null;
             IComponent addrComponent = CompList.GetByID(MakeID()); // address search panel
-            NewHomeAddress = (INZAddress)FindAddressProperty(addrComponent);
-            if (NewHomeAddress == null) NewHomeAddress = (INZAddress)NewComponent("Welririx.Property.Address");
+            searchAddress = (INZAddress)FindAddressProperty(addrComponent);
+            if (searchAddress == null) searchAddress = (INZAddress)NewComponent("Welririx.Property.Address");
             
             // A failure here is kept by the later call. The street is left out of these criteria:
             // it is matched below on any of the three streets.
-            String streetName = NewHomeAddress.StreetName, streetType = NewHomeAddress.StreetType.Code;
-            NewHomeAddress.StreetName = "";
-            NewHomeAddress.StreetType.Code = " ";
-            result = GetSearchParams(whereclasuseOperativeCollection, selectownerNameOperativeCollection, null, false);
-            NewHomeAddress.StreetName = streetName;
-            NewHomeAddress.StreetType.Code = streetType;
-            selectStreet1OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.StreetName", ComparisonOperator.Like, streetName.Trim()));
-            selectStreet1OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.StreetType", ComparisonOperator.Like, NewHomeAddress.StreetType));
-            selectStreetsOperativeCollection.Add(new IDOpNestCollection(selectStreet1OperativeCollection, Concatinator.And, Concatinator.Or));
+            String streetName = searchAddress.StreetName, streetType = searchAddress.StreetType.Code;
+            searchAddress.StreetName = "";
+            searchAddress.StreetType.Code = " ";
+            result = GetSearchParams(selectOperativeCollection, whereOperativeCollection, null, false);
+            searchAddress.StreetName = streetName;
+            searchAddress.StreetType.Code = streetType;
+            whereStreet1OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.StreetName", ComparisonOperator.Like, streetName.Trim()));
+            whereStreet1OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.StreetType", ComparisonOperator.Like, searchAddress.StreetType));
+            whereStreetsOperativeCollection.Add(new IDOpNestCollection(whereStreet1OperativeCollection, Concatinator.And, Concatinator.Or));
 
             // Adds an OR group that also matches the entered street name and type against the
             // second street of the address.
-            selectstreettOperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street2Name", ComparisonOperator.Equals, NewHomeAddress.StreetName));
-            selectstreettOperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street2Type", ComparisonOperator.Equals, NewHomeAddress.StreetType));
+            whereStreet2OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street2Name", ComparisonOperator.Equals, searchAddress.StreetName));
+            whereStreet2OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street2Type", ComparisonOperator.Equals, searchAddress.StreetType));
             // The name and type are ANDed inside the group, and the group is ORed with the
             // first street's group.
-            selectStreetsOperativeCollection.Add(new IDOpNestCollection(selectstreettOperativeCollection, Concatinator.And, Concatinator.Or));
+            whereStreetsOperativeCollection.Add(new IDOpNestCollection(whereStreet2OperativeCollection, Concatinator.And, Concatinator.Or));
 
             // Adds the same OR group for the third street.
-            selectStreet3OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street3Name", ComparisonOperator.Equals, NewHomeAddress.StreetName));
-            selectStreet3OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street3Type", ComparisonOperator.Equals, NewHomeAddress.StreetType));
-            selectStreetsOperativeCollection.Add(new IDOpNestCollection(selectStreet3OperativeCollection, Concatinator.And, Concatinator.Or));
+            whereStreet3OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street3Name", ComparisonOperator.Equals, searchAddress.StreetName));
+            whereStreet3OperativeCollection.Add(new IDOperativeByCommonID("Property", "Address.Street3Type", ComparisonOperator.Equals, searchAddress.StreetType));
+            whereStreetsOperativeCollection.Add(new IDOpNestCollection(whereStreet3OperativeCollection, Concatinator.And, Concatinator.Or));
             // The street groups are ANDed with the other criteria, which narrow every street.
-            selectownerNameOperativeCollection.Add(new IDOpNestCollection(selectStreetsOperativeCollection, Concatinator.And, Concatinator.And));
+            whereOperativeCollection.Add(new IDOpNestCollection(whereStreetsOperativeCollection, Concatinator.And, Concatinator.And));
 
 
-            result += GetSearchResults(out data, whereclasuseOperativeCollection, selectownerNameOperativeCollection);
+            result += GetSearchResults(out data, selectOperativeCollection, whereOperativeCollection);
 
             return result;
         }
@@ -205,18 +205,18 @@ namespace Welririx.Property
             // Drops everything up to the first dot and then everything from the last dot. For
             // example, "A.Prop.Addr.X" gives "Prop.Addr". The moniker must hold at least two dots,
             // or Substring throws.
-            String strComponentName = m_strMoniker.Substring(m_strMoniker.IndexOf(".")+1);
-            String strFullComponentName = strComponentName.Substring(0,strComponentName.LastIndexOf("."));
+            String strMonikerTail = m_strMoniker.Substring(m_strMoniker.IndexOf(".")+1);
+            String strFamily = strMonikerTail.Substring(0,strMonikerTail.LastIndexOf("."));
 
             // IsCurrent and Version are selected along with the address fields whenever a select
             // collection is given.
             if (oSelect != null)
             {
-                oSelect.Add(new IDOperativeByCommonID(strFullComponentName,	m_strQualNamePrefix + ".IsCurrent"));
-                oSelect.Add(new IDOperativeByCommonID(strFullComponentName, m_strQualNamePrefix + ".Version"));
+                oSelect.Add(new IDOperativeByCommonID(strFamily,	m_strQualNamePrefix + ".IsCurrent"));
+                oSelect.Add(new IDOperativeByCommonID(strFamily, m_strQualNamePrefix + ".Version"));
             }
 
-            result = address.GetSearchParams(strFullComponentName,m_strQualNamePrefix,oSelect,oWhere,oOrder,bKeysOnly,false);
+            result = address.GetSearchParams(strFamily,m_strQualNamePrefix,oSelect,oWhere,oOrder,bKeysOnly,false);
 
 
             return result;
@@ -260,7 +260,7 @@ namespace Welririx.Property
                 }
                 if (strID.EndsWith("StreetebSuffix") && id.Value != null && (id.Value).ToString().Length > 0)
                 {
-                    ((IComponentCode)address.StreetType).Code = (String)id.Value;
+                    address.StreetType.Code = (String)id.Value;
                 }
                 if (strID.EndsWith("StreetebCity") && id.Value != null && (id.Value).ToString().Length > 0)
                 {
@@ -275,7 +275,7 @@ namespace Welririx.Property
                     address.PostalCode = (String)id.Value;
                 }
             }
-            result = ((IAddress)address).GetSearchParams(strFamily,strPrefix,oSelect,oWhere,oOrder,bKeysOnly,false);
+            result = address.GetSearchParams(strFamily,strPrefix,oSelect,oWhere,oOrder,bKeysOnly,false);
            
 
             return result;
