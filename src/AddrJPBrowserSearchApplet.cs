@@ -173,9 +173,9 @@ namespace Welririx.Property
       DBOperativeCollection	oSelect = new DBOperativeCollection ();
       DBOperativeCollection	oWhere	= new DBOperativeCollection ();		 
       res = Result.Success;
-      IComponent					IC = CompList.GetByID(MakeID ());
+      IComponent					containingComp = CompList.GetByID(MakeID ());
   		
-      IJPAddress com		= (IJPAddress) FindAddressProperty(IC);	
+      IJPAddress com		= (IJPAddress) FindAddressProperty(containingComp);	
 
       // get the search params here
       res = GetSearchParams(oSelect, oWhere, null, false);
@@ -199,10 +199,10 @@ namespace Welririx.Property
     public override Result GetSearchParams(DBOperativeCollection oSelect, DBOperativeCollection oWhere, DBOperativeCollection oOrder, bool bKeysOnly)
     {
       Result res = Result.Success;
-      IAddress ID = null;
-      IComponent IC = CompList.GetByID (MakeID ());
-      ID = (IAddress) FindAddressProperty (IC);
-      if (ID == null) ID = (IAddress) NewComponent ("Welririx.Property.Address");
+      IAddress address = null;
+      IComponent containingComp = CompList.GetByID (MakeID ());
+      address = (IAddress) FindAddressProperty (containingComp);
+      if (address == null) address = (IAddress) NewComponent ("Welririx.Property.Address");
 
       // Get specific portion
       string specificFamily = this.m_strMoniker.Substring (this.m_strMoniker.IndexOf (".") + 1);
@@ -218,7 +218,7 @@ namespace Welririx.Property
       }
 
       // Get Address Search Parameters.
-      res = ID.GetSearchParams (justFamily, this.m_strQualNamePrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
+      res = address.GetSearchParams (justFamily, this.m_strQualNamePrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
 
       return res;
     }
@@ -241,7 +241,7 @@ namespace Welririx.Property
       Result res = Result.Success;
       // A fresh address component collects the criteria, so values from earlier searches do not
       // carry over.
-      IJPAddress ID = (IJPAddress) NewComponent("Welririx.Property.Address");
+      IJPAddress address = (IJPAddress) NewComponent("Welririx.Property.Address");
       while (id.MoveNext ())
       {
         string compoundName = id.Key.ToString();
@@ -253,7 +253,7 @@ namespace Welririx.Property
           // Empty values are skipped, leaving that field out of the criteria.
           if (id.Value != null && id.Value.ToString().Length > 0)
           {
-            ((IComponentCode) ID.State).Code = (string) id.Value;
+            address.State.Code = (string) id.Value;
           }
         }
 
@@ -261,7 +261,7 @@ namespace Welririx.Property
         {
           if (id.Value != null && id.Value.ToString().Length > 0)
           {
-            ID.CityName = (string) id.Value;
+            address.CityName = (string) id.Value;
           }      
         }
 
@@ -269,7 +269,7 @@ namespace Welririx.Property
         {
           if (id.Value != null && id.Value.ToString().Length > 0)
           {
-            ID.SubArea = (string) id.Value;
+            address.SubArea = (string) id.Value;
           }
         }
 
@@ -277,7 +277,7 @@ namespace Welririx.Property
         {
           if (id.Value != null && id.Value.ToString().Length > 0)
           {
-            ID.SubArea_Building_Block = (string) id.Value;
+            address.SubArea_Building_Block = (string) id.Value;
           }  
         }
 
@@ -285,7 +285,7 @@ namespace Welririx.Property
         {
           if (id.Value != null && id.Value.ToString().Length > 0)
           {
-            ID.PostalCode = (string) id.Value;
+            address.PostalCode = (string) id.Value;
           }  
         }
 
@@ -295,7 +295,7 @@ namespace Welririx.Property
         {
           if (id.Value != null && id.Value.ToString ().Length > 0)
           {
-            ID.LastNameFirstNameTitle = (string) id.Value;
+            address.LastNameFirstNameTitle = (string) id.Value;
           }  
         }
 
@@ -303,7 +303,7 @@ namespace Welririx.Property
       }
       
       // Get Address Search Parameters.
-      res = ID.GetSearchParams (strFamily, strPrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
+      res = address.GetSearchParams (strFamily, strPrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
 
       return res;
     }
