@@ -73,7 +73,7 @@ namespace Welririx.Property
             return ret;
         }
 
-        public override Result InitViewEx(Object oKey, string strTest)
+        public override Result InitViewEx(Object oKey, string strUccControl)
         {
             Result ret = Result.Success;
 
@@ -84,7 +84,7 @@ namespace Welririx.Property
                 CompList.Add(m_strMoniker, MakeID()); //register as active
             }
 
-            ret = base.InitViewEx(oKey, strTest);
+            ret = base.InitViewEx(oKey, strUccControl);
 
             return ret;
         }
@@ -197,8 +197,8 @@ namespace Welririx.Property
             Result ret = Result.Success;
             DBOperativeCollection oSelect = new DBOperativeCollection();
             DBOperativeCollection oWhere = new DBOperativeCollection();
-            DBOperativeCollection ocAnd1 = new DBOperativeCollection();
-            DBOperativeCollection ocAnd2 = new DBOperativeCollection();
+            DBOperativeCollection ocStreet2 = new DBOperativeCollection();
+            DBOperativeCollection ocStreet3 = new DBOperativeCollection();
             DBOperativeCollection ocStreets = new DBOperativeCollection();
             IGBAddress currItem = null;
             
@@ -219,11 +219,11 @@ namespace Welririx.Property
             // Each street clause is wrapped in its own nest joined by OR, so an address matches
             // when the current street name is its street or appears as either its intersecting
             // street (Street2Name) or its block street (Street3Name); the other criteria narrow all.
-            ocAnd1.Add(new IDOperativeByCommonID("Property", "Address.Street2Name" , ComparisonOperator.CONTAINS, currItem.StreetName));
-            ocStreets.Add(new IDOpNestCollection(ocAnd1, Concatinator.AND, Concatinator.OR));
+            ocStreet2.Add(new IDOperativeByCommonID("Property", "Address.Street2Name" , ComparisonOperator.CONTAINS, currItem.StreetName));
+            ocStreets.Add(new IDOpNestCollection(ocStreet2, Concatinator.AND, Concatinator.OR));
 
-            ocAnd2.Add(new IDOperativeByCommonID("Property", "Address.Street3Name" , ComparisonOperator.CONTAINS, currItem.StreetName));
-            ocStreets.Add(new IDOpNestCollection(ocAnd2, Concatinator.AND, Concatinator.OR));
+            ocStreet3.Add(new IDOperativeByCommonID("Property", "Address.Street3Name" , ComparisonOperator.CONTAINS, currItem.StreetName));
+            ocStreets.Add(new IDOpNestCollection(ocStreet3, Concatinator.AND, Concatinator.OR));
             oWhere.Add(new IDOpNestCollection(ocStreets, Concatinator.AND, Concatinator.AND));
 
             ret += base.GetSearchResults(out data, oSelect, oWhere);
@@ -276,9 +276,9 @@ namespace Welririx.Property
             // The moniker is taken to have at least two dots. For "A.Fam.X" the family is "Fam":
             // the text after the first dot is "Fam.X", and the last dot trims it. With no second
             // dot, Substring gets -1 and throws.
-            string strFamily = m_strMoniker.Substring(m_strMoniker.IndexOf(".")+1);
+            string strMonikerTail = m_strMoniker.Substring(m_strMoniker.IndexOf(".")+1);
             //remove the family name suffix from the qualified name
-            string strFamilyName = strFamily.Substring(0, strFamily.LastIndexOf("."));
+            string strFamilyName = strMonikerTail.Substring(0, strMonikerTail.LastIndexOf("."));
 
 
             if (oSelect != null)

@@ -129,7 +129,7 @@ namespace Welririx.Property
 			return res;
 		}
 
-		public override Result InitViewEx(object oKey, string strTest)
+		public override Result InitViewEx(object oKey, string strUccControl)
 		{
 			Result result = Result.Success;
 
@@ -139,7 +139,7 @@ namespace Welririx.Property
 				CompList.Add(m_strMoniker,MakeID());
 			}
 
-			result = base.InitViewEx(oKey, strTest);
+			result = base.InitViewEx(oKey, strUccControl);
 			
 			return result;
 		}
