@@ -250,7 +250,7 @@ namespace Welririx.Property
             Result result = Result.Success;
             // A temporary address is filled from the dictionary only so that its own
             // GetSearchParams can build the conditions.
-            IAUAddress uc = (IAUAddress)NewComponent("Welririx.Property.Address");
+            IAUAddress address = (IAUAddress)NewComponent("Welririx.Property.Address");
 
 
             while (id.MoveNext())
@@ -262,32 +262,32 @@ namespace Welririx.Property
                 if (key.EndsWith("ebFlat") && id.Value != null && id.Value.ToString().Length > 0)
                 {
 
-                    uc.Flat = (string)(id.Value);
+                    address.Flat = (string)(id.Value);
                 }
 
                 if (key.EndsWith("ebHouseNum") && id.Value != null && id.Value.ToString().Length > 0)
                 {                   
-                    uc.HouseNumber = (string)(id.Value);
+                    address.HouseNumber = (string)(id.Value);
                 }
 
                 if (key.EndsWith("ebStName") && id.Value != null && id.Value.ToString().Length > 0)
                 {
 
-                    uc.StreetName = (string)(id.Value);
+                    address.StreetName = (string)(id.Value);
                 }
 
                 if (key.EndsWith("ebSuffix") && id.Value != null && id.Value.ToString().Length > 0)
                 {
 
                     // This writes through the StreetType object and does not replace it.
-                    uc.StreetType.Code = (string)(id.Value);
+                    address.StreetType.Code = (string)(id.Value);
                 }
 
               
                 if (key.EndsWith("ebCity") && id.Value != null && id.Value.ToString().Length > 0)
                 {
                   
-                    uc.Suburb = (string)(id.Value);
+                    address.Suburb = (string)(id.Value);
 
                 }
                 
@@ -295,20 +295,20 @@ namespace Welririx.Property
                 if (key.EndsWith("ebState") && id.Value != null && id.Value.ToString().Length > 0)
                 {
                     
-                    uc.State = (string)(id.Value);
+                    address.State = (string)(id.Value);
                 }
 
                 if (key.EndsWith("ebPC") && id.Value != null && id.Value.ToString().Length > 0)
                 {
                     // The value is cast to string, so a non-string value throws even though the
                     // length check used ToString.
-                    uc.PostalCode = (string)(id.Value);
+                    address.PostalCode = (string)(id.Value);
                 }
                 
             }
             //since we're 'using' the data... grab the keys and stuff normally...
 
-            result = uc.GetSearchParams(strFamily, strPrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
+            result = address.GetSearchParams(strFamily, strPrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
             return result;
         }
 

@@ -257,18 +257,18 @@ namespace Welririx.Property
 
             while (id.MoveNext())
             {
-                string strCall = id.Key.ToString();
+                string strKey = id.Key.ToString();
                 // Keys are matched by suffix, so any prefix works. "ebStName" does not end with
                 // "ebStNum", so the number and name boxes never collide.
-                if (strCall.EndsWith("ebStNum") && (id.Value != null && id.Value.ToString().Length > 0)) address.StreetNumber = (string)id.Value;
-                if (strCall.EndsWith("ebPreDir") && (id.Value != null && id.Value.ToString().Length > 0)) address.PreDirection.Code = (string)id.Value;
-                if (strCall.EndsWith("ebStName") && (id.Value != null && id.Value.ToString().Length > 0)) address.StreetName = (string)id.Value;
-                if (strCall.EndsWith("ebSuffix") && (id.Value != null && id.Value.ToString().Length > 0)) address.StreetSuffix.Code = (string)id.Value;
-                if (strCall.EndsWith("ebPostDir") && (id.Value != null && id.Value.ToString().Length > 0)) address.PostDirection.Code = (string)id.Value;
-                if (strCall.EndsWith("ebStSub") && (id.Value != null && id.Value.ToString().Length > 0)) address.StreetSubDesignation = (string)id.Value;
-                if (strCall.EndsWith("ebCity") && (id.Value != null && id.Value.ToString().Length > 0)) address.City = (string)id.Value;
-                if (strCall.EndsWith("ebProvince") && (id.Value != null && id.Value.ToString().Length > 0)) address.Province = (string)id.Value;
-                if (strCall.EndsWith("ebPostalCode") && (id.Value != null && id.Value.ToString().Length > 0)) address.PostalCode = (string)id.Value;
+                if (strKey.EndsWith("ebStNum") && (id.Value != null && id.Value.ToString().Length > 0)) address.StreetNumber = (string)id.Value;
+                if (strKey.EndsWith("ebPreDir") && (id.Value != null && id.Value.ToString().Length > 0)) address.PreDirection.Code = (string)id.Value;
+                if (strKey.EndsWith("ebStName") && (id.Value != null && id.Value.ToString().Length > 0)) address.StreetName = (string)id.Value;
+                if (strKey.EndsWith("ebSuffix") && (id.Value != null && id.Value.ToString().Length > 0)) address.StreetSuffix.Code = (string)id.Value;
+                if (strKey.EndsWith("ebPostDir") && (id.Value != null && id.Value.ToString().Length > 0)) address.PostDirection.Code = (string)id.Value;
+                if (strKey.EndsWith("ebStSub") && (id.Value != null && id.Value.ToString().Length > 0)) address.StreetSubDesignation = (string)id.Value;
+                if (strKey.EndsWith("ebCity") && (id.Value != null && id.Value.ToString().Length > 0)) address.City = (string)id.Value;
+                if (strKey.EndsWith("ebProvince") && (id.Value != null && id.Value.ToString().Length > 0)) address.Province = (string)id.Value;
+                if (strKey.EndsWith("ebPostalCode") && (id.Value != null && id.Value.ToString().Length > 0)) address.PostalCode = (string)id.Value;
             }
 
             result = address.GetSearchParams(strFamily, strPrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
