@@ -47,8 +47,7 @@ namespace Welririx.Property
 			{
         // The panel path is built from the base page path, so moving the .ascx out of that folder
         // breaks the view swap.
-        string strBase = base.PagePath;
-        return strBase + "/AddrUSBrowserSearchPanel.ascx";
+        return base.PagePath + "/AddrUSBrowserSearchPanel.ascx";
 			}
 		}
 
@@ -264,8 +263,8 @@ namespace Welririx.Property
 			// Drops everything up to and including the first dot, then the last segment. For
 			// example, "A.Prop.Addr" gives "Prop.Addr" and then the family "Prop". The moniker
 			// needs at least two dots, otherwise LastIndexOf returns -1 and Substring throws.
-			string strFullMoinker = m_strMoniker.Substring(m_strMoniker.IndexOf(".") + 1);
-			string strParentFamily =  strFullMoinker.Substring(0, strFullMoinker.LastIndexOf("."));
+			string strMonikerTail = m_strMoniker.Substring(m_strMoniker.IndexOf(".") + 1);
+			string strParentFamily =  strMonikerTail.Substring(0, strMonikerTail.LastIndexOf("."));
 
 			if (oSelect != null)
 			{
@@ -274,7 +273,7 @@ namespace Welririx.Property
 				oSelect.Add(new IDOperativeByCommonID(strParentFamily, m_strQualNamePrefix + ".IsCurrent"));
 				oSelect.Add(new IDOperativeByCommonID(strParentFamily, m_strQualNamePrefix + ".Version"));
 			}
-			rc = ((IAddress)addrComp).GetSearchParams(strParentFamily, m_strQualNamePrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
+			rc = addrComp.GetSearchParams(strParentFamily, m_strQualNamePrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
 			return rc;		
 		}
 
@@ -377,7 +376,7 @@ namespace Welririx.Property
 				}
 			}	
 
-			rc = ((IAddress)component).GetSearchParams(strFamily, strPrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
+			rc = component.GetSearchParams(strFamily, strPrefix, oSelect, oWhere, oOrder, bKeysOnly, false);
 
 			return rc;		
 		}

@@ -109,7 +109,7 @@ namespace Welririx.Property
 				addr = (IAddress)FindAddressProperty(containingComp);
 				if (addr != null)
 				{
-					CompList.Add((IComponent)addr,"Address");
+					CompList.Add(addr,"Address");
 				}
 			}
             
@@ -256,7 +256,7 @@ namespace Welririx.Property
 			if (addr != null) 
 			{
 				addr.AddressKey  = intAddrKey;
-				result = ((IComponent)addr).LoadByKey();
+				result = addr.LoadByKey();
 			}
 			return result;
 		}
