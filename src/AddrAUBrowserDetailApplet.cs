@@ -45,12 +45,12 @@ namespace Welririx.Property
 				EditBox _StreetNumber2 = ( PageHasControl(CTRL_EB_STNUM2, true, out o, out c) ) ? (EditBox) c : null ;
 				EditBox _StreetNumberTo = ( PageHasControl(CTRL_EB_STTO, true, out o, out c) ) ? (EditBox) c : null ;
 				EditBox _Flat = (PageHasControl(CTRL_EB_FLATNO, true, out o, out c) ) ? (EditBox) c : null ;
-				EditBox _ComplexDirection2 = (PageHasControl(CTRL_EB_COMPDIR2, true, out o, out c) ) ? (EditBox) c : null ;
+				EditBox _CompassDirection2 = (PageHasControl(CTRL_EB_COMPDIR2, true, out o, out c) ) ? (EditBox) c : null ;
 				Label _Slash = (PageHasControl(CTRL_LBL_SLASH, true, out o, out c) ) ? (Label) c : null ;
 
 				// The house number label and tip come from local strings. The eighth argument is
 				// always null for this layout.
-				SetCommonStreetBlockAppearance(TypeOfAddress, _StreetNumber2 , LoadLocalString("HouseNumber"), LoadLocalString("HouseNumberTip"), _StreetNumberTo,  _Flat, _ComplexDirection2, null, _Slash);
+				SetCommonStreetBlockAppearance(TypeOfAddress, _StreetNumber2 , LoadLocalString("HouseNumber"), LoadLocalString("HouseNumberTip"), _StreetNumberTo,  _Flat, _CompassDirection2, null, _Slash);
 				
            }
 		}

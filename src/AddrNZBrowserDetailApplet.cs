@@ -25,32 +25,32 @@ namespace Welririx.Property
 		/// </summary>
 		protected override void InitializeAddress()
 		{
-			object objIsAvailable, objIsReadOnly;
+			object objValue, objControl;
 			INZAddress addr = (INZAddress)CompList.GetByID(CMPNT_ADDRESS);
 			EditBox eb_StNum2 = null;
 			EditBox eb_FlatNo = null;
 			EditBox eb_StNumHi2 = null;
 			EditBox eb_Comp2 = null;
-			Label lblStNum2 = null;
+			Label lblTo = null;
 			if (addr is ITypedAddress) 
 			{
 				this.TypeOfAddress = ((ITypedAddress) addr).Type;
-				if(this.PageHasControl(CTRL_EB_STNUM2, true, out objIsAvailable, out objIsReadOnly))
-					eb_StNum2 = (EditBox) objIsReadOnly;
+				if(this.PageHasControl(CTRL_EB_STNUM2, true, out objValue, out objControl))
+					eb_StNum2 = (EditBox) objControl;
 
-				if(this.PageHasControl(CTRL_EB_FLATNO, true, out objIsAvailable, out objIsReadOnly))
-					eb_FlatNo = (EditBox) objIsReadOnly;
+				if(this.PageHasControl(CTRL_EB_FLATNO, true, out objValue, out objControl))
+					eb_FlatNo = (EditBox) objControl;
 
-                if (this.PageHasControl(CTRL_EB_STNUMHI2, true, out objIsAvailable, out objIsReadOnly))
-                    eb_StNumHi2 = (EditBox)objIsReadOnly;
+                if (this.PageHasControl(CTRL_EB_STNUMHI2, true, out objValue, out objControl))
+                    eb_StNumHi2 = (EditBox)objControl;
 
-                if (this.PageHasControl(CTRL_EB_COMPDIR2, true, out objIsAvailable, out objIsReadOnly))
-                    eb_Comp2 = (EditBox)objIsReadOnly;
+                if (this.PageHasControl(CTRL_EB_COMPDIR2, true, out objValue, out objControl))
+                    eb_Comp2 = (EditBox)objControl;
 
-                if (this.PageHasControl(CTRL_LBL_TO, true, out objIsAvailable, out objIsReadOnly))
-                    lblStNum2 = (Label)objIsReadOnly;
+                if (this.PageHasControl(CTRL_LBL_TO, true, out objValue, out objControl))
+                    lblTo = (Label)objControl;
 
-                SetCommonStreetBlockAppearance(this.TypeOfAddress, eb_StNum2, LoadLocalString("HouseNumber"), LoadLocalString("HouseNumberTip"), eb_StNumHi2, eb_FlatNo, eb_Comp2, lblStNum2, null);
+                SetCommonStreetBlockAppearance(this.TypeOfAddress, eb_StNum2, LoadLocalString("HouseNumber"), LoadLocalString("HouseNumberTip"), eb_StNumHi2, eb_FlatNo, eb_Comp2, lblTo, null);
 			}
 		}     
 		 

@@ -29,8 +29,8 @@ namespace Welririx.Property
     #region Address Loading
     protected override void InitializeAddress ()
     {
-      Object useCtrl1 = null;
-      Object useCtrl2 = null;
+      Object objValue = null;
+      Object objControl = null;
       IUSAddress com = (IUSAddress) CompList.GetByID (CMPNT_ADDRESS);
       EditBox StreetNumber= null;
       EditBox StreetNumberHi= null;
@@ -40,14 +40,14 @@ namespace Welririx.Property
       {
         TypeOfAddress = ((ITypedAddress) com).Type;
         // The control found in the second out value is the one used.
-        if (PageHasControl (CTRL_EB_STNUM, true, out useCtrl1, out useCtrl2))
-        { StreetNumber = (EditBox)useCtrl2; }
+        if (PageHasControl (CTRL_EB_STNUM, true, out objValue, out objControl))
+        { StreetNumber = (EditBox)objControl; }
 
-        if (PageHasControl (CTRL_EB_STNUMHI, true, out useCtrl1, out useCtrl2))
-        { StreetNumberHi = (EditBox)useCtrl2; }
+        if (PageHasControl (CTRL_EB_STNUMHI, true, out objValue, out objControl))
+        { StreetNumberHi = (EditBox)objControl; }
 
-        if (PageHasControl (CTRL_EB_COMPDIR, true, out useCtrl1, out useCtrl2))
-        { CompassDirection = (EditBox)useCtrl2; }
+        if (PageHasControl (CTRL_EB_COMPDIR, true, out objValue, out objControl))
+        { CompassDirection = (EditBox)objControl; }
         
         SetCommonStreetBlockAppearance (TypeOfAddress, StreetNumber, 
           LoadLocalString("StreetNumber", new string[0]), 
