@@ -168,10 +168,10 @@ namespace Welririx.Property
                 TabPane preTP = (TabPane)FindControl(this.ControlDecorator + "tpAddrInfo");
                 if (preTP != null)
                 {
-                    IAddress intAddrForTab = (IAddress)this.CompList.GetByID(CMPNT_ADDRESS);
+                    IAddress addrForTab = (IAddress)this.CompList.GetByID(CMPNT_ADDRESS);
                     // The info tab pane is keyed by the current address key before any address
                     // fields are set up.
-                    preTP.ReferenceValue = intAddrForTab.AddressKey;
+                    preTP.ReferenceValue = addrForTab.AddressKey;
                 }
 
                 // Order matters. The CanShow flags must be set before LoadCommonAddressControls
@@ -229,8 +229,6 @@ namespace Welririx.Property
             {
                 foreach (EditBox ctrl in controls.Keys)
                 {
-                    bool visibility = controls[ctrl];
-
                     if (ctrl != null)
                     {
                         ctrl.Visible = controls[ctrl];
@@ -510,10 +508,10 @@ namespace Welririx.Property
         protected virtual Result LoadAddress(int intAddrKey)
         {
             Result result = Result.Success;
-            IAddress intAddress = (IAddress)this.CompList.GetByID(CMPNT_ADDRESS);
+            IAddress address = (IAddress)this.CompList.GetByID(CMPNT_ADDRESS);
             // The key must be set before LoadByKey, which loads by that key.
-            intAddress.AddressKey = intAddrKey;
-            ((IComponent)intAddress).LoadByKey();
+            address.AddressKey = intAddrKey;
+            address.LoadByKey();
             return result;
         }
         #endregion
@@ -551,7 +549,7 @@ namespace Welririx.Property
                     }
                     catch (Exception ex)
                     {
-                        result += new Result(1219032, ResultSeverity.Error, "Address control is bound to an unknown type" + ex.Message);
+                        result += new Result(AddressAppletErrorCode.BANNEDType, ResultSeverity.Error, "Address control is bound to an unknown type" + ex.Message);
                     }
 
                     if (result.IsSuccess && addrKey > 1)
@@ -628,8 +626,8 @@ namespace Welririx.Property
         {
             // If there is at least one Dataminer view configured for this instance of Address, 
             // then display tab collection
-            IAddress intAddress = (IAddress)this.CompList.GetByID(AddrBrowserDetailAppletBase.CMPNT_ADDRESS);
-            return SwapDataminerTabIntoAddressControl(intAddress);
+            IAddress address = (IAddress)this.CompList.GetByID(AddrBrowserDetailAppletBase.CMPNT_ADDRESS);
+            return SwapDataminerTabIntoAddressControl(address);
         }
 
         /// <summary>
@@ -702,7 +700,7 @@ namespace Welririx.Property
 
             // Code 30801 from any step is shown as a message and turned into success, so the
             // caller sees no error.
-            if (result.Code == 30801)
+            if (result.Code == DataMinerTab.NoVisibleTabs)
             {
                 this.OpenMessageBox("No visible Dataminer tabs are configured for this instance of Address");
                 result = Result.Success;
