@@ -85,7 +85,7 @@ namespace Welririx.Property
 					}
 					catch (Exception e) 
 					{
-						res = new Result(1219032L , ResultSeverity.Fatal , "Address control is bound to an unknown type" + e.Message );
+						res = new Result(AddressAppletErrorCode.BANNEDType, ResultSeverity.Fatal , "Address control is bound to an unknown type" + e.Message );
 					}
 
 					if ( res.IsSuccess && intAddrKey > 1 ) {  res = LoadAddress(intAddrKey); }

@@ -95,7 +95,7 @@ public class AddrCAAddrOnlyReadOnlyApplet : Welririx.UI.Web.ContainedVisualApple
 				catch (Exception e)
 				{
 					ec = new Result (
-						1219032L,
+						AddressAppletErrorCode.BANNEDType,
 						ResultSeverity.Error,
 						"Address control is bound to an unknown type" + e.Message
 					);

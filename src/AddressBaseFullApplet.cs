@@ -221,7 +221,7 @@ namespace Welririx.Property
                     }
                     catch (Exception ex)
                     {
-                        res += new Result(1219032, ResultSeverity.Exception, "Address control is bound to an unknown type" + ex.Message);
+                        res += new Result(AddressAppletErrorCode.BANNEDType, ResultSeverity.Exception, "Address control is bound to an unknown type" + ex.Message);
                     }
                     if (res.IsSuccess)
                     {
@@ -679,7 +679,7 @@ namespace Welririx.Property
                 res = tabTabs.CreateDataMinerTab((this.ControlDecorator + "tpAddrInfo"), "Address", this.ParentDelegate.Moniker, this.Page, this);
             }
 
-            if (res.Code == 30801L)
+            if (res.Code == DataMinerTab.NoVisibleTabs)
             {
                 this.OpenMessageBox("No visible Dataminer tabs are configured for this instance of Address");
                 res = Result.Success;
