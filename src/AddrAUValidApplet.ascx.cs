@@ -110,9 +110,6 @@ public class AddrAUValidApplet : AddressBaseValidApplet
 
 		ec = ec + LoadSearchGrid (objAddress, objGrid);
 
-		Page tmpPage;
-		tmpPage = (Page) Page;
-
 		return ec;
 
 	}

@@ -249,7 +249,7 @@ public class AddrCAAddrOnlyReadOnlyApplet : Welririx.UI.Web.ContainedVisualApple
 		ICAAddress objAddress;
 		objAddress = (ICAAddress) CompList.GetByID ("Address");
 
-		if ( (Component) objAddress != null)
+		if (objAddress != null)
 		{
 			int intAddrKey;
 			intAddrKey = objAddress.AddressKey;

@@ -46,7 +46,6 @@ namespace Welririx.Property
 
 			// The two-argument overload does the load, so the view name below is worked out only
 			// after the address is loaded.
-			IAddress component = (IAddress)CompList.GetByID("Address");
 			result = LoadAddress(intAddrKey, true);
 
 			string strView = "";

@@ -467,7 +467,6 @@ namespace Welririx.Property
 
         public override Result GetSearchParams(DBOperativeCollection opSelect, DBOperativeCollection opwhere, DBOperativeCollection order, bool bKeysOnly)
         {
-            Result res = Result.Success;
             IAddress addr = (IAddress)this.CompList.GetByID("Address");
             addr.GetSearchParams(opSelect, opwhere, bKeysOnly);
             return Result.Success;
@@ -525,7 +524,7 @@ namespace Welririx.Property
 
             res = this.GetSearchResults(out result, opSelect, opWhere);
 
-            nCount = (res.IsSuccess && result != null && result.Tables.Count > 0) ? (int)result.Tables[0].Rows.Count : 0;
+            nCount = (res.IsSuccess && result != null && result.Tables.Count > 0) ? result.Tables[0].Rows.Count : 0;
             //See if we have any.
             if (nCount == 1)
             {
@@ -700,13 +699,11 @@ namespace Welririx.Property
 
         protected Result OpenCustomSearchPopup(EventDelegate @event, bool modal, bool initialSearch, string ctrl)
         {
-            var ctrlType = "Welririx.Property.AddressCustomPopup";
-            return CallChildApplet(ctrlType, @event, modal, initialSearch, ctrl);
+            return CallChildApplet("Welririx.Property.AddressCustomPopup", @event, modal, initialSearch, ctrl);
         }
         protected Result OpenCustomSearchPopup(EventDelegate @event, bool modal, bool initialSearch, string ctrl, DBOperativeCollection ops)
         {
-            var ctrlType = "Welririx.Property.AddressCustomPopup";
-            return CallChildApplet(ctrlType, @event, modal, initialSearch, ctrl, ops);
+            return CallChildApplet("Welririx.Property.AddressCustomPopup", @event, modal, initialSearch, ctrl, ops);
         }
         
 
@@ -767,7 +764,7 @@ namespace Welririx.Property
 
             if (intDefaultAddr > 1)
             {
-                res = LoadAddress((int)intDefaultAddr, true);
+                res = LoadAddress(intDefaultAddr, true);
 
                 res = Rule_AddrPanelDropdown();
 
