@@ -75,22 +75,22 @@ namespace Welririx.Property
 			{
 				// Stays 1 when the selected key is neither an int nor a non-empty string: no row
 				// was picked, so the dialog stays open.
-				int jobKey = 1;
+				int addressKey = 1;
 				if ( ((GridState) objState).SelectedKey is int ) 
-					jobKey = (int)((GridState) objState).SelectedKey;
+					addressKey = (int)((GridState) objState).SelectedKey;
 				else if ( ((GridState) objState).SelectedKey is string ) 
 				{
 					string key = (string)((GridState) objState).SelectedKey;
 					// A null or empty string key leaves the fallback in place; a non-numeric
 					// string makes Convert.ToInt32 throw.
 					if( key != null && key.Length > 0 ) 
-						jobKey = Convert.ToInt32(key);
+						addressKey = Convert.ToInt32(key);
 				}
 
 				// Nothing happens, and the dialog stays open, when the grid state is missing or
 				// not a GridState, or no row is picked.
-				if ( jobKey > 1 )
-					res += CloseModalView(jobKey);
+				if ( addressKey > 1 )
+					res += CloseModalView(addressKey);
 			}
 
 			return res;
@@ -193,7 +193,7 @@ namespace Welririx.Property
                 // empty and adds no type filter.
                 switch (addrType)
                 {
-                    case AddressType.Agent:
+                    case AddressType.Street:
                         addrDB = "A";
                         break;
                     case AddressType.Block:
@@ -204,7 +204,7 @@ namespace Welririx.Property
                         addrDB = "I";
                         break;
 
-                    case AddressType.Regular:
+                    case AddressType.Range:
                         addrDB = "R";
                         break;
                 }
