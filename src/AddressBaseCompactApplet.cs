@@ -66,12 +66,12 @@ namespace Welririx.Property
         public Result OnChangeOfAnyField()
         {
             Result result = Result.Success;
-            IAddress intAddr = (IAddress)CompList.GetByID("Address");
-            if (intAddr != null)
+            IAddress address = (IAddress)CompList.GetByID("Address");
+            if (address != null)
             {
                 // A search runs only for an address that is not loaded or has unsaved edits. An
                 // unchanged loaded address never starts a query.
-                if (!intAddr.IsLoaded || intAddr.IsDirty())
+                if (!address.IsLoaded || address.IsDirty())
                 {
                     result = PerformSearch();
                 }
@@ -86,12 +86,12 @@ namespace Welririx.Property
         public virtual Result PerformSearch()
         {
             Result result = Result.Success;
-            IAddress intAddress = (IAddress)CompList.GetByID("Address");
+            IAddress address = (IAddress)CompList.GetByID("Address");
             DBOperativeCollection selCol = new DBOperativeCollection();
             DBOperativeCollection whereCol = new DBOperativeCollection();
             DBOperativeCollection orderCol = new DBOperativeCollection();
 
-            result = intAddress.GetSearchParams("Property", "Address", selCol,
+            result = address.GetSearchParams("Property", "Address", selCol,
                 whereCol, orderCol, false, false);
 
             // With no search conditions nothing is queried, the parent delegate is not called, and

@@ -1042,14 +1042,14 @@ namespace Welririx.Property
         private Result CheckStreetNameAdd(EventDelegate callback)
         {
             IAddress addr = (IAddress)this.CompList.GetByID("Address");
-            string test1 = "";
-            string test2 = "";
-            string test3 = "";
+            string badStreet1 = "";
+            string badStreet2 = "";
+            string badStreet3 = "";
 
-            Result res = addr.CheckStreetNames(ref test1, ref test2, ref test3);
+            Result res = addr.CheckStreetNames(ref badStreet1, ref badStreet2, ref badStreet3);
 
             bool bErrorFound;
-            if ((test1.Length + test2.Length + test3.Length > 0))
+            if ((badStreet1.Length + badStreet2.Length + badStreet3.Length > 0))
             {
                 bErrorFound = true;
             }
@@ -1060,7 +1060,7 @@ namespace Welririx.Property
 
             if ((res.IsSuccess && !bErrorFound) || (bErrorFound && this.CurrentUser.HasAccess(2212)))
             {
-                res = this.CallChildApplet("Welririx.Property.AddressValidApplet", callback, addr, (test1.Length > 0), (test2.Length > 0), (test3.Length > 0));
+                res = this.CallChildApplet("Welririx.Property.AddressValidApplet", callback, addr, (badStreet1.Length > 0), (badStreet2.Length > 0), (badStreet3.Length > 0));
 
                 // set our child flag if the delegate call happened
                 if (res.IsSuccess)
@@ -1072,7 +1072,7 @@ namespace Welririx.Property
             }
             else
             {
-                this.OpenMessageBox("Street name is not valid:\n" + test1 + "\n" + test2 + "\n" + test3);
+                this.OpenMessageBox("Street name is not valid:\n" + badStreet1 + "\n" + badStreet2 + "\n" + badStreet3);
             }
             return res;
         }
