@@ -62,20 +62,20 @@ namespace Welririx.Property
 		public override Result Rule_AddrPanelDropdown(params object[] keys)
         {
 			Result result = Result.Success;
-			string ebAddrTypePageToSwap;
+			string pageToSwap;
 			// Assumes a component with ID "Address" exists and is an IAUAddress; the cast is not
 			// guarded.
 			IAUAddress addrCurrent = (IAUAddress)CompList.GetByID("Address");
 
             //get the specific page to display based on the type of address...
-            this.ConvertAddrTypeToPage(out ebAddrTypePageToSwap);
+            this.ConvertAddrTypeToPage(out pageToSwap);
 
             //If we were able to find a valid page to swap, simply swap out the UCAs.
-            if (ebAddrTypePageToSwap != null && ebAddrTypePageToSwap.Length > 0)
+            if (pageToSwap != null && pageToSwap.Length > 0)
             {
 				// The view is swapped into the caller's container. The parent is notified only
 				// when a page was found, and the swap result is not checked before notifying.
-				result = this.SwapView(m_strCallersUCCID, PagePath + ebAddrTypePageToSwap);
+				result = this.SwapView(m_strCallersUCCID, PagePath + pageToSwap);
                 this.CallParentDelegate("ReturnFromDataMiner", addrCurrent.AddressKey);
             }
 

@@ -27,35 +27,35 @@ namespace Welririx.Property
         {
             // The template column's moniker, bind and zoom settings are captured before the base
             // insert, which may change the column at this index.
-            GridColumn gc = grid.Columns[index];
-            string m = gc.Moniker;
-            string b = gc.Bind;
-            string z = gc.Zoom;
-            string zc = gc.ZoomColumn;
+            GridColumn gridColumn = grid.Columns[index];
+            string moniker = gridColumn.Moniker;
+            string bind = gridColumn.Bind;
+            string zoom = gridColumn.Zoom;
+            string zoomColumn = gridColumn.ZoomColumn;
 
-            Result ret = base.InsertColumns(grid, index, mode);
+            Result result = base.InsertColumns(grid, index, mode);
 
-            if (ret.IsSuccess)
+            if (result.IsSuccess)
             {
                 // Any mode other than the three named ones falls through to the default column
                 // set, including a null mode.
                 switch (mode)
                 {
                     case "Compact":
-                        AddressLocaleHelper.InsertCompactAppletCompactGridColumns(grid, index, m, b, z, zc);
+                        AddressLocaleHelper.InsertCompactAppletCompactGridColumns(grid, index, moniker, bind, zoom, zoomColumn);
                         break;
                     case "CompactBlockIntersection":
-                        AddressLocaleHelper.InsertCompactAppletCompactBlockIntersectionGridColumns(grid, index, m, b, z, zc);
+                        AddressLocaleHelper.InsertCompactAppletCompactBlockIntersectionGridColumns(grid, index, moniker, bind, zoom, zoomColumn);
                         break;
                     case "BlockIntersection":
-                        AddressLocaleHelper.InsertCompactAppletBlockIntersectionGridColumns(grid, index, m, b, z, zc);
+                        AddressLocaleHelper.InsertCompactAppletBlockIntersectionGridColumns(grid, index, moniker, bind, zoom, zoomColumn);
                         break;
                     default:
-                        AddressLocaleHelper.InsertCompactAppletDefaultGridColumns(grid, index, m, b, z, zc);
+                        AddressLocaleHelper.InsertCompactAppletDefaultGridColumns(grid, index, moniker, bind, zoom, zoomColumn);
                         break;
                 }
             }
-            return ret;
+            return result;
         }
         #endregion
 

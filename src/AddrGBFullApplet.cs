@@ -23,34 +23,34 @@ namespace Welririx.Property
         {
             // The template column settings are read before the base call, for the same reason as
             // in the compact applet.
-            GridColumn gc = grid.Columns[index];
-            string m = gc.Moniker;
-            string b = gc.Bind;
-            string z = gc.Zoom;
-            string zc = gc.ZoomColumn;
+            GridColumn gridColumn = grid.Columns[index];
+            string moniker = gridColumn.Moniker;
+            string bind = gridColumn.Bind;
+            string zoom = gridColumn.Zoom;
+            string zoomColumn = gridColumn.ZoomColumn;
 
-            Result ret = base.InsertColumns(grid, index, mode);
+            Result result = base.InsertColumns(grid, index, mode);
 
-            if (ret.IsSuccess)
+            if (result.IsSuccess)
             {
                 switch (mode)
                 {
                     case "Compact":
-                        AddressLocaleHelper.InsertFullAppletCompactGridColumns(grid, index, m, b, z, zc);
+                        AddressLocaleHelper.InsertFullAppletCompactGridColumns(grid, index, moniker, bind, zoom, zoomColumn);
                         break;
                     case "CompactBlockIntersection":
-                        AddressLocaleHelper.InsertFullAppletCompactBlockIntersectionGridColumns(grid, index, m, b, z, zc);
+                        AddressLocaleHelper.InsertFullAppletCompactBlockIntersectionGridColumns(grid, index, moniker, bind, zoom, zoomColumn);
                         break;
                     case "BlockIntersection":
-                        AddressLocaleHelper.InsertFullAppletBlockIntersectionGridColumns(grid, index, m, b, z, zc);
+                        AddressLocaleHelper.InsertFullAppletBlockIntersectionGridColumns(grid, index, moniker, bind, zoom, zoomColumn);
                         break;
                     default:
-                        AddressLocaleHelper.InsertFullAppletDefaultGridColumns(grid, index, m, b, z, zc);
+                        AddressLocaleHelper.InsertFullAppletDefaultGridColumns(grid, index, moniker, bind, zoom, zoomColumn);
                         break;
                 }
             }
 
-            return ret;
+            return result;
         }
         #endregion
 
