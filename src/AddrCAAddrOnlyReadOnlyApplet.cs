@@ -95,7 +95,7 @@ public class AddrCAAddrOnlyReadOnlyApplet : Welririx.UI.Web.ContainedVisualApple
 				catch (Exception e)
 				{
 					ec = new Result (
-						1219032L,
+						AddressAppletErrorCode.BANNEDType,
 						ResultSeverity.Error,
 						"Address control is bound to an unknown type" + e.Message
 					);
@@ -249,7 +249,7 @@ public class AddrCAAddrOnlyReadOnlyApplet : Welririx.UI.Web.ContainedVisualApple
 		ICAAddress objAddress;
 		objAddress = (ICAAddress) CompList.GetByID ("Address");
 
-		if ( (Component) objAddress != null)
+		if (objAddress != null)
 		{
 			int intAddrKey;
 			intAddrKey = objAddress.AddressKey;

@@ -221,7 +221,7 @@ namespace Welririx.Property
                     }
                     catch (Exception ex)
                     {
-                        res += new Result(1219032, ResultSeverity.Exception, "Address control is bound to an unknown type" + ex.Message);
+                        res += new Result(AddressAppletErrorCode.BANNEDType, ResultSeverity.Exception, "Address control is bound to an unknown type" + ex.Message);
                     }
                     if (res.IsSuccess)
                     {
@@ -467,7 +467,6 @@ namespace Welririx.Property
 
         public override Result GetSearchParams(DBOperativeCollection opSelect, DBOperativeCollection opwhere, DBOperativeCollection order, bool bKeysOnly)
         {
-            Result res = Result.Success;
             IAddress addr = (IAddress)this.CompList.GetByID("Address");
             addr.GetSearchParams(opSelect, opwhere, bKeysOnly);
             return Result.Success;
@@ -525,7 +524,7 @@ namespace Welririx.Property
 
             res = this.GetSearchResults(out result, opSelect, opWhere);
 
-            nCount = (res.IsSuccess && result != null && result.Tables.Count > 0) ? (int)result.Tables[0].Rows.Count : 0;
+            nCount = (res.IsSuccess && result != null && result.Tables.Count > 0) ? result.Tables[0].Rows.Count : 0;
             //See if we have any.
             if (nCount == 1)
             {
@@ -679,7 +678,7 @@ namespace Welririx.Property
                 res = tabTabs.CreateDataMinerTab((this.ControlDecorator + "tpAddrInfo"), "Address", this.ParentDelegate.Moniker, this.Page, this);
             }
 
-            if (res.Code == 30801L)
+            if (res.Code == DataMinerTab.NoVisibleTabs)
             {
                 this.OpenMessageBox("No visible Dataminer tabs are configured for this instance of Address");
                 res = Result.Success;
@@ -700,13 +699,11 @@ namespace Welririx.Property
 
         protected Result OpenCustomSearchPopup(EventDelegate @event, bool modal, bool initialSearch, string ctrl)
         {
-            var ctrlType = "Welririx.Property.AddressCustomPopup";
-            return CallChildApplet(ctrlType, @event, modal, initialSearch, ctrl);
+            return CallChildApplet("Welririx.Property.AddressCustomPopup", @event, modal, initialSearch, ctrl);
         }
         protected Result OpenCustomSearchPopup(EventDelegate @event, bool modal, bool initialSearch, string ctrl, DBOperativeCollection ops)
         {
-            var ctrlType = "Welririx.Property.AddressCustomPopup";
-            return CallChildApplet(ctrlType, @event, modal, initialSearch, ctrl, ops);
+            return CallChildApplet("Welririx.Property.AddressCustomPopup", @event, modal, initialSearch, ctrl, ops);
         }
         
 
@@ -767,7 +764,7 @@ namespace Welririx.Property
 
             if (intDefaultAddr > 1)
             {
-                res = LoadAddress((int)intDefaultAddr, true);
+                res = LoadAddress(intDefaultAddr, true);
 
                 res = Rule_AddrPanelDropdown();
 
@@ -1045,14 +1042,14 @@ namespace Welririx.Property
         private Result CheckStreetNameAdd(EventDelegate callback)
         {
             IAddress addr = (IAddress)this.CompList.GetByID("Address");
-            string test1 = "";
-            string test2 = "";
-            string test3 = "";
+            string badStreet1 = "";
+            string badStreet2 = "";
+            string badStreet3 = "";
 
-            Result res = addr.CheckStreetNames(ref test1, ref test2, ref test3);
+            Result res = addr.CheckStreetNames(ref badStreet1, ref badStreet2, ref badStreet3);
 
             bool bErrorFound;
-            if ((test1.Length + test2.Length + test3.Length > 0))
+            if ((badStreet1.Length + badStreet2.Length + badStreet3.Length > 0))
             {
                 bErrorFound = true;
             }
@@ -1063,7 +1060,7 @@ namespace Welririx.Property
 
             if ((res.IsSuccess && !bErrorFound) || (bErrorFound && this.CurrentUser.HasAccess(2212)))
             {
-                res = this.CallChildApplet("Welririx.Property.AddressValidApplet", callback, addr, (test1.Length > 0), (test2.Length > 0), (test3.Length > 0));
+                res = this.CallChildApplet("Welririx.Property.AddressValidApplet", callback, addr, (badStreet1.Length > 0), (badStreet2.Length > 0), (badStreet3.Length > 0));
 
                 // set our child flag if the delegate call happened
                 if (res.IsSuccess)
@@ -1075,7 +1072,7 @@ namespace Welririx.Property
             }
             else
             {
-                this.OpenMessageBox("Street name is not valid:\n" + test1 + "\n" + test2 + "\n" + test3);
+                this.OpenMessageBox("Street name is not valid:\n" + badStreet1 + "\n" + badStreet2 + "\n" + badStreet3);
             }
             return res;
         }
