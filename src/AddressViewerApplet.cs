@@ -550,8 +550,8 @@ namespace Welririx.Property
                 mg.IdentityKey = mgKey;
                 mg.LoadByKey();
 
-                IAddress aCompList = (IAddress)CompList.GetByID(_AddressCompListID);
-                aCompList.ManagementGroup = mg;
+                IAddress address = (IAddress)CompList.GetByID(_AddressCompListID);
+                address.ManagementGroup = mg;
 
                 SetControlValueContaining("ebManagementGroupId", mg.ContractorId);
             }
