@@ -1515,23 +1515,22 @@ namespace Welririx.Property
 			Result res = Result.Success;
 			IAddress addr = (IAddress)CompList.GetByID(_AddressCompListID);
 
-			GridState gridStateInAppletMethod = null;
-			gridStateInAppletMethod = GetControlValContaining<GridState>("grdAddrCntc");
+			GridState gridState = GetControlValContaining<GridState>("grdAddrCntc");
 			IAddressContactLink AddrContactPart = CompList.GetById<IAddressContactLink>(m_ADDRESSCONTACTLINK);
 			//If updated row(s) exist
-			if( gridStateInAppletMethod != null && 
-				gridStateInAppletMethod.UpdatedRows.Count > 0 &&
+			if( gridState != null && 
+				gridState.UpdatedRows.Count > 0 &&
 				AddrContactPart != null)
 			{
 				foreach(IAddressContactLink acl in addr.AddressContactLinks)
 				{
-					if(acl.AddressContactLinkKey == int.Parse(gridStateInAppletMethod.UpdatedRows[0].Cells["AddressContactLinkKey"].Value.ToString()))
+					if(acl.AddressContactLinkKey == int.Parse(gridState.UpdatedRows[0].Cells["AddressContactLinkKey"].Value.ToString()))
 					{
 						if( acl.Contact.ContactKey  != AddrContactPart.Contact.ContactKey && AddrContactPart.Contact.ContactKey >= 1)
 						{
 							acl.Contact = AddrContactPart.Contact;
 						}
-						foreach(GridState.GridCell gc in gridStateInAppletMethod.UpdatedRows[0].Cells)
+						foreach(GridState.GridCell gc in gridState.UpdatedRows[0].Cells)
 						{
 							switch( gc.Column.ID )
 							{
@@ -1566,7 +1565,7 @@ namespace Welririx.Property
 						{
 							res += addr.AddressContactLinks.Load();
 						}
-						gridStateInAppletMethod.Refresh();
+						gridState.Refresh();
 						break;
 					}
 				}
@@ -1579,15 +1578,14 @@ namespace Welririx.Property
         {
             Result res = Result.Success;
 
-			GridState gridStateInAppletMethod = null;
-			gridStateInAppletMethod =(GridState)GetControlValue(GetDecoratedName("grdAddrLien"));
+			GridState gridState =(GridState)GetControlValue(GetDecoratedName("grdAddrLien"));
 			//If updated row(s) exist
-			if( gridStateInAppletMethod != null && gridStateInAppletMethod.UpdatedRows.Count > 0)
+			if( gridState != null && gridState.UpdatedRows.Count > 0)
 			{
                 IAddressLien AddrLienPart = (IAddressLien)CompList.GetByID(m_ADDRESSLIEN);
 				if( AddrLienPart != null )
 				{
-					foreach(GridState.GridRow gr in gridStateInAppletMethod.UpdatedRows)
+					foreach(GridState.GridRow gr in gridState.UpdatedRows)
 					{
                         bool isResolved = false;
                         bool resolutionChanged = false;
@@ -1819,14 +1817,13 @@ namespace Welririx.Property
 		public Result AddrDeleteLienRule()
         {
             Result res = Result.Success;
-			GridState gridStateInAppletMethod = null;
-			gridStateInAppletMethod =(GridState)GetControlValue(GetDecoratedName("grdAddrLien"));
-			if( gridStateInAppletMethod != null )
+			GridState gridState =(GridState)GetControlValue(GetDecoratedName("grdAddrLien"));
+			if( gridState != null )
 			{
 				IAddressLien AddrLienPart = (IAddressLien)CompList.GetByID(m_ADDRESSLIEN);
 				if( AddrLienPart != null )
 				{
-					ArrayList keys = gridStateInAppletMethod.DeletedKeys;
+					ArrayList keys = gridState.DeletedKeys;
 					// By design the collection should have only one row deleted.
 					if( keys.Count > 0 )
 					{
