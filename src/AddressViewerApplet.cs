@@ -3522,12 +3522,12 @@ namespace Welririx.Property
 			if(res.IsSuccess)
 			{
 				// Make sure there are no AddressServices in the collection.
-				IAddressServiceCollection p_iasc = CompList.GetByID(m_ADDRESSSERVICES) as IAddressServiceCollection;
-				if(p_iasc != null)
+				IAddressServiceCollection piasc = CompList.GetByID(m_ADDRESSSERVICES) as IAddressServiceCollection;
+				if(piasc != null)
 				{
 					// The services collection is emptied so that no grid shows services left over
 					// from an earlier address.
-					res += p_iasc.Clear();
+					res += piasc.Clear();
 				}
 				else
 				{
@@ -3628,10 +3628,10 @@ namespace Welririx.Property
             Result res = Result.Success;
 
             IAddress addr = (IAddress)CompList.GetByID(_AddressCompListID);
-            IAddressService p_iAddressService = ServerApplication.NewComponent<IAddressService>();
+            IAddressService piAddressService = ServerApplication.NewComponent<IAddressService>();
 
             // Test for Duplicate Services
-            res += p_iAddressService.ValidateDuplicateServiceExists(addr.AddressKey, 1);
+            res += piAddressService.ValidateDuplicateServiceExists(addr.AddressKey, 1);
 
             return res;
         }
@@ -3676,17 +3676,17 @@ namespace Welririx.Property
 		{
 			Result res = Result.Success;
 
-			string p_strMessage = NullDefault.StringDefault;
-			res+= ServerApplication.Strings.LoadLocalString(ref p_strMessage, this, p_strMessageID);
+			string strMessage = NullDefault.StringDefault;
+			res+= ServerApplication.Strings.LoadLocalString(ref strMessage, this, p_strMessageID);
 			if(res.IsSuccess)
 			{
 				if(p_strControlID.Equals(NullDefault.StringDefault))
 				{
-					res += OpenMessageBox(p_strMessage, CmdShowMessageBox.MessageBoxType.OK);
+					res += OpenMessageBox(strMessage, CmdShowMessageBox.MessageBoxType.OK);
 				}
 				else
 				{
-					res += Page.AddCommand(new CmdSetValidationMsg(p_strControlID, p_strMessage));
+					res += Page.AddCommand(new CmdSetValidationMsg(p_strControlID, strMessage));
 				}
 				
 				if(!res.IsSuccess)
