@@ -566,7 +566,6 @@ namespace Welririx.Property
 		public Result Rule_TabSwapInfo( params object[] keys)
 		{
 			Result res = Result.Success;
-			IAddress addr = (IAddress)CompList.GetByID(_AddressCompListID);
 
 			if( keys[0] is string && ((string)keys[0]).Length > 0 )
 			{
@@ -681,7 +680,6 @@ namespace Welririx.Property
             Result res = Result.Success;
 
             IAddress aviAddr = Address;
-            int aviAddrKey = aviAddr.AddressKey;
 
             // New relationship to be created.
             // Take the key - create the relationship and link it to current address.
@@ -1075,7 +1073,6 @@ namespace Welririx.Property
                 {
                     if (ar.Destination.AddressKey != excludeKey)
                     {
-                        IAddress aviAddr = Address;
                         dataRow= AddressLocaleHelper.GetRelationshipSourceColumnData(ar);
                         dt.Rows.Add(dataRow);
                     }
@@ -1085,7 +1082,6 @@ namespace Welririx.Property
                 {
                     if (dr.Source.AddressKey != excludeKey)
                     {
-                        IAddress aviAddr = Address;
                         dataRow = AddressLocaleHelper.GetRelationshipDestinationColumnData(dr);
                         dt.Rows.Add(dataRow);
                     }
@@ -1110,10 +1106,8 @@ namespace Welririx.Property
             {
                 // A posted grid state is preferred; the grid control's own state is used when
                 // nothing was posted.
-                GridState gsState = (GetControlValue(gridId) as GridState) ??
-                                     ((Grid)FindControl(gridId)).State;
-
-                return gsState;
+                return (GetControlValue(gridId) as GridState) ??
+                       ((Grid)FindControl(gridId)).State;
             }
 
             return null;
