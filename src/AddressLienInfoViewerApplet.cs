@@ -165,7 +165,7 @@ namespace Welririx.Property
 				{
 					// The key goes through ToString, so InitialLoad throws if no key was saved in
 					// state.
-					int iLienKey = Converter.CastToInt((GetStateValue(m_STATE_LienKey)).ToString());
+					int iLienKey = Converter.CastToInt(GetStateValue(m_STATE_LienKey).ToString());
 					addrLien.LienKey = iLienKey;
 					res += addrLien.LoadByKey();
 					if(res.IsSuccess)

@@ -155,7 +155,7 @@ namespace Welririx.Property
                 CompList.Add("Welririx.Property.Address", _AddressCompListID);
 
                 // The relationship counter starts at 1, so temporary relationship keys begin at 2.
-                SaveStateValue(_RelationshipCountStateId, (int)1);
+                SaveStateValue(_RelationshipCountStateId, 1);
                 IAddressRelationshipCollection aarc = (IAddressRelationshipCollection)NewComponent("Welririx.Property.AddressRelationshipCollection", CurrentUser);
                 SaveStateValue(_RelationshipDeleteStateId, aarc);
 				// Account Fields Collection
@@ -2721,7 +2721,7 @@ namespace Welririx.Property
 						piaaf.AccountSubgroup.Code = Converter.CastToString(grAddressAccountFileds.Cells["gcAccountSubgroup"].Value);
 						piaaf.MaxActiveOwners = iMaxActiveOwners;
 						piaaf.MaxActiveTenants = iMaxActiveTenants;
-						res += (piaaf).Update();
+						res += piaaf.Update();
 					}
 
 					res += gridState.AcceptEdits();
@@ -2785,7 +2785,7 @@ namespace Welririx.Property
 
 			if(piaddr != null)
 			{
-				if((int)piaddr.AddressKey > 1)
+				if(piaddr.AddressKey > 1)
 				{
 					res = CallChildApplet(m_MANAGEADDRESSSERVICEAPPLETMoniker, 
 						new EventDelegate(OnManageAddressServiceAppletClosed), new object[]{0, piaddr.AddressKey});
