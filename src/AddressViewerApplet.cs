@@ -3590,8 +3590,7 @@ namespace Welririx.Property
 					// duplicate services already exist - validate and apply change
 					Result rTmp = Result.Success;
 					rTmp += ValidateDuplicateServiceExists();
-					// 7348993 - Duplicate Services Exist
-					if (rTmp.Code == 7348993)
+					if (rTmp.Code == AddressService.DuplicateServicesExist)
 					{
 						string strMessage = NullDefault.StringDefault;
 						res+= ServerApplication.Strings.LoadLocalString(ref strMessage, this, m_DUPLICATESERVICEEXISTS);
