@@ -155,7 +155,7 @@ namespace Welririx.Property
                 CompList.Add("Welririx.Property.Address", _AddressCompListID);
 
                 // The relationship counter starts at 1, so temporary relationship keys begin at 2.
-                SaveStateValue(_RelationshipCountStateId, (int)1);
+                SaveStateValue(_RelationshipCountStateId, 1);
                 IAddressRelationshipCollection aarc = (IAddressRelationshipCollection)NewComponent("Welririx.Property.AddressRelationshipCollection", CurrentUser);
                 SaveStateValue(_RelationshipDeleteStateId, aarc);
 				// Account Fields Collection
@@ -550,8 +550,8 @@ namespace Welririx.Property
                 mg.IdentityKey = mgKey;
                 mg.LoadByKey();
 
-                IAddress aCompList = (IAddress)CompList.GetByID(_AddressCompListID);
-                aCompList.ManagementGroup = mg;
+                IAddress address = (IAddress)CompList.GetByID(_AddressCompListID);
+                address.ManagementGroup = mg;
 
                 SetControlValueContaining("ebManagementGroupId", mg.ContractorId);
             }
@@ -566,7 +566,6 @@ namespace Welririx.Property
 		public Result Rule_TabSwapInfo( params object[] keys)
 		{
 			Result res = Result.Success;
-			IAddress addr = (IAddress)CompList.GetByID(_AddressCompListID);
 
 			if( keys[0] is string && ((string)keys[0]).Length > 0 )
 			{
@@ -681,7 +680,6 @@ namespace Welririx.Property
             Result res = Result.Success;
 
             IAddress aviAddr = Address;
-            int aviAddrKey = aviAddr.AddressKey;
 
             // New relationship to be created.
             // Take the key - create the relationship and link it to current address.
@@ -1075,7 +1073,6 @@ namespace Welririx.Property
                 {
                     if (ar.Destination.AddressKey != excludeKey)
                     {
-                        IAddress aviAddr = Address;
                         dataRow= AddressLocaleHelper.GetRelationshipSourceColumnData(ar);
                         dt.Rows.Add(dataRow);
                     }
@@ -1085,7 +1082,6 @@ namespace Welririx.Property
                 {
                     if (dr.Source.AddressKey != excludeKey)
                     {
-                        IAddress aviAddr = Address;
                         dataRow = AddressLocaleHelper.GetRelationshipDestinationColumnData(dr);
                         dt.Rows.Add(dataRow);
                     }
@@ -1110,10 +1106,8 @@ namespace Welririx.Property
             {
                 // A posted grid state is preferred; the grid control's own state is used when
                 // nothing was posted.
-                GridState gsState = (GetControlValue(gridId) as GridState) ??
-                                     ((Grid)FindControl(gridId)).State;
-
-                return gsState;
+                return (GetControlValue(gridId) as GridState) ??
+                       ((Grid)FindControl(gridId)).State;
             }
 
             return null;
@@ -1515,23 +1509,22 @@ namespace Welririx.Property
 			Result res = Result.Success;
 			IAddress addr = (IAddress)CompList.GetByID(_AddressCompListID);
 
-			GridState gridStateInAppletMethod = null;
-			gridStateInAppletMethod = GetControlValContaining<GridState>("grdAddrCntc");
+			GridState gridState = GetControlValContaining<GridState>("grdAddrCntc");
 			IAddressContactLink AddrContactPart = CompList.GetById<IAddressContactLink>(m_ADDRESSCONTACTLINK);
 			//If updated row(s) exist
-			if( gridStateInAppletMethod != null && 
-				gridStateInAppletMethod.UpdatedRows.Count > 0 &&
+			if( gridState != null && 
+				gridState.UpdatedRows.Count > 0 &&
 				AddrContactPart != null)
 			{
 				foreach(IAddressContactLink acl in addr.AddressContactLinks)
 				{
-					if(acl.AddressContactLinkKey == int.Parse(gridStateInAppletMethod.UpdatedRows[0].Cells["AddressContactLinkKey"].Value.ToString()))
+					if(acl.AddressContactLinkKey == int.Parse(gridState.UpdatedRows[0].Cells["AddressContactLinkKey"].Value.ToString()))
 					{
 						if( acl.Contact.ContactKey  != AddrContactPart.Contact.ContactKey && AddrContactPart.Contact.ContactKey >= 1)
 						{
 							acl.Contact = AddrContactPart.Contact;
 						}
-						foreach(GridState.GridCell gc in gridStateInAppletMethod.UpdatedRows[0].Cells)
+						foreach(GridState.GridCell gc in gridState.UpdatedRows[0].Cells)
 						{
 							switch( gc.Column.ID )
 							{
@@ -1566,7 +1559,7 @@ namespace Welririx.Property
 						{
 							res += addr.AddressContactLinks.Load();
 						}
-						gridStateInAppletMethod.Refresh();
+						gridState.Refresh();
 						break;
 					}
 				}
@@ -1579,15 +1572,14 @@ namespace Welririx.Property
         {
             Result res = Result.Success;
 
-			GridState gridStateInAppletMethod = null;
-			gridStateInAppletMethod =(GridState)GetControlValue(GetDecoratedName("grdAddrLien"));
+			GridState gridState =(GridState)GetControlValue(GetDecoratedName("grdAddrLien"));
 			//If updated row(s) exist
-			if( gridStateInAppletMethod != null && gridStateInAppletMethod.UpdatedRows.Count > 0)
+			if( gridState != null && gridState.UpdatedRows.Count > 0)
 			{
                 IAddressLien AddrLienPart = (IAddressLien)CompList.GetByID(m_ADDRESSLIEN);
 				if( AddrLienPart != null )
 				{
-					foreach(GridState.GridRow gr in gridStateInAppletMethod.UpdatedRows)
+					foreach(GridState.GridRow gr in gridState.UpdatedRows)
 					{
                         bool isResolved = false;
                         bool resolutionChanged = false;
@@ -1819,14 +1811,13 @@ namespace Welririx.Property
 		public Result AddrDeleteLienRule()
         {
             Result res = Result.Success;
-			GridState gridStateInAppletMethod = null;
-			gridStateInAppletMethod =(GridState)GetControlValue(GetDecoratedName("grdAddrLien"));
-			if( gridStateInAppletMethod != null )
+			GridState gridState =(GridState)GetControlValue(GetDecoratedName("grdAddrLien"));
+			if( gridState != null )
 			{
 				IAddressLien AddrLienPart = (IAddressLien)CompList.GetByID(m_ADDRESSLIEN);
 				if( AddrLienPart != null )
 				{
-					ArrayList keys = gridStateInAppletMethod.DeletedKeys;
+					ArrayList keys = gridState.DeletedKeys;
 					// By design the collection should have only one row deleted.
 					if( keys.Count > 0 )
 					{
@@ -2730,7 +2721,7 @@ namespace Welririx.Property
 						piaaf.AccountSubgroup.Code = Converter.CastToString(grAddressAccountFileds.Cells["gcAccountSubgroup"].Value);
 						piaaf.MaxActiveOwners = iMaxActiveOwners;
 						piaaf.MaxActiveTenants = iMaxActiveTenants;
-						res += (piaaf).Update();
+						res += piaaf.Update();
 					}
 
 					res += gridState.AcceptEdits();
@@ -2794,7 +2785,7 @@ namespace Welririx.Property
 
 			if(piaddr != null)
 			{
-				if((int)piaddr.AddressKey > 1)
+				if(piaddr.AddressKey > 1)
 				{
 					res = CallChildApplet(m_MANAGEADDRESSSERVICEAPPLETMoniker, 
 						new EventDelegate(OnManageAddressServiceAppletClosed), new object[]{0, piaddr.AddressKey});
@@ -3525,12 +3516,12 @@ namespace Welririx.Property
 			if(res.IsSuccess)
 			{
 				// Make sure there are no AddressServices in the collection.
-				IAddressServiceCollection p_iasc = CompList.GetByID(m_ADDRESSSERVICES) as IAddressServiceCollection;
-				if(p_iasc != null)
+				IAddressServiceCollection piasc = CompList.GetByID(m_ADDRESSSERVICES) as IAddressServiceCollection;
+				if(piasc != null)
 				{
 					// The services collection is emptied so that no grid shows services left over
 					// from an earlier address.
-					res += p_iasc.Clear();
+					res += piasc.Clear();
 				}
 				else
 				{
@@ -3599,8 +3590,7 @@ namespace Welririx.Property
 					// duplicate services already exist - validate and apply change
 					Result rTmp = Result.Success;
 					rTmp += ValidateDuplicateServiceExists();
-					// 7348993 - Duplicate Services Exist
-					if (rTmp.Code == 7348993)
+					if (rTmp.Code == AddressService.DuplicateServicesExist)
 					{
 						string strMessage = NullDefault.StringDefault;
 						res+= ServerApplication.Strings.LoadLocalString(ref strMessage, this, m_DUPLICATESERVICEEXISTS);
@@ -3631,10 +3621,10 @@ namespace Welririx.Property
             Result res = Result.Success;
 
             IAddress addr = (IAddress)CompList.GetByID(_AddressCompListID);
-            IAddressService p_iAddressService = ServerApplication.NewComponent<IAddressService>();
+            IAddressService piAddressService = ServerApplication.NewComponent<IAddressService>();
 
             // Test for Duplicate Services
-            res += p_iAddressService.ValidateDuplicateServiceExists(addr.AddressKey, 1);
+            res += piAddressService.ValidateDuplicateServiceExists(addr.AddressKey, 1);
 
             return res;
         }
@@ -3679,17 +3669,17 @@ namespace Welririx.Property
 		{
 			Result res = Result.Success;
 
-			string p_strMessage = NullDefault.StringDefault;
-			res+= ServerApplication.Strings.LoadLocalString(ref p_strMessage, this, p_strMessageID);
+			string strMessage = NullDefault.StringDefault;
+			res+= ServerApplication.Strings.LoadLocalString(ref strMessage, this, p_strMessageID);
 			if(res.IsSuccess)
 			{
 				if(p_strControlID.Equals(NullDefault.StringDefault))
 				{
-					res += OpenMessageBox(p_strMessage, CmdShowMessageBox.MessageBoxType.OK);
+					res += OpenMessageBox(strMessage, CmdShowMessageBox.MessageBoxType.OK);
 				}
 				else
 				{
-					res += Page.AddCommand(new CmdSetValidationMsg(p_strControlID, p_strMessage));
+					res += Page.AddCommand(new CmdSetValidationMsg(p_strControlID, strMessage));
 				}
 				
 				if(!res.IsSuccess)
