@@ -246,9 +246,9 @@ namespace Welririx.Property
 
             CallChildApplet("Welririx.Property.CreateRelationshipApplet",
                             new EventDelegate(this.OnAddRelationship),
-                            (object)true,
-                            (object)relationship,
-                            (object)true);
+                            true,
+                            relationship,
+                            true);
 
             return r;
         }
@@ -357,9 +357,9 @@ namespace Welririx.Property
 
             CallChildApplet("Welririx.Property.CreateRelationshipApplet",
                             new EventDelegate(this.OnUpdateRelationship),
-                            (object)false,
-                            (object)selectedRelationship,
-                            (object)addressIsSource);
+                            false,
+                            selectedRelationship,
+                            addressIsSource);
 
             return r;
         }
@@ -679,7 +679,7 @@ namespace Welririx.Property
                         switch (cell.Column.ID)
                         {
                             case "Contact.ContactKey":
-                                contactKey = (int)(object)cell.Value;
+                                contactKey = (int)cell.Value;
                                 break;
                             case "ContactCapacity.Code":
                                 AddressContactLink.ContactCapacity.Code = cell.Value.ToString();
