@@ -221,11 +221,9 @@ namespace Welririx.Property
             Result r = Result.Success;
 
             IAddress address = Address;
-            int nAddressKey = address.AddressKey;
 
             // The working address is given key 0 before it becomes the relationship source, so the
-            // link is built against an unsaved address; the original key is read into a local
-            // first.
+            // link is built against an unsaved address.
             address.AddressKey = 0;
 
             // Relationship keys on an unsaved address are local counters kept in page state,
@@ -411,7 +409,6 @@ namespace Welririx.Property
         {
             Result r = Result.Success;
 
-            int selectedKey = 0;
             // The grid reports every removed row in DeletedKeys; a key of 0 is skipped.
             GridState state = (GridState)GetControlValueContaining(_RelationshipsGridID);
 
@@ -420,9 +417,8 @@ namespace Welririx.Property
                 ArrayList deletedKeys = state.DeletedKeys;
                 if (deletedKeys.Count > 0)
                 {
-                    foreach (int key in deletedKeys)
+                    foreach (int selectedKey in deletedKeys)
                     {
-                        selectedKey = key;
                         if (selectedKey != 0)
                         {
                             IAddressRelationshipCollection relationshipDeletes = (IAddressRelationshipCollection)GetStateValue(AddressBaseCreateApplet._RelationshipDeleteStateId);
@@ -533,7 +529,6 @@ namespace Welririx.Property
                 {
                     if (relationship.Destination.AddressKey != excludeKey)
                     {
-                        IAddress address = this.Address;
                         object[] relationshipData = AddressLocaleHelper.GetRelationshipSourceColumnData(relationship);
                         data.Rows.Add(relationshipData);
                     }
@@ -542,7 +537,6 @@ namespace Welririx.Property
                 {
                     if (relationship.Source.AddressKey != excludeKey)
                     {
-                        IAddress address = this.Address;
                         object[] relationshipData = AddressLocaleHelper.GetRelationshipDestinationColumnData(relationship);
                         data.Rows.Add(relationshipData);
                     }
@@ -1385,10 +1379,6 @@ namespace Welririx.Property
                 {
                     if (bPerformLoadByKey)
                     {
-                        if (addr.AddressKey != 0)
-                        {
-                            int i = addr.AddressKey;
-                        }
                         // The address is always added as a new record; on success the view moves
                         // to the confirm-and-add-another page.
                         r = addr.Add();

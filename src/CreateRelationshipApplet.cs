@@ -282,8 +282,7 @@ namespace Welririx.Property
             // The collection is handed to the parent before the dialog closes, only when every
             // destination was filled in; a failure keeps the dialog open and is shown.
             if ( result.HasFailed ) return result;
-            IAddressRelationshipCollection relshipVal = Relationships;
-            SaveStateValueToParent( "AddressRelationships", relshipVal );
+            SaveStateValueToParent( "AddressRelationships", Relationships );
 
             // "Replace" tells the caller to swap the existing link and "Add" to append new ones;
             // the mode comes from _IsNew as restored from state.
