@@ -86,13 +86,13 @@ namespace Welririx.Property
     public override Result Rule_AddrPanelDropdown(params object[] keys)
     {
 		  Result		oResult = Result.Success;
-      string addrType;
-		  ConvertAddrTypeToPage(out addrType);
+      string swapPage;
+		  ConvertAddrTypeToPage(out swapPage);
 		 
       // An empty page name leaves the current view in place.
-      if (addrType != null && addrType.Length > 0)
+      if (swapPage != null && swapPage.Length > 0)
       {
-        oResult = this.SwapView("uccAddressFields", this.PagePath + addrType);
+        oResult = this.SwapView("uccAddressFields", this.PagePath + swapPage);
       }
       return (oResult);
     }

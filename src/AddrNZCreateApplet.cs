@@ -125,15 +125,15 @@ namespace Welririx.Property {
 
             Result returnStatus = Result.Success;
 
-            string strAddrType;
+            string strSwapPage;
             // An empty or null page name means no address type is selected. In that case the swap
             // is skipped, but the controls below are still hidden.
-            ConvertAddrTypeToPage(out strAddrType);
+            ConvertAddrTypeToPage(out strSwapPage);
 
-            if ((strAddrType != null) && strAddrType.Length > 0) {
+            if ((strSwapPage != null) && strSwapPage.Length > 0) {
                 // PagePath plus a name such as "/AddrNZPanelStreet.ascx" gives the full control
                 // path to load into uccAddressFields.
-                returnStatus = SwapView("uccAddressFields", PagePath + strAddrType);
+                returnStatus = SwapView("uccAddressFields", PagePath + strSwapPage);
             }
 
             // hide address location because this functionality does not exist in the NZ version

@@ -872,7 +872,7 @@ namespace Welririx.Property
                 GridState.GridRowCollection gRows = ((GridState)oTmp).AddedRows;
                 if (gRows.Count == 1)
                 {
-                    IAddressParcelLink n = (IAddressParcelLink)NewComponent("Welririx.Property.AddressParcelLink");
+                    IAddressParcelLink parcelLink = (IAddressParcelLink)NewComponent("Welririx.Property.AddressParcelLink");
                     IParcel parcel = (IParcel)NewComponent("Welririx.Property.Parcel");
                     IAddress addr = (IAddress)CompList.GetByID(AddressBaseCreateApplet._AddressCompListID);
 
@@ -887,11 +887,11 @@ namespace Welririx.Property
                     if (r.IsSuccess && !r.IsNoDataFound)
                     {
                         //Hook the object to the master address object
-                        n.Parcel = parcel;
-                        n.Address = addr;
+                        parcelLink.Parcel = parcel;
+                        parcelLink.Address = addr;
 
                         //Add the new object back into the collection 
-                        r = addr.AddressParcelLinks.Add(n);
+                        r = addr.AddressParcelLinks.Add(parcelLink);
                     }
                     if (r.IsNoDataFound)
                     {
@@ -1340,7 +1340,7 @@ namespace Welririx.Property
 
             if (base.ValidatePageControls())
             {
-                bool bPerformLoadByKey = true;
+                bool bPerformAdd = true;
 
                 // An ID is looked up only when it differs from the current management group. An
                 // unknown ID gives a validation message and stops the save, and a blank field
@@ -1361,7 +1361,7 @@ namespace Welririx.Property
                                 string sCtrlId = GetDecoratedName("ebManagementGroupId");
                                 string sMsg = "Invalid Licensed Professional ID";
                                 r = SetValidationMessage(sCtrlId, sMsg);
-                                bPerformLoadByKey = false;
+                                bPerformAdd = false;
                             }
                             else
                             {
@@ -1377,7 +1377,7 @@ namespace Welririx.Property
 
                 if (r.IsSuccess)
                 {
-                    if (bPerformLoadByKey)
+                    if (bPerformAdd)
                     {
                         // The address is always added as a new record; on success the view moves
                         // to the confirm-and-add-another page.
