@@ -782,7 +782,7 @@ namespace Welririx.Property
                 if (nKey > 1)
                 {
 
-                    IAddress address = (IAddress)CompList.GetByID("Address");
+                    IAddress address = (IAddress)CompList.GetByID(_AddressCompListID);
                     IAddressContactLink link = CompList.GetById<IAddressContactLink>(m_ADDRESSCONTACTLINK);
 
                     if (address != null && link != null)
