@@ -221,11 +221,9 @@ namespace Welririx.Property
             Result r = Result.Success;
 
             IAddress address = Address;
-            int nAddressKey = address.AddressKey;
 
             // The working address is given key 0 before it becomes the relationship source, so the
-            // link is built against an unsaved address; the original key is read into a local
-            // first.
+            // link is built against an unsaved address.
             address.AddressKey = 0;
 
             // Relationship keys on an unsaved address are local counters kept in page state,
@@ -246,9 +244,9 @@ namespace Welririx.Property
 
             CallChildApplet("Welririx.Property.CreateRelationshipApplet",
                             new EventDelegate(this.OnAddRelationship),
-                            (object)true,
-                            (object)relationship,
-                            (object)true);
+                            true,
+                            relationship,
+                            true);
 
             return r;
         }
@@ -357,9 +355,9 @@ namespace Welririx.Property
 
             CallChildApplet("Welririx.Property.CreateRelationshipApplet",
                             new EventDelegate(this.OnUpdateRelationship),
-                            (object)false,
-                            (object)selectedRelationship,
-                            (object)addressIsSource);
+                            false,
+                            selectedRelationship,
+                            addressIsSource);
 
             return r;
         }
@@ -411,7 +409,6 @@ namespace Welririx.Property
         {
             Result r = Result.Success;
 
-            int selectedKey = 0;
             // The grid reports every removed row in DeletedKeys; a key of 0 is skipped.
             GridState state = (GridState)GetControlValueContaining(_RelationshipsGridID);
 
@@ -420,9 +417,8 @@ namespace Welririx.Property
                 ArrayList deletedKeys = state.DeletedKeys;
                 if (deletedKeys.Count > 0)
                 {
-                    foreach (int key in deletedKeys)
+                    foreach (int selectedKey in deletedKeys)
                     {
-                        selectedKey = key;
                         if (selectedKey != 0)
                         {
                             IAddressRelationshipCollection relationshipDeletes = (IAddressRelationshipCollection)GetStateValue(AddressBaseCreateApplet._RelationshipDeleteStateId);
@@ -533,7 +529,6 @@ namespace Welririx.Property
                 {
                     if (relationship.Destination.AddressKey != excludeKey)
                     {
-                        IAddress address = this.Address;
                         object[] relationshipData = AddressLocaleHelper.GetRelationshipSourceColumnData(relationship);
                         data.Rows.Add(relationshipData);
                     }
@@ -542,7 +537,6 @@ namespace Welririx.Property
                 {
                     if (relationship.Source.AddressKey != excludeKey)
                     {
-                        IAddress address = this.Address;
                         object[] relationshipData = AddressLocaleHelper.GetRelationshipDestinationColumnData(relationship);
                         data.Rows.Add(relationshipData);
                     }
@@ -679,7 +673,7 @@ namespace Welririx.Property
                         switch (cell.Column.ID)
                         {
                             case "Contact.ContactKey":
-                                contactKey = (int)(object)cell.Value;
+                                contactKey = (int)cell.Value;
                                 break;
                             case "ContactCapacity.Code":
                                 AddressContactLink.ContactCapacity.Code = cell.Value.ToString();
@@ -788,7 +782,7 @@ namespace Welririx.Property
                 if (nKey > 1)
                 {
 
-                    IAddress address = (IAddress)CompList.GetByID("Address");
+                    IAddress address = (IAddress)CompList.GetByID(_AddressCompListID);
                     IAddressContactLink link = CompList.GetById<IAddressContactLink>(m_ADDRESSCONTACTLINK);
 
                     if (address != null && link != null)
@@ -878,7 +872,7 @@ namespace Welririx.Property
                 GridState.GridRowCollection gRows = ((GridState)oTmp).AddedRows;
                 if (gRows.Count == 1)
                 {
-                    IAddressParcelLink n = (IAddressParcelLink)NewComponent("Welririx.Property.AddressParcelLink");
+                    IAddressParcelLink parcelLink = (IAddressParcelLink)NewComponent("Welririx.Property.AddressParcelLink");
                     IParcel parcel = (IParcel)NewComponent("Welririx.Property.Parcel");
                     IAddress addr = (IAddress)CompList.GetByID(AddressBaseCreateApplet._AddressCompListID);
 
@@ -893,11 +887,11 @@ namespace Welririx.Property
                     if (r.IsSuccess && !r.IsNoDataFound)
                     {
                         //Hook the object to the master address object
-                        n.Parcel = parcel;
-                        n.Address = addr;
+                        parcelLink.Parcel = parcel;
+                        parcelLink.Address = addr;
 
                         //Add the new object back into the collection 
-                        r = addr.AddressParcelLinks.Add(n);
+                        r = addr.AddressParcelLinks.Add(parcelLink);
                     }
                     if (r.IsNoDataFound)
                     {
@@ -1346,7 +1340,7 @@ namespace Welririx.Property
 
             if (base.ValidatePageControls())
             {
-                bool bPerformLoadByKey = true;
+                bool bPerformAdd = true;
 
                 // An ID is looked up only when it differs from the current management group. An
                 // unknown ID gives a validation message and stops the save, and a blank field
@@ -1367,7 +1361,7 @@ namespace Welririx.Property
                                 string sCtrlId = GetDecoratedName("ebManagementGroupId");
                                 string sMsg = "Invalid Licensed Professional ID";
                                 r = SetValidationMessage(sCtrlId, sMsg);
-                                bPerformLoadByKey = false;
+                                bPerformAdd = false;
                             }
                             else
                             {
@@ -1383,12 +1377,8 @@ namespace Welririx.Property
 
                 if (r.IsSuccess)
                 {
-                    if (bPerformLoadByKey)
+                    if (bPerformAdd)
                     {
-                        if (addr.AddressKey != 0)
-                        {
-                            int i = addr.AddressKey;
-                        }
                         // The address is always added as a new record; on success the view moves
                         // to the confirm-and-add-another page.
                         r = addr.Add();
