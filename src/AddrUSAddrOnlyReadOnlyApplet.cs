@@ -96,21 +96,21 @@ namespace Welririx.Property
         }
         else
         {
-          int nRootKey = 0;
+          int nAddrKey = 0;
           try
           {
-            nRootKey = ((IAddress)key).AddressKey;
+            nAddrKey = ((IAddress)key).AddressKey;
           }
           catch (Exception e)
           {
             // A key that is not an int and not an IAddress gives a critical result, and no load is
             // attempted.
-            oResult = new Result (1219032L, ResultSeverity.Critical, "Address control is bound to an unknown type" + e.Message);
+            oResult = new Result (AddressAppletErrorCode.BANNEDType, ResultSeverity.Critical, "Address control is bound to an unknown type" + e.Message);
           }
 
-          if (oResult.IsSuccess && (nRootKey > 1))
+          if (oResult.IsSuccess && (nAddrKey > 1))
           {
-				 oResult = this.LoadAddressUS (nRootKey);
+				 oResult = this.LoadAddressUS (nAddrKey);
           }
         }
       }
