@@ -10,7 +10,6 @@ using Welririx.Core.Data;
 using Welririx.Core.Presentation;
 using Welririx.Core.Influence;
 using Welririx.UI.Web.Controls;
-using Page = Welririx.UI.Web.Controls.Page;
 using Welririx.UI.Web.Events;
 using Welririx.UI.Web;
 
@@ -132,7 +131,6 @@ namespace Welririx.Property
 
       Grid grd = (Grid) FindControl ("Grid1");
       res += LoadSearchGrid (com, grd);
-      Page page = (Page) Page;
       return res;
     }
     #endregion

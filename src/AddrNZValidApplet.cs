@@ -45,14 +45,14 @@ namespace Welririx.Property
 
 		protected override Result RetrieveStateSettings()
 		{
-			Result temp = base.RetrieveStateSettings();
-			if (temp.IsSuccess)
+			Result res = base.RetrieveStateSettings();
+			if (res.IsSuccess)
 			{
 				// The key name must match the one used in SaveStateSettings and
 				// CleanUpStateSettings.
 				this.m_bNeedStreet = (bool)GetStateValue("m_bNeedStreet");
 			}
-			return temp;
+			return res;
 		}
 
 		protected override void SaveStateSettings(bool final)
@@ -95,8 +95,6 @@ namespace Welririx.Property
 			// Results are combined with +, so a grid load failure is added to earlier results
 			// instead of replacing them.
 			res = res + base.LoadSearchGrid(addr, AddrGrid);
-
-			System.Web.UI.Page p = Page;
 
 			return res;
 		}
