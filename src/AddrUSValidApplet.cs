@@ -111,20 +111,20 @@ namespace Welririx.Property
 			// an unsaved entry, not a stored record.
 			addr.AddressKey = 0;
 			
-			string sStSub;
-			addr.AsString(out sStSub);
+			string sAddress;
+			addr.AsString(out sAddress);
 
 			// Throws if the page has no control with the ID "SubProcessBox1" or "Grid1".
-			SubProcessBox s1 = (SubProcessBox) FindControl("SubProcessBox1");
-			s1.Inner =sStSub;
+			SubProcessBox spb = (SubProcessBox) FindControl("SubProcessBox1");
+			spb.Inner =sAddress;
 			
 			// The title changes only when at least one of the three flags is set.
 			if (m_bNeedStreet1 || m_bNeedStreet2 || m_bNeedStreet3)
-				s1.Title ="Add a new Address and Street Name";
+				spb.Title ="Add a new Address and Street Name";
 
 
-			Grid m_cSearchGrid = (Grid) FindControl("Grid1");
-			result += LoadSearchGrid(addr, m_cSearchGrid);
+			Grid searchGrid = (Grid) FindControl("Grid1");
+			result += LoadSearchGrid(addr, searchGrid);
 
 			return result;
 		}
