@@ -132,7 +132,7 @@ namespace Welririx.Property
                 result = SwapView( m_strCallersUCCID, PagePath + strPage );
                 // The parent is notified after the swap is requested, using the key of the address
                 // component read before the swap.
-                CallParentDelegate( "ReturnFromDataMiner", ( ( IAddress )address ).AddressKey );
+                CallParentDelegate( "ReturnFromDataMiner", address.AddressKey );
             }
 
             return result;
