@@ -116,7 +116,7 @@ namespace Welririx.Property
 				// is open.
 				if (Address.StreetName.Length > 0 && Address.AddressKey < 2)
 				{
-					Address.Type = AddressType.NormalStreet;
+					Address.Type = AddressType.Street;
 
 					//Need to search from here
 					object[] keys = new object[] { Address, Address.StreetName.Length > 0 };

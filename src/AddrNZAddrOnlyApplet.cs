@@ -136,7 +136,7 @@ namespace Welririx.Property
 				if(addr.StreetName.Length > 0 && addr.AddressKey < 2) 
 				{
 					// Open generic validation workflow
-					addr.Type = AddressType.NormalStreet;
+					addr.Type = AddressType.Street;
 
 					string strAppletMoniker = "Welririx.Property.AddressValidApplet";
 					EventDelegate eventDelegateMethod = new EventDelegate(OnSearchClose);

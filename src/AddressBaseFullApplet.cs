@@ -501,16 +501,16 @@ namespace Welririx.Property
                     switch (((ITypedAddress)addrTest).Type)
                     {
 
-                        case AddressType.STREET:
+                        case AddressType.Street:
                             addrType = "A";
                             break;
-                        case AddressType.BLOCK:
+                        case AddressType.Block:
                             addrType = "B";
                             break;
-                        case AddressType.INTERSECTION:
+                        case AddressType.Intersection:
                             addrType = "I";
                             break;
-                        case AddressType.RANGE:
+                        case AddressType.Range:
                             addrType = "R";
                             break;
                     }
@@ -790,7 +790,7 @@ namespace Welririx.Property
                     switch (addrType.Type)
                     {
                        
-                        case AddressType.STREET:
+                        case AddressType.Street:
                             if (this.m_nCurSwap == 0)
                             {
                                 break;
@@ -798,7 +798,7 @@ namespace Welririx.Property
                             this.m_nCurSwap = 0;
                             strSwapPage = this.AddressStreetPage;
                             break;
-                        case AddressType.INTERSECTION:
+                        case AddressType.Intersection:
                             if (this.m_nCurSwap == 1)
                             {
                                 break;
@@ -806,7 +806,7 @@ namespace Welririx.Property
                             this.m_nCurSwap = 1;
                             strSwapPage = this.AddressIntersectionPage;
                             break;
-                        case AddressType.BLOCK:
+                        case AddressType.Block:
                             if (this.m_nCurSwap == 2)
                             {
                                 break;
@@ -814,7 +814,7 @@ namespace Welririx.Property
                             this.m_nCurSwap = 2;
                             strSwapPage = this.AddressBlockPage;
                             break;
-                        case AddressType.RANGE:
+                        case AddressType.Range:
                             if (this.m_nCurSwap == 3)
                             {
                                 break;

@@ -3134,7 +3134,7 @@ namespace Welririx.Property
                 {
                     switch (piaddrType)
                     {
-                        case AddressType.Attribute:       // A
+                        case AddressType.Street:       // A
                             controls.Add(CTRL_EB_STNUM, true);
                             controls.Add(CTRL_EB_STNUMHI, false);
                             controls.Add(CTRL_EB_COMPDIR, false);
@@ -3168,7 +3168,7 @@ namespace Welririx.Property
                 {
                     switch (piaddrType)
                     {
-                        case AddressType.Attribute:       // A
+                        case AddressType.Street:       // A
                             controls.Add(CTRL_EB_STNUM2, true);
                             controls.Add(CTRL_EB_FLATNUM, true);
                             controls.Add(CTRL_LBL_SLASH, false);
@@ -3214,7 +3214,7 @@ namespace Welririx.Property
                 {
                     switch (piaddrType)
                     {
-                        case AddressType.Attribute:       // A
+                        case AddressType.Street:       // A
                             controls.Add(CTRL_EB_STNUM2, true);
                             controls.Add(CTRL_EB_FLATNUM, true);
                             controls.Add(CTRL_LBL_TO, false);
@@ -3256,7 +3256,7 @@ namespace Welririx.Property
                 {
                     switch (piaddrType)
                     {
-                        case AddressType.Attribute:       // A
+                        case AddressType.Street:       // A
                             controls.Add(CTRL_EB_STNUM2, true);
                             controls.Add(CTRL_EB_SUBDESGN, true);
                             break;
@@ -3314,7 +3314,7 @@ namespace Welririx.Property
 
 				switch (addrType)
 				{
-					case AddressType.Attribute:
+					case AddressType.Street:
 					case AddressType.Range:		
 						res = SetControlAttribute(ctrl, CTRL_ATTRIBUTE_LBLTIP, LCLSTRING_HOUSENUMTIP);
 						if(!res.IsSuccess)
