@@ -411,14 +411,9 @@ namespace Welririx.Property
             // should pass them in at zero or less so the first field sets them.
             Result l_rResult = Result.Success;
             
-            IAddressGarbageField l_iagfAddrGarbageField;
-            IAddressGarbageItem l_iagiAddrGarbageItem;           
-                                        
             //***SEARCH FOR THE LONGEST GARBAGE FIELD OBJECT TO USE IN THE BULLET POINT
-            foreach (IAddressGarbageField item in p_objGarbageFields)
+            foreach (IAddressGarbageField l_iagfAddrGarbageField in p_objGarbageFields)
             {
-                l_iagfAddrGarbageField = (IAddressGarbageField)item;
-
                 //If the length of this GarbageFieldTitle is longer, then
                 //Extend the bullets
                 if ((l_iagfAddrGarbageField.GarbageField.Title.Length + (" - ").Length +
@@ -433,10 +428,8 @@ namespace Welririx.Property
 
                 // The item length is the widest "capacity UOM" text with no padding. Capacity 96
                 // with UOM "GAL" gives 2 + 1 + 3 = 6.
-                foreach (IAddressGarbageItem item2 in l_iagfAddrGarbageField.AddressGarbageItems)
+                foreach (IAddressGarbageItem l_iagiAddrGarbageItem in l_iagfAddrGarbageField.AddressGarbageItems)
                 {
-                    l_iagiAddrGarbageItem = (IAddressGarbageItem)item2;
-
                     //If the length of this GarbageItemCapacity is longer, then
                     //Extend the bullets                   
                     if ((Converter.CastToString(l_iagiAddrGarbageItem.GarbageItem.Capacity).Length +
@@ -476,15 +469,11 @@ namespace Welririx.Property
             Int32 l_iGarbageFieldCtrlRowPosition;
 
             String l_sGarbageFieldKey;
-            IAddressGarbageField l_iagfAddrGarbageField;
-            IAddressGarbageItem l_iagiAddrGarbageItem;
             GroupArea l_gaAddrGarbageItems;
 
             //foreach (QuantityItem loop
-            foreach (IAddressGarbageField item in p_objGarbageFields)
+            foreach (IAddressGarbageField l_iagfAddrGarbageField in p_objGarbageFields)
             {
-                l_iagfAddrGarbageField = (IAddressGarbageField)item;
-
                 //If fail break out of loop
                 if (!l_rResult.IsSuccess)
                 {
@@ -955,14 +944,9 @@ namespace Welririx.Property
             // This method never fails; it only raises the two lengths passed by reference.
             Result l_rResult = Result.Success;
 
-            IAddressQuantityField l_iaqfAddrQtyField;
-            IAddressQuantityItem l_iaqiAddrQtyItem;
-
             //***SEARCH FOR THE LONGEST QUANTITY FIELD OBJECT TO USE IN THE BULLET POINT
-            foreach (IAddressQuantityField item in p_objQuantityFields)
+            foreach (IAddressQuantityField l_iaqfAddrQtyField in p_objQuantityFields)
             {
-                l_iaqfAddrQtyField = (IAddressQuantityField)item;
-
                 //If the length of this QuantityField is longer, then
                 //Extend the bullets
                 if ((l_iaqfAddrQtyField.QuantityField.Title.Length + (" - ").Length
@@ -973,9 +957,8 @@ namespace Welririx.Property
                     + l_iaqfAddrQtyField.QuantityField.Description.Length) + 3;
                 }
 
-                foreach (IAddressQuantityItem item2 in l_iaqfAddrQtyField.AddressQuantityItems)
+                foreach (IAddressQuantityItem l_iaqiAddrQtyItem in l_iaqfAddrQtyField.AddressQuantityItems)
                 {
-                    l_iaqiAddrQtyItem = (IAddressQuantityItem)item2;
                     //If the length of this QuantityItem is longer, then
                     //Extend the bullets                   
                     if ((l_iaqiAddrQtyItem.QuantityItem.Title.Length + (" - ").Length) > p_iQtyItemLength)

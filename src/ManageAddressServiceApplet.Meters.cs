@@ -159,7 +159,7 @@ namespace Welririx.Property
             {
                 // The grid is only built when its user control container exists in this view.
                 // Otherwise the grid state branch below is used.
-                Control compMeterReadingContainer = (Control)this.FindControl(m_MeterReadingUCC);
+                Control compMeterReadingContainer = this.FindControl(m_MeterReadingUCC);
                 if (compMeterReadingContainer != null)
                 {
                     string strContainerUCCName = ((UserControlContainer)compMeterReadingContainer).ClientID;

@@ -432,7 +432,7 @@ namespace Welririx.Property
 			if (stateValue != null)
 			{
 				GridState myState = (GridState)stateValue;
-				DataRow[] dataRows = myState.Data.Table.Select("gcPosition=" + positionBeforeUpdate.CastToInt());
+				DataRow[] dataRows = myState.Data.Table.Select("gcPosition=" + positionBeforeUpdate);
 				if(dataRows.Length == 1)
 				{
 					DataRow dr = dataRows[0];
@@ -500,7 +500,7 @@ namespace Welririx.Property
 						// lookup uses the default value 1.
 						if((index ==  currentIndex) && (index != 1) )
 						{
-							DataRow[] drNextRows = myState.Data.Table.Select("gcUniquekey=" + nextPrevIndex.CastToInt());
+							DataRow[] drNextRows = myState.Data.Table.Select("gcUniquekey=" + nextPrevIndex);
 							if(drNextRows.Length == 1)
 							{
 								DataRow dr = drNextRows[0];

@@ -96,11 +96,11 @@ namespace Welririx.Property
             Result oResult = Result.Success;
             bool bGarbageItemValueFound = false;
 
-            foreach (IAddressGarbageItem oItem in ((IAddressGarbageFieldBase)p_objAddressGarbageField).AddressGarbageItems)
+            foreach (IAddressGarbageItem oItem in p_objAddressGarbageField.AddressGarbageItems)
             {
-                if (((IGarbageItemBase)((IAddressGarbageItemBase)oItem).GarbageItem).GarbageItemKey == p_iGarbageItemKey)
+                if (oItem.GarbageItem.GarbageItemKey == p_iGarbageItemKey)
                 {
-                    p_iGarbageItemValue = ((IAddressGarbageItemBase)oItem).QuantityAtAddress;
+                    p_iGarbageItemValue = oItem.QuantityAtAddress;
                     bGarbageItemValueFound = true;
                     // Only the first item with a matching key is used.
                     break;
@@ -117,14 +117,14 @@ namespace Welririx.Property
 
                 if (objAddressGarbageItem != null)
                 {
-                    ((IGarbageItemBase)((IAddressGarbageItemBase)objAddressGarbageItem).GarbageItem).GarbageItemKey = p_iGarbageItemKey;
+                    objAddressGarbageItem.GarbageItem.GarbageItemKey = p_iGarbageItemKey;
 
-                    foreach (IAddressGarbageField oItem in ((IAddressServiceBase)p_objAddressService).AddressGarbageFields)
+                    foreach (IAddressGarbageField oItem in p_objAddressService.AddressGarbageFields)
                     {
-                        if (((IGarbageFieldBase)((IAddressGarbageFieldBase)oItem).GarbageField).GarbageFieldKey == p_iGarbageFieldKey)
+                        if (oItem.GarbageField.GarbageFieldKey == p_iGarbageFieldKey)
                         {
-                            oResult += ((IComponentCollection)((IAddressGarbageFieldBase)oItem).AddressGarbageItems).Add(
-                            (IComponent)objAddressGarbageItem);
+                            oResult += oItem.AddressGarbageItems.Add(
+                            objAddressGarbageItem);
 
                             break;
                         }
@@ -152,11 +152,11 @@ namespace Welririx.Property
 
             if (p_iQuantityItemKey > NullDefault.IntDefault)
             {
-                foreach (IAddressQuantityItem oQtyItem in ((IAddressQuantityFieldBase)p_objAddressQtyField).AddressQuantityItems)
+                foreach (IAddressQuantityItem oQtyItem in p_objAddressQtyField.AddressQuantityItems)
                 {
-                    if (((IQuantityItemBase)((IAddressQuantityItemBase)oQtyItem).QuantityItem).QuantityItemKey == p_iQuantityItemKey)
+                    if (oQtyItem.QuantityItem.QuantityItemKey == p_iQuantityItemKey)
                     {
-                        p_iQuantityItemValue = ((IAddressQuantityItemBase)oQtyItem).QuantityAtAddress;
+                        p_iQuantityItemValue = oQtyItem.QuantityAtAddress;
                         bQuantityItemValueFound = true;
                         break;
                     }	
@@ -171,14 +171,14 @@ namespace Welririx.Property
 
                     if (addressQtyItem != null)
                     {
-                        ((IQuantityItemBase)((IAddressQuantityItemBase)addressQtyItem).QuantityItem).QuantityItemKey = p_iQuantityItemKey;
+                        addressQtyItem.QuantityItem.QuantityItemKey = p_iQuantityItemKey;
 
-                        foreach (IAddressQuantityField oQtyField in ((IAddressServiceBase)p_objAddressService).AddressQuantityFields)
+                        foreach (IAddressQuantityField oQtyField in p_objAddressService.AddressQuantityFields)
                         {
-                            if (((IQuantityFieldBase)((IAddressQuantityFieldBase)oQtyField).QuantityField).QuantityFieldKey == p_iQtyFieldKey)
+                            if (oQtyField.QuantityField.QuantityFieldKey == p_iQtyFieldKey)
                             {
-                                oResult += ((IComponentCollection)((IAddressQuantityFieldBase)oQtyField).AddressQuantityItems).Add(
-                                (IComponent)addressQtyItem);
+                                oResult += oQtyField.AddressQuantityItems.Add(
+                                addressQtyItem);
 
                                 break;
                             }
@@ -210,11 +210,11 @@ namespace Welririx.Property
                 // The field caption is rendered as "Title - Description". When it is longer than
                 // the current length, the length becomes the caption length plus 20. For example,
                 // Title 5 and Description 10 give 5+3+10+20 = 38.
-                if ((((IGarbageFieldBase)objGarbageField).Title.Length + " - ".Length
-                    + ((IGarbageFieldBase)objGarbageField).Description.Length) > p_iGarbageFieldLength)
+                if ((objGarbageField.Title.Length + " - ".Length
+                    + objGarbageField.Description.Length) > p_iGarbageFieldLength)
                 {
-                    p_iGarbageFieldLength = ((IGarbageFieldBase)objGarbageField).Title.Length + " - ".Length
-                        + ((IGarbageFieldBase)objGarbageField).Description.Length + 20;
+                    p_iGarbageFieldLength = objGarbageField.Title.Length + " - ".Length
+                        + objGarbageField.Description.Length + 20;
                 }
 
                 IGarbageItemCollection objGarbageItems =  NewComponent(m_GARBAGEITEMSMoniker,
@@ -222,8 +222,8 @@ namespace Welririx.Property
 
                 if (objGarbageItems != null)
                 {
-                    ((IGarbageItemCollectionBase)objGarbageItems).GarbageField = ((IGarbageFieldBase)objGarbageField).GarbageFieldKey;
-                    oResult += ((IReadOnlyComponent)objGarbageItems).Load();
+                    objGarbageItems.GarbageField = objGarbageField.GarbageFieldKey;
+                    oResult += objGarbageItems.Load();
 
                     // oResult accumulates across fields. After one load fails, every later field
                     // skips its item scan and logs a further error.
@@ -233,11 +233,11 @@ namespace Welririx.Property
                         {
                             // Item text is "Capacity UOM". For example, capacity 240 with UOM "L"
                             // gives 3+1+1 = 5, with no padding added.
-                            if ((Converter.CastToString(((IGarbageItemBase)objGarbageItem).Capacity).Length + " ".Length
-                                + ((IGarbageItemBase)objGarbageItem).CapacityUOM.Length) > p_iGarbageItemLength)
+                            if ((Converter.CastToString(objGarbageItem.Capacity).Length + " ".Length
+                                + objGarbageItem.CapacityUOM.Length) > p_iGarbageItemLength)
                             {
-                                p_iGarbageItemLength = Converter.CastToString(((IGarbageItemBase)objGarbageItem).Capacity).Length
-                                    + " ".Length + ((IGarbageItemBase)objGarbageItem).CapacityUOM.Length;
+                                p_iGarbageItemLength = Converter.CastToString(objGarbageItem.Capacity).Length
+                                    + " ".Length + objGarbageItem.CapacityUOM.Length;
                             }
                         }
                     }
@@ -270,11 +270,11 @@ namespace Welririx.Property
 
             foreach (IQuantityField objQuantityField in p_objQuantityFields)
             {
-                if ((((IQuantityFieldBase)objQuantityField).Title.Length + " - ".Length
-                    + ((IQuantityFieldBase)objQuantityField).Description.Length) > p_iQtyFieldLength)
+                if ((objQuantityField.Title.Length + " - ".Length
+                    + objQuantityField.Description.Length) > p_iQtyFieldLength)
                 {
-                    p_iQtyFieldLength = ((IQuantityFieldBase)objQuantityField).Title.Length + " - ".Length
-                        + ((IQuantityFieldBase)objQuantityField).Description.Length + 3;
+                    p_iQtyFieldLength = objQuantityField.Title.Length + " - ".Length
+                        + objQuantityField.Description.Length + 3;
                 }
 
                 IQuantityItemCollection objQuantityItems =  NewComponent(m_QUANTITYITEMSMoniker,
@@ -282,18 +282,18 @@ namespace Welririx.Property
 
                 if (objQuantityItems != null)
                 {
-                    ((IQuantityItemCollectionBase)objQuantityItems).QuantityField = ((IQuantityFieldBase)objQuantityField).QuantityFieldKey;
+                    objQuantityItems.QuantityField = objQuantityField.QuantityFieldKey;
                     // As in the garbage version, one failed load stops the item widths from
                     // growing for all remaining fields.
-                    oResult += ((IReadOnlyComponent)objQuantityItems).Load();
+                    oResult += objQuantityItems.Load();
 
                     if (oResult.IsSuccess)
                     {
                         foreach (IQuantityItem objQuantityItem in objQuantityItems)
                         {
-                            if ((((IQuantityItemBase)objQuantityItem).Title.Length + " - ".Length) > p_iQtyItemLength)
+                            if ((objQuantityItem.Title.Length + " - ".Length) > p_iQtyItemLength)
                             {
-                                p_iQtyItemLength = ((IQuantityItemBase)objQuantityItem).Title.Length + 5;
+                                p_iQtyItemLength = objQuantityItem.Title.Length + 5;
                             }
                         }
                     }
@@ -323,27 +323,27 @@ namespace Welririx.Property
             Result oResult = Result.Success;
             p_iServiceFieldTitleLength = NullDefault.IntDefault;
 
-            if (((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField1).ServiceFieldKey > 1)
+            if (p_objServiceOption.ServiceField1.ServiceFieldKey > 1)
             {
                 // Find value of p_iServiceFieldTitleLength
-                p_iServiceFieldTitleLength = ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField1).Title.Length + 1;
+                p_iServiceFieldTitleLength = p_objServiceOption.ServiceField1.Title.Length + 1;
             }
 
-            if (((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField2).ServiceFieldKey > 1)
+            if (p_objServiceOption.ServiceField2.ServiceFieldKey > 1)
             {
                 // Find value of p_iServiceFieldTitleLength
-                if (p_iServiceFieldTitleLength <= ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField2).Title.Length)
+                if (p_iServiceFieldTitleLength <= p_objServiceOption.ServiceField2.Title.Length)
                 {
-                    p_iServiceFieldTitleLength = ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField2).Title.Length + 1;
+                    p_iServiceFieldTitleLength = p_objServiceOption.ServiceField2.Title.Length + 1;
                 }
             }
 
-            if (((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField3).ServiceFieldKey > 1)
+            if (p_objServiceOption.ServiceField3.ServiceFieldKey > 1)
             {
                 // Find value of p_iServiceFieldTitleLength
-                if (p_iServiceFieldTitleLength <= ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField3).Title.Length)
+                if (p_iServiceFieldTitleLength <= p_objServiceOption.ServiceField3.Title.Length)
                 {
-                    p_iServiceFieldTitleLength = ((IServiceFieldBase)((IServiceOptionsBase)p_objServiceOption).ServiceField3).Title.Length + 1;
+                    p_iServiceFieldTitleLength = p_objServiceOption.ServiceField3.Title.Length + 1;
                 }
             }
 

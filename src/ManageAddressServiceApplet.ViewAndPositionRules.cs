@@ -232,16 +232,16 @@ namespace Welririx.Property
             if (l_oResult.IsSuccess == true)
             {
                 //Add a new instance of the AddressService into the CompList with the appropriate Moniker name
-                IAddressService l_oAddressService = (IAddressService)ServerApplication.NewComponent<IAddressService>();
+                IAddressService l_oAddressService = ServerApplication.NewComponent<IAddressService>();
                 CompList.Add(l_oAddressService, m_ADDRESSSERVICE);
 
-                IAddressServiceCollection l_oDupAddressServices = (IAddressServiceCollection)ServerApplication.NewComponent<IAddressServiceCollection>();
+                IAddressServiceCollection l_oDupAddressServices = ServerApplication.NewComponent<IAddressServiceCollection>();
                 // A separate, empty collection is registered under its own moniker to hold
                 // duplicate address services.
                 CompList.Add(l_oDupAddressServices, m_DUPADDRESSSERVICES);
 
                 //Add a new instance of the dummy Service position into the CompList with the appropriate Moniker name
-                IAddressServicePosition l_oDummyAddressServicePosition = (IAddressServicePosition)ServerApplication.NewComponent<IAddressServicePosition>();
+                IAddressServicePosition l_oDummyAddressServicePosition = ServerApplication.NewComponent<IAddressServicePosition>();
                 // The dummy position is the working copy the popup edits. The navigation handlers
                 // check its dirty flag before moving.
                 CompList.Add(l_oDummyAddressServicePosition, m_DUMMYADDRESSSERVICEPOSITION);
