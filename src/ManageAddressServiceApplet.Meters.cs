@@ -438,12 +438,12 @@ namespace Welririx.Property
             {
                 // Only direct children of the group area are visited. Controls nested deeper are
                 // not rebound.
-                IEnumerator cmplstEnum = p_gaServiceDefOptions.Controls.GetEnumerator();
-                while (cmplstEnum.MoveNext())
+                IEnumerator controlEnum = p_gaServiceDefOptions.Controls.GetEnumerator();
+                while (controlEnum.MoveNext())
                 {
-                    if (cmplstEnum.Current is Welririx.UI.Web.Controls.EditBox)
+                    if (controlEnum.Current is Welririx.UI.Web.Controls.EditBox)
                     {
-                        Welririx.UI.Web.Controls.EditBox ebCurrentControl = cmplstEnum.Current as Welririx.UI.Web.Controls.EditBox;
+                        Welririx.UI.Web.Controls.EditBox ebCurrentControl = controlEnum.Current as Welririx.UI.Web.Controls.EditBox;
                         if (ebCurrentControl != null)
                         {
                             if (ebCurrentControl.ID.Equals(m_POSITIONEditBox))
@@ -499,9 +499,9 @@ namespace Welririx.Property
                             }
                         }
                     }
-                    else if (cmplstEnum.Current is Welririx.UI.Web.Controls.CheckBox)
+                    else if (controlEnum.Current is Welririx.UI.Web.Controls.CheckBox)
                     {
-                        Welririx.UI.Web.Controls.CheckBox chkCurrentControl = cmplstEnum.Current as Welririx.UI.Web.Controls.CheckBox;
+                        Welririx.UI.Web.Controls.CheckBox chkCurrentControl = controlEnum.Current as Welririx.UI.Web.Controls.CheckBox;
                         // Only the subtractive check box is rebound. Other check boxes keep their
                         // binding.
                         if (chkCurrentControl != null && chkCurrentControl.ID.Equals(m_SUBTRACTIVECheckBox))
@@ -509,9 +509,9 @@ namespace Welririx.Property
                             chkCurrentControl.Bind = m_DUMMYADDRESSSERVICEPOSITION + chkCurrentControl.Bind;
                         }
                     }
-                    else if (cmplstEnum.Current is Welririx.UI.Web.Controls.Label)
+                    else if (controlEnum.Current is Welririx.UI.Web.Controls.Label)
                     {
-                        Welririx.UI.Web.Controls.Label lblCurrentControl = cmplstEnum.Current as Welririx.UI.Web.Controls.Label;
+                        Welririx.UI.Web.Controls.Label lblCurrentControl = controlEnum.Current as Welririx.UI.Web.Controls.Label;
                         if (lblCurrentControl != null)
                         {
                             // The load-meter-details label is hidden for every position after the
@@ -525,9 +525,9 @@ namespace Welririx.Property
                             }
                         }
                     }
-                    else if (cmplstEnum.Current is AddressControl || cmplstEnum.Current is AddressControlBase)
+                    else if (controlEnum.Current is AddressControl || controlEnum.Current is AddressControlBase)
                     {
-                        AddressControlBase acCurrentControl = cmplstEnum.Current as AddressControlBase;
+                        AddressControlBase acCurrentControl = controlEnum.Current as AddressControlBase;
                         if (acCurrentControl != null)
                         {
                             acCurrentControl.Bind = m_DUMMYADDRESSSERVICEPOSITION + acCurrentControl.Bind;
@@ -540,15 +540,15 @@ namespace Welririx.Property
                             }
                         }
                     }
-                    else if (cmplstEnum.Current is DropDownBox)
+                    else if (controlEnum.Current is DropDownBox)
                     {
-                        DropDownBox ddxCurrentCurrentControl = cmplstEnum.Current as DropDownBox;
-                        if (ddxCurrentCurrentControl != null && ddxCurrentCurrentControl.ID.Equals(m_COMPOUNDMETERDropDownBox))
+                        DropDownBox ddbCurrentControl = controlEnum.Current as DropDownBox;
+                        if (ddbCurrentControl != null && ddbCurrentControl.ID.Equals(m_COMPOUNDMETERDropDownBox))
                         {
                             // Both the value bind and the list bind are prefixed, so that the
                             // items and the selection come from the same prefixed source.
-                            ddxCurrentCurrentControl.Bind = m_DUMMYADDRESSSERVICEPOSITION + ddxCurrentCurrentControl.Bind;
-                            ddxCurrentCurrentControl.ListBindEnum = m_DUMMYADDRESSSERVICEPOSITION + ddxCurrentCurrentControl.ListBindEnum;
+                            ddbCurrentControl.Bind = m_DUMMYADDRESSSERVICEPOSITION + ddbCurrentControl.Bind;
+                            ddbCurrentControl.ListBindEnum = m_DUMMYADDRESSSERVICEPOSITION + ddbCurrentControl.ListBindEnum;
                         }
                     }
                 }

@@ -249,7 +249,7 @@ namespace Welririx.Property
 		/// service (key above 1) only suffixes above 1 are used; otherwise suffixes of 1 and up and
 		/// the seeded "_00" position are used.
 		/// </summary>
-		private Result ReloadServicePositions(DynamicGUI dgAccountServices,DataTable dtAddressServicePosition,int addressServiceKey)
+		private Result ReloadServicePositions(DynamicGUI dgAddressServicePositions,DataTable dtAddressServicePosition,int addressServiceKey)
 		{
 			Result res=Result.Success;
 			ServiceDefinitionAssetType AST=0;
@@ -323,11 +323,11 @@ namespace Welririx.Property
 			// service and true otherwise.
 			if(addressServiceKey > 1)
 			{
-				res += RenderServicePositionSectionsInGrid(dgAccountServices,dtAddressServicePosition,false);
+				res += RenderServicePositionSectionsInGrid(dgAddressServicePositions,dtAddressServicePosition,false);
 			}
 			else
 			{
-				res += RenderServicePositionSectionsInGrid(dgAccountServices,dtAddressServicePosition,true);
+				res += RenderServicePositionSectionsInGrid(dgAddressServicePositions,dtAddressServicePosition,true);
 			}
 			return res;
 		}
@@ -468,12 +468,12 @@ namespace Welririx.Property
 			if (stateValue != null)
 			{
 				GridState myState = (GridState)stateValue;				
-				DataRow[] drAccountServices = myState.Data.Table.Select();
+				DataRow[] drServicePositions = myState.Data.Table.Select();
 				int currentIndex = this.GetStateValue(m_CURRENTINDEXONGRID).CastToInt();
 				// Holds the gcUniqueKey of the row scanned before the current one, so going back
 				// selects the row just before it in table order.
 				int nextPrevIndex = 1;
-				foreach (DataRow drRow in drAccountServices)
+				foreach (DataRow drRow in drServicePositions)
 				{
 					int index = drRow["gcUniqueKey"].CastToInt();
 					if(getNext)

@@ -27,11 +27,11 @@ namespace Welririx.Property
                 // Keys of 1 or less mark a service that has not been saved yet.
                 if (addressService.AddressServiceKey <= 1)
                 {//New Address Service.
-                    string p_currentLoadOrEditLabel = Converter.CastToString(GetControlValueContaining(m_LOADOREDITSERVICELabel));
+                    string currentLoadOrEditLabel = Converter.CastToString(GetControlValueContaining(m_LOADOREDITSERVICELabel));
                     
                     // A label that still reads "LOAD" means the service parameters were never
                     // loaded, so nothing is saved.
-                    if (p_currentLoadOrEditLabel.ToUpper().Equals("LOAD"))
+                    if (currentLoadOrEditLabel.ToUpper().Equals("LOAD"))
                     {//Means that user is using New Svc button instead of Load... link to load the controls parameters.
                         validData = false;
                         res += DisplayMessage(m_NOTCLICKEDLOADLINK, Welririx.Core.Business.NullDefault.StringDefault, Welririx.Core.Business.NullDefault.StringDefault);
@@ -112,15 +112,13 @@ namespace Welririx.Property
             Result res = Result.Success;
             bool isDuplicatePositionAtSameAddress = false;
             bool isAddressEntered = true;
-            int p_iMinLengthOnAddress = NullDefault.IntDefault;
-            int p_iLength = 1;
-            int p_iPosition = 0;
+            int iAddressLength = NullDefault.IntDefault;
+            int iAddressKey = 1;
+            int iPosition = 0;
             
             if (res.IsSuccess)
             {
-                // The third and fifth arguments receive the address key and the address length
-                // respectively, despite the local names used here.
-                res += UpdateAddressInAddressServicePositions(dummyAddressServicePosition, out isAddressEntered, out p_iLength, out p_iPosition, out p_iMinLengthOnAddress);
+                res += UpdateAddressInAddressServicePositions(dummyAddressServicePosition, out isAddressEntered, out iAddressKey, out iPosition, out iAddressLength);
             }
              
             if (res.IsSuccess)
@@ -139,20 +137,20 @@ namespace Welririx.Property
                 {//Invalid or required address
                     bValidData = false;
                     
-                    // A positive minimum length means some address text was entered but did not
-                    // resolve to a key. The "invalid" message is shown only when the third out
-                    // value equals 1. With no text at all, the "required" message is shown
+                    // A positive address length means some address text was entered but did not
+                    // resolve to a key. The "invalid" message is shown only when the address key
+                    // equals 1. With no text at all, the "required" message is shown
                     // instead.
-                    if (p_iMinLengthOnAddress > NullDefault.IntDefault)
+                    if (iAddressLength > NullDefault.IntDefault)
                     {
-                        if (p_iLength.Equals(1))
+                        if (iAddressKey.Equals(1))
                         {
-                            res += DisplayMessage(m_INVALIDADDRESS, Welririx.Core.Business.NullDefault.StringDefault, Converter.CastToString(p_iPosition));
+                            res += DisplayMessage(m_INVALIDADDRESS, Welririx.Core.Business.NullDefault.StringDefault, Converter.CastToString(iPosition));
                         }
                     }
                     else
                     {
-                        res += DisplayMessage(m_REQUIREDADDRESS, Welririx.Core.Business.NullDefault.StringDefault, Converter.CastToString(p_iPosition));
+                        res += DisplayMessage(m_REQUIREDADDRESS, Welririx.Core.Business.NullDefault.StringDefault, Converter.CastToString(iPosition));
                     }
                 }
             }
@@ -405,7 +403,7 @@ namespace Welririx.Property
                 // A key of zero or less on a saved service adds nothing.
                 if (p_iGarbageFieldKey > NullDefault.IntDefault)
                 {
-                    int p_iNumberOfPickups = NullDefault.IntDefault;
+                    int iNumberOfPickups = NullDefault.IntDefault;
                     bool foundMatchAddressGarbageItem = false;
 
                     foreach (IAddressGarbageField garbageField in p_objAddressService.AddressGarbageFields)
@@ -413,7 +411,7 @@ namespace Welririx.Property
                         if (garbageField.GarbageField.GarbageFieldKey == p_iGarbageFieldKey)
                         {
                             res += p_objAddressGarbageField.CopyFrom(garbageField);
-                            p_iNumberOfPickups = garbageField.NumberOfPickups;
+                            iNumberOfPickups = garbageField.NumberOfPickups;
                             foundMatchAddressGarbageItem = true;
                             break;
                         }
@@ -422,7 +420,7 @@ namespace Welririx.Property
                     if (!foundMatchAddressGarbageItem)
                     {
                         p_objAddressGarbageField.GarbageField.GarbageFieldKey = p_iGarbageFieldKey;
-                        p_objAddressGarbageField.NumberOfPickups = p_iNumberOfPickups;
+                        p_objAddressGarbageField.NumberOfPickups = iNumberOfPickups;
                         p_objAddressGarbageField.AddressService.AddressServiceKey = p_objAddressService.AddressServiceKey;
                         res += p_objAddressService.AddressGarbageFields.Add(p_objAddressGarbageField);
                     }

@@ -19,10 +19,10 @@ namespace Welririx.Property
 			int l_iColumn = 2;
 			// A fresh garbage-field component is filled from the service for this field key before
 			// any item is drawn; if it cannot be created, no item rows are rendered.
-			IAddressGarbageField l_dimobject = NewComponent( m_ADDRESSGARBAGEFIELDMoniker, CurrentUser ) as IAddressGarbageField;
-			if( l_dimobject != null )
+			IAddressGarbageField l_objAddressGarbageField = NewComponent( m_ADDRESSGARBAGEFIELDMoniker, CurrentUser ) as IAddressGarbageField;
+			if( l_objAddressGarbageField != null )
 			{
-				l_resResult += SetAddressGarbageFields( p_objAddressService, l_dimobject, p_objGarbageField.GarbageField.GarbageFieldKey );
+				l_resResult += SetAddressGarbageFields( p_objAddressService, l_objAddressGarbageField, p_objGarbageField.GarbageField.GarbageFieldKey );
 			}
 			else
 			{
@@ -265,12 +265,12 @@ namespace Welririx.Property
 			, int p_iQtyItemLength, string p_sQtyFieldKey, IAddressService p_objAddressService )
 		{
 			Result l_resResult = Result.Success;
-			IAddressQuantityField l_dimobject = NewComponent( m_ADDRESSQUANTITYFIELDMoniker, CurrentUser ) as IAddressQuantityField;
-			if( l_dimobject != null )
+			IAddressQuantityField l_objAddressQtyField = NewComponent( m_ADDRESSQUANTITYFIELDMoniker, CurrentUser ) as IAddressQuantityField;
+			if( l_objAddressQtyField != null )
 			{
 				// The key arrives as a string and is converted back to an int for
 				// SetAddressQtyFields.
-				l_resResult += SetAddressQtyFields( p_objAddressService, l_dimobject, Converter.CastToInt( p_sQtyFieldKey ) );
+				l_resResult += SetAddressQtyFields( p_objAddressService, l_objAddressQtyField, Converter.CastToInt( p_sQtyFieldKey ) );
 			}
 			else
 			{

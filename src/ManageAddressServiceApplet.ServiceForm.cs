@@ -403,13 +403,13 @@ namespace Welririx.Property
 
             if (Converter.CastToInt(objMaxValue) == 0)
             {
-                IAddressService objAddresServicesAddress = this.CompList.GetByID(m_ADDRESSSERVICE) as IAddressService;
+                IAddressService objAddressService = this.CompList.GetByID(m_ADDRESSSERVICE) as IAddressService;
 
-                if (objAddresServicesAddress != null)
+                if (objAddressService != null)
                 {
                     IAssetLocation oAddrServicesLocation = NewComponent<IAssetLocation>();
-                    oAddrServicesLocation.Address.AddressKey = objAddresServicesAddress.Address.AddressKey;
-                    oAddrServicesLocation.AssetType.AssetType = Converter.CastToInt(objAddresServicesAddress.ServiceOptions.AssetType);
+                    oAddrServicesLocation.Address.AddressKey = objAddressService.Address.AddressKey;
+                    oAddrServicesLocation.AssetType.AssetType = Converter.CastToInt(objAddressService.ServiceOptions.AssetType);
                     Result oResult = Result.Success;
                     oResult += oAddrServicesLocation.GetMaxPosition();
 
@@ -485,8 +485,8 @@ namespace Welririx.Property
                             // hidden through a control attribute and the service is reloaded.
                             if (this.FindControl(m_LOADOREDITSERVICELabel) is Welririx.UI.Web.Controls.Label)
                             {
-                                Welririx.UI.Web.Controls.Label caller = (Welririx.UI.Web.Controls.Label)this.FindControl(m_LOADOREDITSERVICELabel);
-                                caller.Visible = false;
+                                Welririx.UI.Web.Controls.Label lblLoadOrEditService = (Welririx.UI.Web.Controls.Label)this.FindControl(m_LOADOREDITSERVICELabel);
+                                lblLoadOrEditService.Visible = false;
                             }
                             else
                             {

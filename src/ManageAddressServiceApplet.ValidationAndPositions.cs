@@ -526,10 +526,10 @@ namespace Welririx.Property
                         string stMeterIdDefault = NullDefault.StringDefault;
                         string stMeterTypeDefault = NullDefault.StringDefault;
                         DateTime dtInstalledToDate = NullDefault.DateTimeDefault;
-                        string stRouteSequenceDefault = NullDefault.StringDefault;
+                        string stRouteIdDefault = NullDefault.StringDefault;
                         int iRouteOrderDefault = NullDefault.IntDefault;
                         bool boolCompound = false;
-                        int iUniqueKey = NullDefault.IntDefault;
+                        int iAssetKey = NullDefault.IntDefault;
 
                         // Meter lookups need a real address (key above 1) and a positive position;
                         // otherwise the defaults above are shown, including a blank meter type and
@@ -537,7 +537,7 @@ namespace Welririx.Property
                         if (p_objAddress != null && p_objAddress.AddressKey > 1 && p_iPositions > 0)
                         {
                             result += GetMeterDetails(p_eAssetType, p_iPositions, p_objAddress.AddressKey,
-                                                        out stMeterIdDefault, out stMeterTypeDefault, out dtInstalledToDate, out boolCompound, out iUniqueKey);
+                                                        out stMeterIdDefault, out stMeterTypeDefault, out dtInstalledToDate, out boolCompound, out iAssetKey);
                         }
                         // Route sequence and order apply only to metered connections, and are
                         // skipped if the meter lookup failed.
@@ -545,19 +545,19 @@ namespace Welririx.Property
                             p_objAddress != null && p_objAddress.AddressKey > 1 && p_iPositions > 0)
                         {
                             result += GetRouteAddressInfo(p_objAddress.AddressKey, p_iPositions,
-                                                            out stRouteSequenceDefault, out iRouteOrderDefault);
+                                                            out stRouteIdDefault, out iRouteOrderDefault);
                         }
                         if (result.IsSuccess)
                         {
                             result += SetControlsIDAndValues(ServicePos, stMeterIdDefault, stMeterTypeDefault, dtInstalledToDate,
-                                                        stRouteSequenceDefault, iRouteOrderDefault, p_iAddressServicePositionKey, boolCompound);
+                                                        stRouteIdDefault, iRouteOrderDefault, p_iAddressServicePositionKey, boolCompound);
                         }
                         if (result.IsSuccess)
                         {
                             // The readings grid is filtered by the meter type, install date and
-                            // unique key found above, so with no meter details it is driven by the
+                            // asset key found above, so with no meter details it is driven by the
                             // defaults.
-                            result += PopulateMeterReadingsGrid(p_eAssetType, stMeterTypeDefault, dtInstalledToDate, iUniqueKey, NullDefault.StringDefault);
+                            result += PopulateMeterReadingsGrid(p_eAssetType, stMeterTypeDefault, dtInstalledToDate, iAssetKey, NullDefault.StringDefault);
                         }
                     }
                     else
@@ -594,10 +594,10 @@ namespace Welririx.Property
             string stMeterIdDefault = NullDefault.StringDefault;
             string stMeterTypeDefault = NullDefault.StringDefault;
             DateTime dtInstalledToDate = NullDefault.DateTimeDefault;
-            string stRouteSequenceDefault = NullDefault.StringDefault;
+            string stRouteIdDefault = NullDefault.StringDefault;
             int iRouteOrderDefault = NullDefault.IntDefault;
             bool boolCompound = false;
-            int iUniqueKey = NullDefault.IntDefault;
+            int iAssetKey = NullDefault.IntDefault;
 
             // Columns are added only when the table has none, so the same table can be passed in
             // repeatedly and gains one row per call.
@@ -626,13 +626,13 @@ namespace Welririx.Property
             if (p_objAddress != null && p_objAddress.AddressKey > 1 && p_iPositions > 0)
             {
                 result += GetMeterDetails(p_eAssetType, p_iPositions, p_objAddress.AddressKey,
-                                            out stMeterIdDefault, out stMeterTypeDefault, out dtInstalledToDate, out boolCompound, out iUniqueKey);
+                                            out stMeterIdDefault, out stMeterTypeDefault, out dtInstalledToDate, out boolCompound, out iAssetKey);
             }
             if (result.IsSuccess && p_eAssetType.Equals(ServiceDefinitionAssetType.MeteredConnection) &&
                 p_objAddress != null && p_objAddress.AddressKey > 1 && p_iPositions > 0)
             {
                 result += GetRouteAddressInfo(p_objAddress.AddressKey, p_iPositions,
-                                                out stRouteSequenceDefault, out iRouteOrderDefault);
+                                                out stRouteIdDefault, out iRouteOrderDefault);
             }
 
             string stAddress = NullDefault.StringDefault;
@@ -649,7 +649,7 @@ namespace Welririx.Property
                                                                 p_bIsSubtractive,
                                                                 stMeterIdDefault,
                                                                 stMeterTypeDefault,
-                                                                stRouteSequenceDefault + " - " + iRouteOrderDefault.ToString(),
+                                                                stRouteIdDefault + " - " + iRouteOrderDefault.ToString(),
                                                                 dtInstalledToDate,
                                                                 boolCompound,
                                                                 uniqueKey
@@ -668,7 +668,7 @@ namespace Welririx.Property
                                                                 p_bIsSubtractive,
                                                                 stMeterIdDefault,
                                                                 stMeterTypeDefault,
-                                                                stRouteSequenceDefault + " - " + iRouteOrderDefault.ToString(),
+                                                                stRouteIdDefault + " - " + iRouteOrderDefault.ToString(),
                                                                 dtInstalledToDate,
                                                                 boolCompound,
                                                                 uniqueKey

@@ -561,9 +561,9 @@ namespace Welririx.Property
                 if (l_oAddressServicePosition.IsDirty() == true)
                 {
                     SaveStateValue(m_NEXT, true);
-                    string l_sYes = NullDefault.StringDefault;
-                    l_oResult += ServerApplication.Strings.LoadLocalString(ref l_sYes, this, "SAVECHANGES");
-                    l_oResult = l_oResult + OpenMessageBox(l_sYes, CmdShowMessageBox.MessageBoxType.YesNo, new EventDelegate(OnContinueSaveAddressPosition), CmdShowMessageBox.MessageBoxButton.No);
+                    string l_sSaveChanges = NullDefault.StringDefault;
+                    l_oResult += ServerApplication.Strings.LoadLocalString(ref l_sSaveChanges, this, "SAVECHANGES");
+                    l_oResult = l_oResult + OpenMessageBox(l_sSaveChanges, CmdShowMessageBox.MessageBoxType.YesNo, new EventDelegate(OnContinueSaveAddressPosition), CmdShowMessageBox.MessageBoxButton.No);
                 }
                 else
                 {
@@ -608,9 +608,9 @@ namespace Welririx.Property
                 if (l_oAddressServicePosition.IsDirty() == true)
                 {
                     SaveStateValue(m_NEXT, false);
-                    string l_sYes = NullDefault.StringDefault;
-                    l_oResult += ServerApplication.Strings.LoadLocalString(ref l_sYes, this, "SAVECHANGES");
-                    l_oResult = l_oResult + OpenMessageBox(l_sYes, CmdShowMessageBox.MessageBoxType.YesNo, new EventDelegate(OnContinueSaveAddressPosition), CmdShowMessageBox.MessageBoxButton.No);
+                    string l_sSaveChanges = NullDefault.StringDefault;
+                    l_oResult += ServerApplication.Strings.LoadLocalString(ref l_sSaveChanges, this, "SAVECHANGES");
+                    l_oResult = l_oResult + OpenMessageBox(l_sSaveChanges, CmdShowMessageBox.MessageBoxType.YesNo, new EventDelegate(OnContinueSaveAddressPosition), CmdShowMessageBox.MessageBoxButton.No);
                 }
                 else
                 {
@@ -689,19 +689,19 @@ namespace Welririx.Property
                 if (l_oRows.Length == 1)
                 {
                     #region obtain values from the selected grid record
-                    int p_iPosition = Converter.CastToInt(l_oRows[0]["gcPosition"]);
-                    int p_iAddressServicePositionKey = Converter.CastToInt(l_oRows[0]["gcAddressServicePositionKey"]);
-                    int p_iAddressKey = Converter.CastToInt(l_oRows[0]["gcAddressKey"]);
-                    int p_iGridUniqueKey = Converter.CastToInt(l_oRows[0]["gcUniqueKey"]);
+                    int l_iPosition = Converter.CastToInt(l_oRows[0]["gcPosition"]);
+                    int l_iAddressServicePositionKey = Converter.CastToInt(l_oRows[0]["gcAddressServicePositionKey"]);
+                    int l_iAddressKey = Converter.CastToInt(l_oRows[0]["gcAddressKey"]);
+                    int l_iGridUniqueKey = Converter.CastToInt(l_oRows[0]["gcUniqueKey"]);
                     #endregion obtain values from the selected grid record
 
                     // These state values carry the selected row into the popup request. The
                     // address key and position are needed later to save and to find the component
                     // again.
-                    this.SaveStateValue(m_CURRENTPOSITION, p_iPosition);
-                    this.SaveStateValue(m_ADDRESSSERVICEPOSITIONKEY, p_iAddressServicePositionKey);
-                    this.SaveStateValue(m_CURRENTADDRESSKEY, p_iAddressKey);
-                    this.SaveStateValue(m_CURRENTINDEXONGRID, p_iGridUniqueKey);
+                    this.SaveStateValue(m_CURRENTPOSITION, l_iPosition);
+                    this.SaveStateValue(m_ADDRESSSERVICEPOSITIONKEY, l_iAddressServicePositionKey);
+                    this.SaveStateValue(m_CURRENTADDRESSKEY, l_iAddressKey);
+                    this.SaveStateValue(m_CURRENTINDEXONGRID, l_iGridUniqueKey);
                     this.SaveStateValue(m_GRIDSTATE, l_oGridState);
                     // This marker makes InitialLoad render the position popup instead of the full
                     // address service view.
@@ -735,7 +735,7 @@ namespace Welririx.Property
             int l_iObjOrder = NullDefault.IntDefault;
             int l_iMaxPosition = 0;
 
-            IAddressServicePosition l_oDummyService;
+            IAddressServicePosition l_oListedPosition;
             // The component list is scanned for every key containing "ADDRESSSERVICEPOSITION" in
             // any case. Only keys whose numeric suffix is above zero count, which leaves out the
             // dummy position that has no suffix.
@@ -749,10 +749,10 @@ namespace Welririx.Property
                         // The component is fetched again by the rebuilt ID
                         // "AddressServicePosition_<suffix>". Its Position is read directly, so any
                         // matching key must follow that naming pattern.
-                        l_oDummyService = CompList.GetByID("AddressServicePosition_" + Converter.CastToString(l_iObjOrder)) as IAddressServicePosition;
-                        if (l_iMaxPosition < l_oDummyService.Position)
+                        l_oListedPosition = CompList.GetByID("AddressServicePosition_" + Converter.CastToString(l_iObjOrder)) as IAddressServicePosition;
+                        if (l_iMaxPosition < l_oListedPosition.Position)
                         {
-                            l_iMaxPosition = l_oDummyService.Position;
+                            l_iMaxPosition = l_oListedPosition.Position;
                         }
                     }
                 }
@@ -803,9 +803,9 @@ namespace Welririx.Property
             int l_iMaxPosition = Converter.CastToInt(GetStateValue(m_MaxPosition));
             if (oProperties != null)
             {
-                GridState l_oGridState1 = (GridState)oProperties;
+                GridState l_oGridState = (GridState)oProperties;
                 // The row to remove is taken from the first key the grid reports as deleted.
-                System.Data.DataRow[] l_oRows = l_oGridState1.Data.Table.Select("gcUniquekey=" + Converter.CastToInt(l_oGridState1.DeletedKeys[0]) + "");
+                System.Data.DataRow[] l_oRows = l_oGridState.Data.Table.Select("gcUniquekey=" + Converter.CastToInt(l_oGridState.DeletedKeys[0]) + "");
                 if (l_oRows.Length == 1)
                 {
                     #region obtain values from the selected grid record
@@ -816,7 +816,7 @@ namespace Welririx.Property
 
                     // Removal is refused when the grid holds only one row, so an address always
                     // keeps at least one service position. The user is told why instead.
-                    if (l_oGridState1.Data.Table.Rows.Count > 1)
+                    if (l_oGridState.Data.Table.Rows.Count > 1)
                     {
 
                         // The grid row is matched back to its component through the position key,

@@ -118,50 +118,50 @@ namespace Welririx.Property
                 // The address key starts at 1 so that the "greater than 1" test below fails unless
                 // a real address key was read from the address control.
                 int iAddressKey = 1;
-                int iLatestReadingKey = NullDefault.IntDefault;
+                int iAddressLength = NullDefault.IntDefault;
 
-                objResult += this.GetAddressKeyFromAddressControl(out iAddressKey, out iLatestReadingKey);
+                objResult += this.GetAddressKeyFromAddressControl(out iAddressKey, out iAddressLength);
 
                 if (objResult.IsSuccess)
                 {
-                    // Details are loaded only when there is a real address, a latest reading key
+                    // Details are loaded only when there is a real address, some address text
                     // and a positive position. In every other case the section is blanked and the
                     // readings grid is emptied, so values from a previously chosen meter do not
                     // remain on screen.
-                    if (iAddressKey > 1 && iLatestReadingKey > NullDefault.IntDefault && objAddressServicePosition.Position > 0)
+                    if (iAddressKey > 1 && iAddressLength > NullDefault.IntDefault && objAddressServicePosition.Position > 0)
                     {
                         objAddressServicePosition.Address.AddressKey = iAddressKey;
 
-                        String sMeterSerialNo = NullDefault.StringDefault;
-                        String sMeterLocation = NullDefault.StringDefault;
+                        String sMeterID = NullDefault.StringDefault;
+                        String sMeterType = NullDefault.StringDefault;
                         DateTime dtInstallDate = NullDefault.DateTimeDefault;
-                        String sRouteGroup = NullDefault.StringDefault;
-                        int iSequenceNo = NullDefault.IntDefault;
-                        Boolean bHasMeter = false;
-                        int iMeterReadingCount = NullDefault.IntDefault;
+                        String sRouteID = NullDefault.StringDefault;
+                        int iRouteSeq = NullDefault.IntDefault;
+                        Boolean bIsCompoundDualMeter = false;
+                        int iAssetKey = NullDefault.IntDefault;
 
-                        objResult += this.GetMeterDetails(objAddressServicePosition.AssetType, objAddressServicePosition.Position, objAddressServicePosition.Address.AddressKey, out sMeterSerialNo,
-                                         out sMeterLocation, out dtInstallDate, out bHasMeter, out iMeterReadingCount);
+                        objResult += this.GetMeterDetails(objAddressServicePosition.AssetType, objAddressServicePosition.Position, objAddressServicePosition.Address.AddressKey, out sMeterID,
+                                         out sMeterType, out dtInstallDate, out bIsCompoundDualMeter, out iAssetKey);
 
                         if (objResult.IsSuccess)
                         {
-                            // A route group and sequence number exist only for register assets.
+                            // A route ID and sequence number exist only for register assets.
                             // For other asset types they keep their defaults when the section is
                             // filled.
                             if (objAddressServicePosition.AssetType.Equals(ServiceDefinitionAssetType.Register))
                             {
-                                objResult += this.GetRouteAddressInfo(objAddressServicePosition.Address.AddressKey, objAddressServicePosition.Position, out sRouteGroup, out iSequenceNo);
+                                objResult += this.GetRouteAddressInfo(objAddressServicePosition.Address.AddressKey, objAddressServicePosition.Position, out sRouteID, out iRouteSeq);
                             }
 
                             if (objResult.IsSuccess)
                             {
-                                objResult += this.PopulateMeterReadingsGrid(objAddressServicePosition.AssetType, sMeterLocation, dtInstallDate, iMeterReadingCount, sGridSuffix);
+                                objResult += this.PopulateMeterReadingsGrid(objAddressServicePosition.AssetType, sMeterType, dtInstallDate, iAssetKey, sGridSuffix);
                             }
                         }
 
                         if (objResult.IsSuccess)
                         {
-                            objResult += this.SetMeterDetailSectionControlsValue(sMeterSerialNo, sMeterLocation, dtInstallDate, sRouteGroup, iSequenceNo);
+                            objResult += this.SetMeterDetailSectionControlsValue(sMeterID, sMeterType, dtInstallDate, sRouteID, iRouteSeq);
                         }
                     }
                     else
