@@ -61,7 +61,7 @@ namespace Welririx.Property
             }
             else
             {
-                l_rResult += new Result(this, 0,
+                l_rResult += new Result(this, AppletResultCodes.NULLComponent,
                     ResultSeverity.Error, "Unable to create AddressQtyField in RenderQuantityItems().");
             }
 
@@ -170,7 +170,7 @@ namespace Welririx.Property
                                      {
                                          // The edit box failure is already in the result; this
                                          // adds which step failed before the loop stops.
-                                         l_rResult += new Result(this, 1,
+                                         l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                              ResultSeverity.Error,
                                              "Unable to add EditBox object in RenderQuantityItems().");
                                          break;
@@ -180,7 +180,7 @@ namespace Welririx.Property
                                  {
                                      // A failed lookup stops the whole item loop, so later items
                                      // are not shown either.
-                                     l_rResult += new Result(this, 1, ResultSeverity.Error, 
+                                     l_rResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, 
                                          "Unable to get Quantity item value to display in Quantity Item edit box in RenderQuantityItems().");
                                      break;
                                  }
@@ -233,7 +233,7 @@ namespace Welririx.Property
                                  {
                                      // The failure is added to the result and the loop stops,
                                      // leaving any earlier items already added to the collection.
-                                     l_rResult += new Result(this, 1,
+                                     l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                          ResultSeverity.Error,
                                          "Unable to add EditBox object in RenderQuantityItems().");
                                      break;
@@ -243,7 +243,7 @@ namespace Welririx.Property
                         else
                         {
                             // This branch is reached when the item label could not be added.
-                            l_rResult += new Result(this, 1,
+                            l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                 ResultSeverity.Error,
                                 "Unable to add Label object in RenderQuantityItems().");
                             break;
@@ -287,7 +287,7 @@ namespace Welririx.Property
                             {
                                 // The range label failed; the loop stops after recording which
                                 // step it was.
-                                l_rResult += new Result(this, 1,
+                                l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                     ResultSeverity.Error,
                                     "Unable to add Label object in RenderQuantityItems().");                                    
                                 break;
@@ -298,7 +298,7 @@ namespace Welririx.Property
                     {
                         // This branch is reached when the bullet template could not be added for
                         // the item.
-                        l_rResult += new Result(this, 1,
+                        l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                             ResultSeverity.Error,
                             "Unable to add TextTemplate object in RenderQuantityItems().");
                         break;
@@ -325,7 +325,7 @@ namespace Welririx.Property
             if (p_objAddressService.AddressGarbageFields.Count > 0)
             {
                 l_rResult += this.SwapView(m_UCCQUANTITYGARBAGEField,
-                    PagePath + "/AddressQtyGarbageServicePosFields.ascx");
+                    PagePath + "/" + m_ADDRESSQTYGARBAGESERVICEPOSFIELDSPage);
 
 
                 // The group area only exists after the swap has loaded the user control, so it
@@ -375,14 +375,14 @@ namespace Welririx.Property
                     {
                         // Error code 2 marks a missing group area, as opposed to code 1 for a
                         // failed swap.
-                        l_rResult += new Result(this, 2,
+                        l_rResult += new Result(this, AppletResultCodes.NULLControl,
                             ResultSeverity.Error,
                             "Null control gaQtyGarbageServicePosField in RenderAddressGarbageFieldsSection().");
                     }
                 }
                 else
                 {
-                    l_rResult += new Result(this, 1,
+                    l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                         ResultSeverity.Error,
                         "Unable to Swap AddressQtyGarbageServicePosFields.ascx page in RenderAddressGarbageFieldsSection().");
                 }
@@ -592,7 +592,7 @@ namespace Welririx.Property
                                     {
                                         // This branch is reached when the contents template could
                                         // not be added.
-                                        l_rResult += new Result(this, 1,
+                                        l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                             ResultSeverity.Error,
                                             "Unable to add TextTemplate object in RenderAddressGarbageField().");
                                         break;
@@ -616,7 +616,7 @@ namespace Welririx.Property
                                     // context before the loop stops.
                                     if (!l_rResult.IsSuccess)
                                     {
-                                        l_rResult += new Result(this, 1,
+                                        l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                             ResultSeverity.Error,
                                             "Unable to render AddressGarbageitem in RenderAddressGarbageField().");
                                         break;
@@ -627,7 +627,7 @@ namespace Welririx.Property
                             {
                                 // This branch is reached when the item group area could not be
                                 // added.
-                                l_rResult += new Result(this, 1,
+                                l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                     ResultSeverity.Error,
                                     "Unable to add GroupArea object in RenderAddressGarbageField().");
                                 break;
@@ -636,7 +636,7 @@ namespace Welririx.Property
                         else
                         {
                             // This branch is reached when the field label could not be added.
-                            l_rResult += new Result(this, 1,
+                            l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                 ResultSeverity.Error,
                                 "Unable to add Label object in RenderAddressGarbageField().");
                             break;
@@ -645,7 +645,7 @@ namespace Welririx.Property
                     else
                     {
                         // This branch is reached when the field template could not be added.
-                        l_rResult += new Result(this, 1,
+                        l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                             ResultSeverity.Error,
                             "Unable to add TextTemplate object in RenderAddressGarbageField().");
                         break;
@@ -654,7 +654,7 @@ namespace Welririx.Property
                 else
                 {
                     // This branch is reached when the field's outer group area could not be added.
-                    l_rResult += new Result(this, 1,
+                    l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                         ResultSeverity.Error,
                         "Unable to add GroupArea object in RenderAddressGarbageField().");
                     break;
@@ -838,7 +838,7 @@ namespace Welririx.Property
                         else
                         {
                             // The title failure is recorded and no prompt is shown.
-                            result += new Result(this, 1, ResultSeverity.Error,
+                            result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error,
                                 "Unable to load message title in DisplayMessageContinueSaveAddressService().");
                         }
                     }                    
@@ -846,7 +846,7 @@ namespace Welririx.Property
                 else
                 {
                     // The message failure is recorded and no prompt is shown.
-                    result += new Result(this, 1, ResultSeverity.Error,
+                    result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error,
                         "Unable to load message string in DisplayMessageContinueSaveAddressService().");
                 }
             }
@@ -868,7 +868,7 @@ namespace Welririx.Property
             if (p_objAddressService.AddressQuantityFields.Count > 0)
             {
                 l_rResult += this.SwapView(m_UCCQUANTITYGARBAGEField,
-                    PagePath + "/AddressQtyGarbageServicePosFields.ascx");			
+                    PagePath + "/" + m_ADDRESSQTYGARBAGESERVICEPOSFIELDSPage);			
 
                 if (l_rResult.IsSuccess)
                 {
@@ -910,13 +910,13 @@ namespace Welririx.Property
                     {
                         // Error code 2 marks a missing group area, as opposed to code 1 for a
                         // failed swap.
-                        l_rResult += new Result(this, 2,
+                        l_rResult += new Result(this, AppletResultCodes.NULLControl,
                             ResultSeverity.Error, "Null Control gaQtyGarbageServicePosField in RenderAddressQtyFieldsSection().");
                     }
                 }
                 else
                 {
-                    l_rResult += new Result(this, 1,
+                    l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                         ResultSeverity.Error,
                         "Unable to swap AddressQtyGarbageServicePosFields.ascx page in RenderAddressQtyFieldsSection().");
                 }

@@ -142,21 +142,21 @@ namespace Welririx.Property
 														// The error code is 1 for failures while adding or
 														// loading, and 0 when a component could not be
 														// created.
-														Result += new Result(this, 1, ResultSeverity.Critical,
+														Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 															"Unable to render Garbageitem object in RenderGarbageField().");
 														break;
 													}
 												}
 												else
 												{
-													Result += new Result(this, 1, ResultSeverity.Critical,
+													Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 														"Unable to add Label object in RenderGarbageField().");
 													break;
 												}
 											}
 											else
 											{
-												Result += new Result(this, 1, ResultSeverity.Critical,
+												Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 													"Unable to add TextTemplate object ttGarbageFieldContent" + strGarbageFieldKey + " in RenderGarbageField().");
 												break;
 											}
@@ -165,42 +165,42 @@ namespace Welririx.Property
 									}
 									else
 									{
-										Result += new Result(this, 1, ResultSeverity.Critical,
+										Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 											"Unable to Load GarbageItems in RenderGarbageField().");
 										break;
 									}
 								}
 								else // objGarbageItems == null
 								{
-									Result += new Result(this, 0, ResultSeverity.Critical,
+									Result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Critical,
 										"Unable to create GarbageItemCollection object in RenderGarbageField().");
 									break;
 								}
 							}
 							else // Result.IsSuccess == False
 							{
-								Result += new Result(this, 1, ResultSeverity.Critical,
+								Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 									"Unable to add GroupArea gaGarbageField in RenderGarbageField().");
 								break;
 							}
 						}
 						else
 						{
-							Result += new Result(this, 1, ResultSeverity.Critical,
+							Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 								"Unable to add Label object in RenderGarbageField().");
 							break;
 						}
 					}
 					else
 					{
-						Result += new Result(this, 1, ResultSeverity.Critical,
+						Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 							"Unable to add TextTemplate object in RenderGarbageField().");
 						break;
 					}
 				}
 				else
 				{
-					Result += new Result(this, 1, ResultSeverity.Critical,
+					Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 						"Unable to add GroupArea object in RenderGarbageField().");
 					break;
 				}
@@ -232,7 +232,7 @@ namespace Welririx.Property
 						// The same user-control slot and group area are shared with the quantity
 						// section. Whichever section renders last sets the title and clears the
 						// other's controls.
-						Result += SwapView(m_UCCQUANTITYGARBAGEField, PagePath + "/AddressQtyGarbageServicePosFields.ascx");
+						Result += SwapView(m_UCCQUANTITYGARBAGEField, PagePath + "/" + m_ADDRESSQTYGARBAGESERVICEPOSFIELDSPage);
 		
 						if (Result.IsSuccess)
 						{
@@ -261,13 +261,13 @@ namespace Welririx.Property
 							}
 							else // QtyGarbageFieldControl == null
 							{
-								Result += new Result(this, 2, ResultSeverity.Critical,
+								Result += new Result(this, AppletResultCodes.NULLControl, ResultSeverity.Critical,
 									"Null control gaQtyGarbageServicePosField in RenderGarbageFieldsSection().");
 							}
 						}
 						else // Result.IsSuccess == False
 						{
-							Result += new Result(this, 1, ResultSeverity.Critical,
+							Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 								"Unable to Swap AddressQtyGarbageServicePosFields.ascx page in RenderGarbageFieldsSection().");
 						}
 					}
@@ -283,13 +283,13 @@ namespace Welririx.Property
 				}
 				else // Result.IsSuccess == False
 				{
-					Result += new Result(this, 1, ResultSeverity.Critical,
+					Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 						"Unable to load GarbageFields in RenderGarbageFieldsSection().");
 				}
 			}
 			else // objGarbageFields == null
 			{
-				Result += new Result(this, 0, ResultSeverity.Critical,
+				Result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Critical,
 					"Unable to create GarbageFields object in RenderGarbageFieldsSection().");
 			}
 			return Result;
@@ -325,7 +325,7 @@ namespace Welririx.Property
 			}
 			else // objAddressGarbageFields == null)
 			{
-				Result += new Result(this, 0, ResultSeverity.Critical,
+				Result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Critical,
 					"Unable to create AddressGarbageFieldobject in RenderGarbageitem().");
 			}
 
@@ -478,7 +478,7 @@ namespace Welririx.Property
 					{
 						// This writes into the same control and group area as the garbage section,
 						// so the two sections replace each other instead of both showing.
-						Result += SwapView(m_UCCQUANTITYGARBAGEField, PagePath + "/AddressQtyGarbageServicePosFields.ascx");
+						Result += SwapView(m_UCCQUANTITYGARBAGEField, PagePath + "/" + m_ADDRESSQTYGARBAGESERVICEPOSFIELDSPage);
 
 						if (Result.IsSuccess)
 						{
@@ -503,13 +503,13 @@ namespace Welririx.Property
 							}
 							else // QtyGarbageFieldControl == null
 							{
-								Result += new Result(this, 2, ResultSeverity.Critical,
+								Result += new Result(this, AppletResultCodes.NULLControl, ResultSeverity.Critical,
 									"Null Control gaQtyGarbageServicePosField in RenderQtyFieldsSection().");
 							}
 						}
 						else // Result.IsSuccess == False
 						{
-							Result += new Result(this, 1, ResultSeverity.Critical,
+							Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 								"Unable to swap AddressQtyGarbageServicePosFields.ascx page in RenderQtyFieldsSection().");
 						}
 					}
@@ -525,13 +525,13 @@ namespace Welririx.Property
 				}
 				else // Result.IsSuccess == False
 				{
-					Result += new Result(this, 1, ResultSeverity.Critical,
+					Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 						"Unable to load Quantity Fields in RenderQtyFieldsSection().");
 				}
 			}
 			else // objQuantityFields == null
 			{
-				Result += new Result(this, 0, ResultSeverity.Critical,
+				Result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Critical,
 					"Unable to create QuantityFieldCollection objrct in RenderQtyFieldsSection().");
 			}
 			return Result;
@@ -633,7 +633,7 @@ namespace Welririx.Property
 											}
 											else
 											{
-												Result += new Result(this, 1, ResultSeverity.Critical,
+												Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 													"Unable to RenderQuantityItems in RenderQuantityField().");
 												break;
 											}
@@ -641,42 +641,42 @@ namespace Welririx.Property
 									}
 									else
 									{
-										Result += new Result(this, 1, ResultSeverity.Critical,
+										Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 											"Unable to load QuantityItems in RenderQuantityField().");
 										break;
 									}
 								}
 								else // objQuantityItems == null
 								{
-									Result += new Result(this, 0, ResultSeverity.Critical,
+									Result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Critical,
 										"Unable to create QuantityItemCollection object in RenderQuantityField().");
 									break;
 								}
 							}
 							else // Result.IsSuccess == False
 							{
-								Result += new Result(this, 1, ResultSeverity.Critical,
+								Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 									"Unable to add GroupArea object in RenderQuantityField().");
 								break;
 							}
 						}
 						else
 						{
-							Result += new Result(this, 1, ResultSeverity.Critical,
+							Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 								"Unable to add Label object in RenderQuantityField().");
 							break;
 						}
 					}
 					else
 					{
-						Result += new Result(this, 1, ResultSeverity.Critical,
+						Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 							"Unable to add TextTemplate object in RenderQuantityField().");
 						break;
 					}
 				}
 				else // Result.IsSuccess == False
 				{
-					Result += new Result(this, 1, ResultSeverity.Critical,
+					Result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Critical,
 						"Unable to add GroupArea object in RenderQuantityField().");
 					break;
 				}

@@ -94,7 +94,7 @@ namespace Welririx.Property
                 }
                 else
                 {
-                    eResult += new Result(this, 0, ResultSeverity.Fatal, "Null Component Water.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
+                    eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Null Component Water.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
                 }
             }
             else if (p_eAssetType == ServiceDefinitionAssetType.StormMeter)
@@ -122,7 +122,7 @@ namespace Welririx.Property
                 }
                 else
                 {
-                    eResult += new Result(this, 0, ResultSeverity.Fatal, "Null Component Storm.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
+                    eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Null Component Storm.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
                 }
             }
             else if (p_eAssetType == ServiceDefinitionAssetType.SewerMeter)
@@ -150,7 +150,7 @@ namespace Welririx.Property
                 }
                 else
                 {
-                    eResult += new Result(this, 0, ResultSeverity.Fatal, "Null Component Sewer.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
+                    eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Null Component Sewer.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
                 }
             }
 
@@ -215,7 +215,7 @@ namespace Welririx.Property
             {
                 // A generic fatal entry is added on top of whatever specific failure occurred, so
                 // callers see both where it failed and that the readings did not load.
-                eResult += new Result(this, 1, ResultSeverity.Fatal, "Unable to load meter readings in PopulateMeterReadingsGrid().");
+                eResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Fatal, "Unable to load meter readings in PopulateMeterReadingsGrid().");
             }
 
             return eResult;
@@ -283,7 +283,7 @@ namespace Welririx.Property
             }
             catch (Exception)
             {
-                eResult += new Result(this, 1, ResultSeverity.Fatal, "Unable to create meter readings datatable in CreateMeterReadingsDataTable().");
+                eResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Fatal, "Unable to create meter readings datatable in CreateMeterReadingsDataTable().");
             }
 
             return eResult;
@@ -315,12 +315,12 @@ namespace Welririx.Property
                 // generic failures together.
                 if (!eResult.IsSuccess)
                 {
-                    eResult += new Result(this, 1, ResultSeverity.Fatal, "Unable to load RouteAddressesInformation in GetRouteAddressInfo().");
+                    eResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Fatal, "Unable to load RouteAddressesInformation in GetRouteAddressInfo().");
                 }
             }
             else
             {
-                eResult += new Result(this, 0, ResultSeverity.Fatal, "Unable to create object of RouteAddresses in GetRouteAddressInfo().");
+                eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Unable to create object of RouteAddresses in GetRouteAddressInfo().");
             }
 
             return eResult;
@@ -377,7 +377,7 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            eResult += new Result(this, 0, ResultSeverity.Fatal, "Unable to create object of WaterMeter in GetMeterDetails().");
+                            eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Unable to create object of WaterMeter in GetMeterDetails().");
                         }
                     }
                     else if (p_eAssetType.Equals(ServiceDefinitionAssetType.SewerMeter))
@@ -395,7 +395,7 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            eResult += new Result(this, 0, ResultSeverity.Fatal, "Unable to create object of SewerMeter in GetMeterDetails().");
+                            eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Unable to create object of SewerMeter in GetMeterDetails().");
                         }
                     }
                     else if (p_eAssetType.Equals(ServiceDefinitionAssetType.StormMeter))
@@ -413,14 +413,14 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            eResult += new Result(this, 0, ResultSeverity.Fatal, "Unable to create object of StormMeter in GetMeterDetails().");
+                            eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Unable to create object of StormMeter in GetMeterDetails().");
                         }
                     }
                 }
             }
             else
             {
-                eResult += new Result(this, 0, ResultSeverity.Fatal, "Unable to create object of LocationHistory in GetMeterDetails().");
+                eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Unable to create object of LocationHistory in GetMeterDetails().");
             }
 
             return eResult;
@@ -557,7 +557,7 @@ namespace Welririx.Property
             {
                 // Any exception while walking the controls is turned into a fatal result carrying
                 // its message. Controls already changed before the exception keep their changes.
-                eResult += new Result(this, 1, ResultSeverity.Fatal, exception.Message + " in SetControlsIDAndValues().");
+                eResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Fatal, exception.Message + " in SetControlsIDAndValues().");
             }
 
             return eResult;

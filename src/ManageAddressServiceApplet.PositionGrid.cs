@@ -30,7 +30,7 @@ namespace Welririx.Property
 		private Result RenderServicePositionsInGrid(IAddressService p_objAddressService, bool ReloadServicePosition)
 		{
 			Result objResult = Result.Success;
-			objResult += this.SwapView(m_UCCQUANTITYGARBAGEField, PagePath + "/AddressQtyGarbageServicePosFields.ascx");
+			objResult += this.SwapView(m_UCCQUANTITYGARBAGEField, PagePath + "/" + m_ADDRESSQTYGARBAGESERVICEPOSFIELDSPage);
 			if(objResult.IsSuccess)
 			{
 				GroupArea gaQtyGarbageServicePosField = FindControl(m_QTYGARBAGESERVICEPOSFIELDGroupArea) as GroupArea;

@@ -240,7 +240,7 @@ namespace Welririx.Property
             }
             else
             {
-                res += new Result(this, 0L, ResultSeverity.Error, "Null object AddressService in CompList in OnSaveAddressService().");
+                res += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Null object AddressService in CompList in OnSaveAddressService().");
             }
 
             return res;
@@ -355,7 +355,7 @@ namespace Welririx.Property
                             // A listed position entry that cannot be fetched under the rebuilt ID
                             // stops the scan with an error. The duplicate flag is then left as it
                             // was before the entry.
-                            res += new Result(this, 0L, ResultSeverity.Error, "Null object AddressServicePosition_" + Converter.CastToString(position) + " in CompList in ValidateDuplicatePositionOnSameAddress().");
+                            res += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Null object AddressServicePosition_" + Converter.CastToString(position) + " in CompList in ValidateDuplicatePositionOnSameAddress().");
                             break;
                         }
                     }
@@ -683,12 +683,12 @@ namespace Welririx.Property
                 {
                     // The extra error is added after the failed load, so the Result holds both the
                     // load error and this message.
-                    res += new Result(this, 1L, ResultSeverity.Error, "Unable to load AccountCollection in GetActiveOrInitiatedAccounts().");
+                    res += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to load AccountCollection in GetActiveOrInitiatedAccounts().");
                 }
             }
             else
             {
-                res += new Result(this, 0L, ResultSeverity.Error, "Unable to create AccountCollection component in GetActiveOrInitiatedAccounts().");
+                res += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create AccountCollection component in GetActiveOrInitiatedAccounts().");
             }
 
             return res;

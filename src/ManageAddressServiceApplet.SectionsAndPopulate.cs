@@ -26,7 +26,7 @@ namespace Welririx.Property
 			}
 			else
 			{
-				l_resResult += new Result( this, 0, ResultSeverity.Error, "Unable to create AddressGarbageFieldobject in RenderAddressGarbageitem()." );
+				l_resResult += new Result( this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create AddressGarbageFieldobject in RenderAddressGarbageitem()." );
 			}
 
 			if( l_resResult.IsSuccess == true )
@@ -73,13 +73,13 @@ namespace Welririx.Property
 							, false, DynamicGUI.ControlAlignment.Right, false, NullDefault.IntDefault, Converter.CastToString( l_Item.GarbageItem.Capacity ) + " " + l_Item.GarbageItem.CapacityUOM, true );
 						if( l_resResult.IsSuccess == false )
 						{
-							l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add Label object in RenderAddressGarbageItem()." );
+							l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add Label object in RenderAddressGarbageItem()." );
 							break;
 						}
 					}
 					else
 					{
-						l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add TextTemplate object in RenderAddressGarbageItem()." );
+						l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add TextTemplate object in RenderAddressGarbageItem()." );
 						break;
 					}
 
@@ -105,7 +105,7 @@ namespace Welririx.Property
 							, 1, false, 0, l_iColumn, p_iGarbageItemCtrlRowPosition );
 						if( l_resResult.IsSuccess == false )
 						{
-							l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add EditBox object in RenderAddressGarbageItem()." );
+							l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add EditBox object in RenderAddressGarbageItem()." );
 							break;
 						}
 						#endregion
@@ -133,7 +133,7 @@ namespace Welririx.Property
 						, true, NullDefault.StringDefault, NullDefault.StringDefault, true, 50, l_iColumn, p_iGarbageItemCtrlRowPosition );
 					if( !l_resResult.IsSuccess )
 					{
-						l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add Label object in RenderAddressGarbageItem()." );
+						l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add Label object in RenderAddressGarbageItem()." );
 						break;
 					}
 
@@ -175,7 +175,7 @@ namespace Welririx.Property
 				l_resResult += p_dgAddressServices.AddGroupArea( l_gaQuantityFieldT );
 				if( l_resResult.IsSuccess == false )
 				{
-					l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add GroupArea object in RenderAddressQuantityField()." );
+					l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add GroupArea object in RenderAddressQuantityField()." );
 					break;
 				}
 				#endregion
@@ -186,7 +186,7 @@ namespace Welririx.Property
 					, "{img:BulletImage.gif}{0}", (p_iQtyFieldLength * 9), false, l_iColumn, p_iQtyFieldCtrlRowPosition );
 				if( l_resResult.IsSuccess == false )
 				{
-					l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add TextTemplate object in RenderAddressQuantityField()." );
+					l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add TextTemplate object in RenderAddressQuantityField()." );
 					break;
 				}
 				#endregion
@@ -208,7 +208,7 @@ namespace Welririx.Property
 				}
 				if( l_resResult.IsSuccess == false )
 				{
-					l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add Label object in RenderAddressQuantityField()." );
+					l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add Label object in RenderAddressQuantityField()." );
 					break;
 				}
 				#endregion
@@ -226,7 +226,7 @@ namespace Welririx.Property
 				l_resResult += p_dgAddressServices.AddGroupArea( l_gaQuantityField );
 				if( l_resResult.IsSuccess == false )
 				{
-					l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add GroupArea object in RenderAddressQuantityField()." );
+					l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add GroupArea object in RenderAddressQuantityField()." );
 					break;
 				}
 				#endregion
@@ -243,7 +243,7 @@ namespace Welririx.Property
 						, p_iQtyItemLength, Converter.CastToString( l_Field.QuantityField.QuantityFieldKey ), p_objAddressService );
 					if( l_resResult.IsSuccess == false )
 					{
-						l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to load AddressQuantityItems in RenderAddressQuantityField()." );
+						l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to load AddressQuantityItems in RenderAddressQuantityField()." );
 						break;
 					}
 				}
@@ -274,7 +274,7 @@ namespace Welririx.Property
 			}
 			else
 			{
-				l_resResult += new Result( this, 0, ResultSeverity.Error, "Unable to create AddressQtyField in RenderAddressQuantityItems()." );
+				l_resResult += new Result( this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create AddressQtyField in RenderAddressQuantityItems()." );
 			}
 
 			if( l_resResult.IsSuccess == true )
@@ -317,7 +317,7 @@ namespace Welririx.Property
 									, 1, false, 0, l_iColumn, p_iQtyItemCtrlRowPosition );
 								if( l_resResult.IsSuccess == false )
 								{
-									l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add EditBox object in RenderAddressQuantityItems()." );
+									l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add EditBox object in RenderAddressQuantityItems()." );
 									break;
 								}
 								#endregion
@@ -345,7 +345,7 @@ namespace Welririx.Property
 								, true, NullDefault.StringDefault, NullDefault.StringDefault, true, 50, l_iColumn, p_iQtyItemCtrlRowPosition );
 							if( l_resResult.IsSuccess == false )
 							{
-								l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add Label object in RenderAddressQuantityItems()." );
+								l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add Label object in RenderAddressQuantityItems()." );
 								break;
 							}
 
@@ -353,13 +353,13 @@ namespace Welririx.Property
 						}
 						else
 						{
-							l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add Label object in RenderAddressQuantityItems()." );
+							l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add Label object in RenderAddressQuantityItems()." );
 							break;
 						}
 					}
 					else
 					{
-						l_resResult += new Result( this, 1, ResultSeverity.Error, "Unable to add TextTemplate object in RenderAddressQuantityItems()." );
+						l_resResult += new Result( this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to add TextTemplate object in RenderAddressQuantityItems()." );
 						break;
 					}
 				}
@@ -379,7 +379,7 @@ namespace Welririx.Property
 			// The service field view is swapped in before "gaServiceField" is looked up, because
 			// that group area is found through FindControl after the swap. Its existing controls
 			// are cleared so a re-render does not duplicate the fields.
-			l_resResult += SwapView( m_UCCSERVICEField, PagePath + "/AddressServiceField.ascx" );
+			l_resResult += SwapView( m_UCCSERVICEField, PagePath + "/" + m_ADDRESSSERVICEFIELDPage );
 			#region - Loading ServiceField Group Area -
 			if( l_resResult.IsSuccess == true )
 			{
@@ -399,7 +399,7 @@ namespace Welririx.Property
 				}
 				else
 				{
-					l_resResult += new Result( this, 3, ResultSeverity.Error, "Not found Control GroupArea gaServiceField in RenderServiceFieldsSection()." );
+					l_resResult += new Result( this, AppletResultCodes.NOTFOUNDControl, ResultSeverity.Error, "Not found Control GroupArea gaServiceField in RenderServiceFieldsSection()." );
 				}
 			}
 			#endregion
@@ -561,7 +561,7 @@ namespace Welririx.Property
 					{
 						// A position without a matching edited copy stops the update and is
 						// reported as an error.
-						l_resResult += new Result( this, 0, ResultSeverity.Error, "Null object AddressServicePosition_" + Converter.CastToString( addressservicepos.Position ) + " in CompList in PopulateAddressServicePositions()." );
+						l_resResult += new Result( this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Null object AddressServicePosition_" + Converter.CastToString( addressservicepos.Position ) + " in CompList in PopulateAddressServicePositions()." );
 						break;
 					}
 				}
@@ -606,7 +606,7 @@ namespace Welririx.Property
 							}
 							else
 							{
-								l_resResult += new Result( this, 0, ResultSeverity.Error, "Null object AddressServicePosition_" + Converter.CastToString( positionNumber ) + " in CompList in PopulateAddressServicePositions()." );
+								l_resResult += new Result( this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Null object AddressServicePosition_" + Converter.CastToString( positionNumber ) + " in CompList in PopulateAddressServicePositions()." );
 								break;
 							}
 						}

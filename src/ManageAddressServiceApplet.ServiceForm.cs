@@ -74,7 +74,7 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            oResult += new Result(this, 1, ResultSeverity.Error,
+                            oResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error,
                                 "Unable to load title from resource file in DisplayMessage().");
                         }
                     }
@@ -243,7 +243,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        oResult += new Result(this, 1, ResultSeverity.Error,
+                        oResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error,
                             "Unable to load GarbageItems in GetLengthForGarbageField().");
                     }
 
@@ -299,7 +299,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        oResult += new Result(this, 1, ResultSeverity.Error,
+                        oResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error,
                             "Unable to load QuantityItems in GetLengthForQuantityField().");
                     }
 
@@ -525,7 +525,7 @@ namespace Welririx.Property
                         {
                             // This error is reported when control binding or a later step fails,
                             // not only when loading fails.
-                            oResult += new Result(this, 1, ResultSeverity.Error,
+                            oResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error,
                                 "Unable to load AddressService object in RenderAddressService().");
                         }
                     }
@@ -558,7 +558,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        oResult += new Result(this, 1, ResultSeverity.Error,
+                        oResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error,
                             "Unable to load AddressService.Address in RenderAddressService().");
                     }
                 }
@@ -572,7 +572,7 @@ namespace Welririx.Property
             }
             else
             {
-                oResult += new Result(this, 0, ResultSeverity.Error,
+                oResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error,
                     "Null object AddressService in CompList in RenderAddressService().");
             }
 
@@ -618,7 +618,7 @@ namespace Welririx.Property
             }
             catch (Exception e)
             {
-                oResult += new Result(this, 1, ResultSeverity.Error, e.Message
+                oResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, e.Message
                     + " in FindControlsToSetBindAndMonikers().");
             }
 

@@ -63,12 +63,12 @@ namespace Welririx.Property
                 {
                     // Result codes 1 and 0 separate a failed load from a failed component
                     // creation; the out flag stays false in both cases.
-                    result += new Result(this, 1, ResultSeverity.Error, "Unable to load Address Services in ServiceOptionAlreadyExists().");
+                    result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to load Address Services in ServiceOptionAlreadyExists().");
                 }
             }
             else
             {
-                result += new Result(this, 0, ResultSeverity.Error, "Unable to create AddressServiceCollection component in ServiceOptionAlreadyExists().");
+                result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create AddressServiceCollection component in ServiceOptionAlreadyExists().");
             }
             return result;
         }
@@ -203,12 +203,12 @@ namespace Welririx.Property
                 }
                 else
                 {
-                    result += new Result(this, 1L, ResultSeverity.Error, "Unable to Load ServiceOptions in ValidateServiceDefinition().");
+                    result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to Load ServiceOptions in ValidateServiceDefinition().");
                 }
             }
             else
             {
-                result += new Result(this, 0L, ResultSeverity.Error, "Unable to create ServiceOptionsCollection object in ValidateServiceDefinition().");
+                result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create ServiceOptionsCollection object in ValidateServiceDefinition().");
             }
             return result;
         }
@@ -291,7 +291,7 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            result += new Result(this, 1L, ResultSeverity.Error, "Unable to load ServiceFieldValues in ValidateServiceFieldValues().");
+                            result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to load ServiceFieldValues in ValidateServiceFieldValues().");
                         }
                         // bIsValueValid starts at the bool default, so if the load above failed
                         // this block is skipped by the IsSuccess check rather than reporting a bad
@@ -306,7 +306,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        result += new Result(this, 0, ResultSeverity.Error, "Unable to create ServiceFieldValues object in ValidateServiceFieldValues().");
+                        result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create ServiceFieldValues object in ValidateServiceFieldValues().");
                     }
                 }
                 else
@@ -325,18 +325,18 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            result += new Result(this, 1L, ResultSeverity.Error, "Unable to Load ServiceField in ValidateServiceFieldValues().");
+                            result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to Load ServiceField in ValidateServiceFieldValues().");
                         }
                     }
                     else
                     {
-                        result += new Result(this, 0, ResultSeverity.Error, "Unable to create ServiceField object in ValidateServiceFieldValues().");
+                        result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create ServiceField object in ValidateServiceFieldValues().");
                     }
                 }
             }
             else
             {
-                result += new Result(this, 0, ResultSeverity.Error, "Null object AddressService in CompList in ValidateServiceFieldValues().");
+                result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Null object AddressService in CompList in ValidateServiceFieldValues().");
             }
             return result;
         }
@@ -513,7 +513,7 @@ namespace Welririx.Property
                 CmdSwapView cmdWindObjects;
                 // The user control must be swapped in before its GroupArea can be found, so
                 // FindControl succeeds only after this call.
-                result += this.SwapView("uccServicePos", PagePath + "/AddressServicePositions.ascx", out cmdWindObjects);
+                result += this.SwapView("uccServicePos", PagePath + "/" + m_ADDRESSSERVICEPOSITIONSPage, out cmdWindObjects);
 
                 if (result.IsSuccess)
                 {
@@ -562,7 +562,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        result += new Result(this, 3L, ResultSeverity.Error, "Unable to find gaServicePos grouparea in RenderServicePositionSections().");
+                        result += new Result(this, AppletResultCodes.NOTFOUNDControl, ResultSeverity.Error, "Unable to find gaServicePos grouparea in RenderServicePositionSections().");
                     }
                 }
                 if (result.IsSuccess)
@@ -701,7 +701,7 @@ namespace Welririx.Property
                 CmdSwapView cmdWindObjects;
                 // Unlike the popup, the control ID is decorated before swapping; the container is
                 // always added here, so p_dgAddressServices must not be null.
-                result += SwapView(GetDecoratedName(usrServicePositions.ID), PagePath + "/AddressServicePositionsGrid.ascx", out cmdWindObjects);
+                result += SwapView(GetDecoratedName(usrServicePositions.ID), PagePath + "/" + m_ADDRESSSERVICEPOSITIONSGRIDPage, out cmdWindObjects);
                 if (result.IsSuccess)
                 {
                     GroupArea ServicePos = FindControl(m_SERVICEPOSGroupArea) as GroupArea;
@@ -729,7 +729,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        result += new Result(this, 3L, ResultSeverity.Error, "Unable to find gaServicePos grouparea in RenderServicePositionSections().");
+                        result += new Result(this, AppletResultCodes.NOTFOUNDControl, ResultSeverity.Error, "Unable to find gaServicePos grouparea in RenderServicePositionSections().");
                     }
                 }
 

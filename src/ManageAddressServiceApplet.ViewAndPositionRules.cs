@@ -337,7 +337,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        l_oResult += new Result(this, 0, ResultSeverity.EXCEPTION, "Null object AddressService in CompList in InitView().");
+                        l_oResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.EXCEPTION, "Null object AddressService in CompList in InitView().");
                     }
                 }
                 else
@@ -390,7 +390,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        l_oResult += new Result(this, 0, ResultSeverity.EXCEPTION, "Null object AddressService in CompList in InitView().");
+                        l_oResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.EXCEPTION, "Null object AddressService in CompList in InitView().");
                     }
                 }
                 else

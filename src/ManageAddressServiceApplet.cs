@@ -74,7 +74,7 @@ namespace Welririx.Property
             }
             else
             {
-                objResult += new Result(this, 0, ResultSeverity.Warning, "Null object AddressService in CompList in OnContinueRenderDuplicate().");
+                objResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Warning, "Null object AddressService in CompList in OnContinueRenderDuplicate().");
             }
 
             return objResult;
@@ -98,7 +98,7 @@ namespace Welririx.Property
             }
             else
             {
-                objResult += new Result(this, 0, ResultSeverity.Warning, "Null object AddressService in CompList in OnContinueSaveDuplicate().");
+                objResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Warning, "Null object AddressService in CompList in OnContinueSaveDuplicate().");
             }
 
             return objResult;
@@ -187,7 +187,7 @@ namespace Welririx.Property
 
                             else
                             {
-                                objResult += new Result(this, 3, ResultSeverity.Warning, "Unable to find gsReadings GridState in OnClickLoadMeterDetails()."); ;
+                                objResult += new Result(this, AppletResultCodes.NOTFOUNDControl, ResultSeverity.Warning, "Unable to find gsReadings GridState in OnClickLoadMeterDetails()."); ;
                             }
                         }
                     }
@@ -195,7 +195,7 @@ namespace Welririx.Property
             }
             else
             {
-                objResult += new Result(this, 0, ResultSeverity.Warning, "Null object AddressServicePosition in CompList in OnClickLoadMeterDetails().");
+                objResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Warning, "Null object AddressServicePosition in CompList in OnClickLoadMeterDetails().");
             }
 
             return objResult;
@@ -228,7 +228,7 @@ namespace Welririx.Property
             }
             else
             {
-                objResult += new Result(this, 1, ResultSeverity.Warning, "Unable to get check box value in OnCheckBoxForOwner()."); ;
+                objResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Warning, "Unable to get check box value in OnCheckBoxForOwner()."); ;
             }
 
             return objResult;
@@ -369,7 +369,7 @@ namespace Welririx.Property
             }
             else
             {
-                objResult += new Result(this, 0, ResultSeverity.Warning, "Null object AddressService in CompList in OnClickLoadOrEditServiceDefinition().");
+                objResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Warning, "Null object AddressService in CompList in OnClickLoadOrEditServiceDefinition().");
             }
 
             return objResult;
@@ -400,7 +400,7 @@ namespace Welririx.Property
 
             else
             {
-                objResult += new Result(this, 0, ResultSeverity.Warning, "Null object AddressService in CompList in OnClickLoadOrEditServiceDefinition().");
+                objResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Warning, "Null object AddressService in CompList in OnClickLoadOrEditServiceDefinition().");
             }
             return objResult;
         }
@@ -478,7 +478,7 @@ namespace Welririx.Property
 
             if (!objResult.IsSuccess)
             {
-                objResult += new Result(this, 1, ResultSeverity.Warning, "Unable to perform operation in OnClickPopupServiceDefinition().");
+                objResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Warning, "Unable to perform operation in OnClickPopupServiceDefinition().");
             }
 
             return objResult;
@@ -543,13 +543,13 @@ namespace Welririx.Property
 
                     if (!objResult.IsSuccess)
                     {
-                        objResult += new Result(this, 1, ResultSeverity.Warning, "Unable to load ServiceOption in OnSelectServiceDefinition().");
+                        objResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Warning, "Unable to load ServiceOption in OnSelectServiceDefinition().");
 
                     }
                 }
                 else
                 {
-                    objResult += new Result(this, 0, ResultSeverity.Warning, "Null object AddressService in Complist in OnSelectServiceDefinition().");
+                    objResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Warning, "Null object AddressService in Complist in OnSelectServiceDefinition().");
                 }
             }
 
@@ -572,7 +572,7 @@ namespace Welririx.Property
 
             if (!objResult.IsSuccess)
             {
-                objResult += new Result(this, 1, ResultSeverity.Warning, "Unable to perform operation in OnTextChangeServiceField1().");
+                objResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Warning, "Unable to perform operation in OnTextChangeServiceField1().");
             }
 
             return objResult;
@@ -589,7 +589,7 @@ namespace Welririx.Property
 
             if (!objResult.IsSuccess)
             {
-                objResult += new Result(this, 1, ResultSeverity.Warning, "Unable to perform operation in OnTextChangeServiceField2().");
+                objResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Warning, "Unable to perform operation in OnTextChangeServiceField2().");
             }
 
             return objResult;
@@ -606,7 +606,7 @@ namespace Welririx.Property
 
             if (!objResult.IsSuccess)
             {
-                objResult += new Result(this, 1, ResultSeverity.Warning, "Unable to perform operation in OnTextChangeServiceField3().");
+                objResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Warning, "Unable to perform operation in OnTextChangeServiceField3().");
             }
 
             return objResult;
@@ -745,7 +745,7 @@ namespace Welririx.Property
             }
             else
             {
-                objResult += new Result(this, 0, ResultSeverity.Warning, "Null object AddressService from CompList in CreateServiceField().");
+                objResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Warning, "Null object AddressService from CompList in CreateServiceField().");
             }
 
             return objResult;
