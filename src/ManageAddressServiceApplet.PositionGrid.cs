@@ -30,7 +30,7 @@ namespace Welririx.Property
 		private Result RenderServicePositionsInGrid(IAddressService p_objAddressService, bool ReloadServicePosition)
 		{
 			Result objResult = Result.Success;
-			objResult += this.SwapView(m_UCCQUANTITYGARBAGEField, PagePath + "/AddressQtyGarbageServicePosFields.ascx");
+			objResult += this.SwapView(m_UCCQUANTITYGARBAGEField, PagePath + "/" + m_ADDRESSQTYGARBAGESERVICEPOSFIELDSPage);
 			if(objResult.IsSuccess)
 			{
 				GroupArea gaQtyGarbageServicePosField = FindControl(m_QTYGARBAGESERVICEPOSFIELDGroupArea) as GroupArea;
@@ -249,7 +249,7 @@ namespace Welririx.Property
 		/// service (key above 1) only suffixes above 1 are used; otherwise suffixes of 1 and up and
 		/// the seeded "_00" position are used.
 		/// </summary>
-		private Result ReloadServicePositions(DynamicGUI dgAccountServices,DataTable dtAddressServicePosition,int addressServiceKey)
+		private Result ReloadServicePositions(DynamicGUI dgAddressServicePositions,DataTable dtAddressServicePosition,int addressServiceKey)
 		{
 			Result res=Result.Success;
 			ServiceDefinitionAssetType AST=0;
@@ -323,11 +323,11 @@ namespace Welririx.Property
 			// service and true otherwise.
 			if(addressServiceKey > 1)
 			{
-				res += RenderServicePositionSectionsInGrid(dgAccountServices,dtAddressServicePosition,false);
+				res += RenderServicePositionSectionsInGrid(dgAddressServicePositions,dtAddressServicePosition,false);
 			}
 			else
 			{
-				res += RenderServicePositionSectionsInGrid(dgAccountServices,dtAddressServicePosition,true);
+				res += RenderServicePositionSectionsInGrid(dgAddressServicePositions,dtAddressServicePosition,true);
 			}
 			return res;
 		}
@@ -432,7 +432,7 @@ namespace Welririx.Property
 			if (stateValue != null)
 			{
 				GridState myState = (GridState)stateValue;
-				DataRow[] dataRows = myState.Data.Table.Select("gcPosition=" + positionBeforeUpdate.CastToInt());
+				DataRow[] dataRows = myState.Data.Table.Select("gcPosition=" + positionBeforeUpdate);
 				if(dataRows.Length == 1)
 				{
 					DataRow dr = dataRows[0];
@@ -468,12 +468,12 @@ namespace Welririx.Property
 			if (stateValue != null)
 			{
 				GridState myState = (GridState)stateValue;				
-				DataRow[] drAccountServices = myState.Data.Table.Select();
+				DataRow[] drServicePositions = myState.Data.Table.Select();
 				int currentIndex = this.GetStateValue(m_CURRENTINDEXONGRID).CastToInt();
 				// Holds the gcUniqueKey of the row scanned before the current one, so going back
 				// selects the row just before it in table order.
 				int nextPrevIndex = 1;
-				foreach (DataRow drRow in drAccountServices)
+				foreach (DataRow drRow in drServicePositions)
 				{
 					int index = drRow["gcUniqueKey"].CastToInt();
 					if(getNext)
@@ -500,7 +500,7 @@ namespace Welririx.Property
 						// lookup uses the default value 1.
 						if((index ==  currentIndex) && (index != 1) )
 						{
-							DataRow[] drNextRows = myState.Data.Table.Select("gcUniquekey=" + nextPrevIndex.CastToInt());
+							DataRow[] drNextRows = myState.Data.Table.Select("gcUniquekey=" + nextPrevIndex);
 							if(drNextRows.Length == 1)
 							{
 								DataRow dr = drNextRows[0];

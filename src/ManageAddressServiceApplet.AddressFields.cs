@@ -61,7 +61,7 @@ namespace Welririx.Property
             }
             else
             {
-                l_rResult += new Result(this, 0,
+                l_rResult += new Result(this, AppletResultCodes.NULLComponent,
                     ResultSeverity.Error, "Unable to create AddressQtyField in RenderQuantityItems().");
             }
 
@@ -170,7 +170,7 @@ namespace Welririx.Property
                                      {
                                          // The edit box failure is already in the result; this
                                          // adds which step failed before the loop stops.
-                                         l_rResult += new Result(this, 1,
+                                         l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                              ResultSeverity.Error,
                                              "Unable to add EditBox object in RenderQuantityItems().");
                                          break;
@@ -180,7 +180,7 @@ namespace Welririx.Property
                                  {
                                      // A failed lookup stops the whole item loop, so later items
                                      // are not shown either.
-                                     l_rResult += new Result(this, 1, ResultSeverity.Error, 
+                                     l_rResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, 
                                          "Unable to get Quantity item value to display in Quantity Item edit box in RenderQuantityItems().");
                                      break;
                                  }
@@ -233,7 +233,7 @@ namespace Welririx.Property
                                  {
                                      // The failure is added to the result and the loop stops,
                                      // leaving any earlier items already added to the collection.
-                                     l_rResult += new Result(this, 1,
+                                     l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                          ResultSeverity.Error,
                                          "Unable to add EditBox object in RenderQuantityItems().");
                                      break;
@@ -243,7 +243,7 @@ namespace Welririx.Property
                         else
                         {
                             // This branch is reached when the item label could not be added.
-                            l_rResult += new Result(this, 1,
+                            l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                 ResultSeverity.Error,
                                 "Unable to add Label object in RenderQuantityItems().");
                             break;
@@ -287,7 +287,7 @@ namespace Welririx.Property
                             {
                                 // The range label failed; the loop stops after recording which
                                 // step it was.
-                                l_rResult += new Result(this, 1,
+                                l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                     ResultSeverity.Error,
                                     "Unable to add Label object in RenderQuantityItems().");                                    
                                 break;
@@ -298,7 +298,7 @@ namespace Welririx.Property
                     {
                         // This branch is reached when the bullet template could not be added for
                         // the item.
-                        l_rResult += new Result(this, 1,
+                        l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                             ResultSeverity.Error,
                             "Unable to add TextTemplate object in RenderQuantityItems().");
                         break;
@@ -325,7 +325,7 @@ namespace Welririx.Property
             if (p_objAddressService.AddressGarbageFields.Count > 0)
             {
                 l_rResult += this.SwapView(m_UCCQUANTITYGARBAGEField,
-                    PagePath + "/AddressQtyGarbageServicePosFields.ascx");
+                    PagePath + "/" + m_ADDRESSQTYGARBAGESERVICEPOSFIELDSPage);
 
 
                 // The group area only exists after the swap has loaded the user control, so it
@@ -375,14 +375,14 @@ namespace Welririx.Property
                     {
                         // Error code 2 marks a missing group area, as opposed to code 1 for a
                         // failed swap.
-                        l_rResult += new Result(this, 2,
+                        l_rResult += new Result(this, AppletResultCodes.NULLControl,
                             ResultSeverity.Error,
                             "Null control gaQtyGarbageServicePosField in RenderAddressGarbageFieldsSection().");
                     }
                 }
                 else
                 {
-                    l_rResult += new Result(this, 1,
+                    l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                         ResultSeverity.Error,
                         "Unable to Swap AddressQtyGarbageServicePosFields.ascx page in RenderAddressGarbageFieldsSection().");
                 }
@@ -411,14 +411,9 @@ namespace Welririx.Property
             // should pass them in at zero or less so the first field sets them.
             Result l_rResult = Result.Success;
             
-            IAddressGarbageField l_iagfAddrGarbageField;
-            IAddressGarbageItem l_iagiAddrGarbageItem;           
-                                        
             //***SEARCH FOR THE LONGEST GARBAGE FIELD OBJECT TO USE IN THE BULLET POINT
-            foreach (IAddressGarbageField item in p_objGarbageFields)
+            foreach (IAddressGarbageField l_iagfAddrGarbageField in p_objGarbageFields)
             {
-                l_iagfAddrGarbageField = (IAddressGarbageField)item;
-
                 //If the length of this GarbageFieldTitle is longer, then
                 //Extend the bullets
                 if ((l_iagfAddrGarbageField.GarbageField.Title.Length + (" - ").Length +
@@ -433,10 +428,8 @@ namespace Welririx.Property
 
                 // The item length is the widest "capacity UOM" text with no padding. Capacity 96
                 // with UOM "GAL" gives 2 + 1 + 3 = 6.
-                foreach (IAddressGarbageItem item2 in l_iagfAddrGarbageField.AddressGarbageItems)
+                foreach (IAddressGarbageItem l_iagiAddrGarbageItem in l_iagfAddrGarbageField.AddressGarbageItems)
                 {
-                    l_iagiAddrGarbageItem = (IAddressGarbageItem)item2;
-
                     //If the length of this GarbageItemCapacity is longer, then
                     //Extend the bullets                   
                     if ((Converter.CastToString(l_iagiAddrGarbageItem.GarbageItem.Capacity).Length +
@@ -476,15 +469,11 @@ namespace Welririx.Property
             Int32 l_iGarbageFieldCtrlRowPosition;
 
             String l_sGarbageFieldKey;
-            IAddressGarbageField l_iagfAddrGarbageField;
-            IAddressGarbageItem l_iagiAddrGarbageItem;
             GroupArea l_gaAddrGarbageItems;
 
             //foreach (QuantityItem loop
-            foreach (IAddressGarbageField item in p_objGarbageFields)
+            foreach (IAddressGarbageField l_iagfAddrGarbageField in p_objGarbageFields)
             {
-                l_iagfAddrGarbageField = (IAddressGarbageField)item;
-
                 //If fail break out of loop
                 if (!l_rResult.IsSuccess)
                 {
@@ -603,7 +592,7 @@ namespace Welririx.Property
                                     {
                                         // This branch is reached when the contents template could
                                         // not be added.
-                                        l_rResult += new Result(this, 1,
+                                        l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                             ResultSeverity.Error,
                                             "Unable to add TextTemplate object in RenderAddressGarbageField().");
                                         break;
@@ -627,7 +616,7 @@ namespace Welririx.Property
                                     // context before the loop stops.
                                     if (!l_rResult.IsSuccess)
                                     {
-                                        l_rResult += new Result(this, 1,
+                                        l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                             ResultSeverity.Error,
                                             "Unable to render AddressGarbageitem in RenderAddressGarbageField().");
                                         break;
@@ -638,7 +627,7 @@ namespace Welririx.Property
                             {
                                 // This branch is reached when the item group area could not be
                                 // added.
-                                l_rResult += new Result(this, 1,
+                                l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                     ResultSeverity.Error,
                                     "Unable to add GroupArea object in RenderAddressGarbageField().");
                                 break;
@@ -647,7 +636,7 @@ namespace Welririx.Property
                         else
                         {
                             // This branch is reached when the field label could not be added.
-                            l_rResult += new Result(this, 1,
+                            l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                                 ResultSeverity.Error,
                                 "Unable to add Label object in RenderAddressGarbageField().");
                             break;
@@ -656,7 +645,7 @@ namespace Welririx.Property
                     else
                     {
                         // This branch is reached when the field template could not be added.
-                        l_rResult += new Result(this, 1,
+                        l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                             ResultSeverity.Error,
                             "Unable to add TextTemplate object in RenderAddressGarbageField().");
                         break;
@@ -665,7 +654,7 @@ namespace Welririx.Property
                 else
                 {
                     // This branch is reached when the field's outer group area could not be added.
-                    l_rResult += new Result(this, 1,
+                    l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                         ResultSeverity.Error,
                         "Unable to add GroupArea object in RenderAddressGarbageField().");
                     break;
@@ -849,7 +838,7 @@ namespace Welririx.Property
                         else
                         {
                             // The title failure is recorded and no prompt is shown.
-                            result += new Result(this, 1, ResultSeverity.Error,
+                            result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error,
                                 "Unable to load message title in DisplayMessageContinueSaveAddressService().");
                         }
                     }                    
@@ -857,7 +846,7 @@ namespace Welririx.Property
                 else
                 {
                     // The message failure is recorded and no prompt is shown.
-                    result += new Result(this, 1, ResultSeverity.Error,
+                    result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error,
                         "Unable to load message string in DisplayMessageContinueSaveAddressService().");
                 }
             }
@@ -879,7 +868,7 @@ namespace Welririx.Property
             if (p_objAddressService.AddressQuantityFields.Count > 0)
             {
                 l_rResult += this.SwapView(m_UCCQUANTITYGARBAGEField,
-                    PagePath + "/AddressQtyGarbageServicePosFields.ascx");			
+                    PagePath + "/" + m_ADDRESSQTYGARBAGESERVICEPOSFIELDSPage);			
 
                 if (l_rResult.IsSuccess)
                 {
@@ -921,13 +910,13 @@ namespace Welririx.Property
                     {
                         // Error code 2 marks a missing group area, as opposed to code 1 for a
                         // failed swap.
-                        l_rResult += new Result(this, 2,
+                        l_rResult += new Result(this, AppletResultCodes.NULLControl,
                             ResultSeverity.Error, "Null Control gaQtyGarbageServicePosField in RenderAddressQtyFieldsSection().");
                     }
                 }
                 else
                 {
-                    l_rResult += new Result(this, 1,
+                    l_rResult += new Result(this, AppletResultCodes.FAILEDOperation,
                         ResultSeverity.Error,
                         "Unable to swap AddressQtyGarbageServicePosFields.ascx page in RenderAddressQtyFieldsSection().");
                 }
@@ -955,14 +944,9 @@ namespace Welririx.Property
             // This method never fails; it only raises the two lengths passed by reference.
             Result l_rResult = Result.Success;
 
-            IAddressQuantityField l_iaqfAddrQtyField;
-            IAddressQuantityItem l_iaqiAddrQtyItem;
-
             //***SEARCH FOR THE LONGEST QUANTITY FIELD OBJECT TO USE IN THE BULLET POINT
-            foreach (IAddressQuantityField item in p_objQuantityFields)
+            foreach (IAddressQuantityField l_iaqfAddrQtyField in p_objQuantityFields)
             {
-                l_iaqfAddrQtyField = (IAddressQuantityField)item;
-
                 //If the length of this QuantityField is longer, then
                 //Extend the bullets
                 if ((l_iaqfAddrQtyField.QuantityField.Title.Length + (" - ").Length
@@ -973,9 +957,8 @@ namespace Welririx.Property
                     + l_iaqfAddrQtyField.QuantityField.Description.Length) + 3;
                 }
 
-                foreach (IAddressQuantityItem item2 in l_iaqfAddrQtyField.AddressQuantityItems)
+                foreach (IAddressQuantityItem l_iaqiAddrQtyItem in l_iaqfAddrQtyField.AddressQuantityItems)
                 {
-                    l_iaqiAddrQtyItem = (IAddressQuantityItem)item2;
                     //If the length of this QuantityItem is longer, then
                     //Extend the bullets                   
                     if ((l_iaqiAddrQtyItem.QuantityItem.Title.Length + (" - ").Length) > p_iQtyItemLength)

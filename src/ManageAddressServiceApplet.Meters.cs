@@ -94,7 +94,7 @@ namespace Welririx.Property
                 }
                 else
                 {
-                    eResult += new Result(this, 0, ResultSeverity.Fatal, "Null Component Water.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
+                    eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Null Component Water.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
                 }
             }
             else if (p_eAssetType == ServiceDefinitionAssetType.StormMeter)
@@ -122,7 +122,7 @@ namespace Welririx.Property
                 }
                 else
                 {
-                    eResult += new Result(this, 0, ResultSeverity.Fatal, "Null Component Storm.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
+                    eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Null Component Storm.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
                 }
             }
             else if (p_eAssetType == ServiceDefinitionAssetType.SewerMeter)
@@ -150,7 +150,7 @@ namespace Welririx.Property
                 }
                 else
                 {
-                    eResult += new Result(this, 0, ResultSeverity.Fatal, "Null Component Sewer.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
+                    eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Null Component Sewer.MeterReadingCollection in Complist in PopulateMeterReadingsGrid().");
                 }
             }
 
@@ -159,7 +159,7 @@ namespace Welririx.Property
             {
                 // The grid is only built when its user control container exists in this view.
                 // Otherwise the grid state branch below is used.
-                Control compMeterReadingContainer = (Control)this.FindControl(m_MeterReadingUCC);
+                Control compMeterReadingContainer = this.FindControl(m_MeterReadingUCC);
                 if (compMeterReadingContainer != null)
                 {
                     string strContainerUCCName = ((UserControlContainer)compMeterReadingContainer).ClientID;
@@ -215,7 +215,7 @@ namespace Welririx.Property
             {
                 // A generic fatal entry is added on top of whatever specific failure occurred, so
                 // callers see both where it failed and that the readings did not load.
-                eResult += new Result(this, 1, ResultSeverity.Fatal, "Unable to load meter readings in PopulateMeterReadingsGrid().");
+                eResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Fatal, "Unable to load meter readings in PopulateMeterReadingsGrid().");
             }
 
             return eResult;
@@ -283,7 +283,7 @@ namespace Welririx.Property
             }
             catch (Exception)
             {
-                eResult += new Result(this, 1, ResultSeverity.Fatal, "Unable to create meter readings datatable in CreateMeterReadingsDataTable().");
+                eResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Fatal, "Unable to create meter readings datatable in CreateMeterReadingsDataTable().");
             }
 
             return eResult;
@@ -315,12 +315,12 @@ namespace Welririx.Property
                 // generic failures together.
                 if (!eResult.IsSuccess)
                 {
-                    eResult += new Result(this, 1, ResultSeverity.Fatal, "Unable to load RouteAddressesInformation in GetRouteAddressInfo().");
+                    eResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Fatal, "Unable to load RouteAddressesInformation in GetRouteAddressInfo().");
                 }
             }
             else
             {
-                eResult += new Result(this, 0, ResultSeverity.Fatal, "Unable to create object of RouteAddresses in GetRouteAddressInfo().");
+                eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Unable to create object of RouteAddresses in GetRouteAddressInfo().");
             }
 
             return eResult;
@@ -377,7 +377,7 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            eResult += new Result(this, 0, ResultSeverity.Fatal, "Unable to create object of WaterMeter in GetMeterDetails().");
+                            eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Unable to create object of WaterMeter in GetMeterDetails().");
                         }
                     }
                     else if (p_eAssetType.Equals(ServiceDefinitionAssetType.SewerMeter))
@@ -395,7 +395,7 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            eResult += new Result(this, 0, ResultSeverity.Fatal, "Unable to create object of SewerMeter in GetMeterDetails().");
+                            eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Unable to create object of SewerMeter in GetMeterDetails().");
                         }
                     }
                     else if (p_eAssetType.Equals(ServiceDefinitionAssetType.StormMeter))
@@ -413,14 +413,14 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            eResult += new Result(this, 0, ResultSeverity.Fatal, "Unable to create object of StormMeter in GetMeterDetails().");
+                            eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Unable to create object of StormMeter in GetMeterDetails().");
                         }
                     }
                 }
             }
             else
             {
-                eResult += new Result(this, 0, ResultSeverity.Fatal, "Unable to create object of LocationHistory in GetMeterDetails().");
+                eResult += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Fatal, "Unable to create object of LocationHistory in GetMeterDetails().");
             }
 
             return eResult;
@@ -438,12 +438,12 @@ namespace Welririx.Property
             {
                 // Only direct children of the group area are visited. Controls nested deeper are
                 // not rebound.
-                IEnumerator cmplstEnum = p_gaServiceDefOptions.Controls.GetEnumerator();
-                while (cmplstEnum.MoveNext())
+                IEnumerator controlEnum = p_gaServiceDefOptions.Controls.GetEnumerator();
+                while (controlEnum.MoveNext())
                 {
-                    if (cmplstEnum.Current is Welririx.UI.Web.Controls.EditBox)
+                    if (controlEnum.Current is Welririx.UI.Web.Controls.EditBox)
                     {
-                        Welririx.UI.Web.Controls.EditBox ebCurrentControl = cmplstEnum.Current as Welririx.UI.Web.Controls.EditBox;
+                        Welririx.UI.Web.Controls.EditBox ebCurrentControl = controlEnum.Current as Welririx.UI.Web.Controls.EditBox;
                         if (ebCurrentControl != null)
                         {
                             if (ebCurrentControl.ID.Equals(m_POSITIONEditBox))
@@ -499,9 +499,9 @@ namespace Welririx.Property
                             }
                         }
                     }
-                    else if (cmplstEnum.Current is Welririx.UI.Web.Controls.CheckBox)
+                    else if (controlEnum.Current is Welririx.UI.Web.Controls.CheckBox)
                     {
-                        Welririx.UI.Web.Controls.CheckBox chkCurrentControl = cmplstEnum.Current as Welririx.UI.Web.Controls.CheckBox;
+                        Welririx.UI.Web.Controls.CheckBox chkCurrentControl = controlEnum.Current as Welririx.UI.Web.Controls.CheckBox;
                         // Only the subtractive check box is rebound. Other check boxes keep their
                         // binding.
                         if (chkCurrentControl != null && chkCurrentControl.ID.Equals(m_SUBTRACTIVECheckBox))
@@ -509,9 +509,9 @@ namespace Welririx.Property
                             chkCurrentControl.Bind = m_DUMMYADDRESSSERVICEPOSITION + chkCurrentControl.Bind;
                         }
                     }
-                    else if (cmplstEnum.Current is Welririx.UI.Web.Controls.Label)
+                    else if (controlEnum.Current is Welririx.UI.Web.Controls.Label)
                     {
-                        Welririx.UI.Web.Controls.Label lblCurrentControl = cmplstEnum.Current as Welririx.UI.Web.Controls.Label;
+                        Welririx.UI.Web.Controls.Label lblCurrentControl = controlEnum.Current as Welririx.UI.Web.Controls.Label;
                         if (lblCurrentControl != null)
                         {
                             // The load-meter-details label is hidden for every position after the
@@ -525,9 +525,9 @@ namespace Welririx.Property
                             }
                         }
                     }
-                    else if (cmplstEnum.Current is AddressControl || cmplstEnum.Current is AddressControlBase)
+                    else if (controlEnum.Current is AddressControl || controlEnum.Current is AddressControlBase)
                     {
-                        AddressControlBase acCurrentControl = cmplstEnum.Current as AddressControlBase;
+                        AddressControlBase acCurrentControl = controlEnum.Current as AddressControlBase;
                         if (acCurrentControl != null)
                         {
                             acCurrentControl.Bind = m_DUMMYADDRESSSERVICEPOSITION + acCurrentControl.Bind;
@@ -540,15 +540,15 @@ namespace Welririx.Property
                             }
                         }
                     }
-                    else if (cmplstEnum.Current is DropDownBox)
+                    else if (controlEnum.Current is DropDownBox)
                     {
-                        DropDownBox ddxCurrentCurrentControl = cmplstEnum.Current as DropDownBox;
-                        if (ddxCurrentCurrentControl != null && ddxCurrentCurrentControl.ID.Equals(m_COMPOUNDMETERDropDownBox))
+                        DropDownBox ddbCurrentControl = controlEnum.Current as DropDownBox;
+                        if (ddbCurrentControl != null && ddbCurrentControl.ID.Equals(m_COMPOUNDMETERDropDownBox))
                         {
                             // Both the value bind and the list bind are prefixed, so that the
                             // items and the selection come from the same prefixed source.
-                            ddxCurrentCurrentControl.Bind = m_DUMMYADDRESSSERVICEPOSITION + ddxCurrentCurrentControl.Bind;
-                            ddxCurrentCurrentControl.ListBindEnum = m_DUMMYADDRESSSERVICEPOSITION + ddxCurrentCurrentControl.ListBindEnum;
+                            ddbCurrentControl.Bind = m_DUMMYADDRESSSERVICEPOSITION + ddbCurrentControl.Bind;
+                            ddbCurrentControl.ListBindEnum = m_DUMMYADDRESSSERVICEPOSITION + ddbCurrentControl.ListBindEnum;
                         }
                     }
                 }
@@ -557,7 +557,7 @@ namespace Welririx.Property
             {
                 // Any exception while walking the controls is turned into a fatal result carrying
                 // its message. Controls already changed before the exception keep their changes.
-                eResult += new Result(this, 1, ResultSeverity.Fatal, exception.Message + " in SetControlsIDAndValues().");
+                eResult += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Fatal, exception.Message + " in SetControlsIDAndValues().");
             }
 
             return eResult;

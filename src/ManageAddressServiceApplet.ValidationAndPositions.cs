@@ -63,12 +63,12 @@ namespace Welririx.Property
                 {
                     // Result codes 1 and 0 separate a failed load from a failed component
                     // creation; the out flag stays false in both cases.
-                    result += new Result(this, 1, ResultSeverity.Error, "Unable to load Address Services in ServiceOptionAlreadyExists().");
+                    result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to load Address Services in ServiceOptionAlreadyExists().");
                 }
             }
             else
             {
-                result += new Result(this, 0, ResultSeverity.Error, "Unable to create AddressServiceCollection component in ServiceOptionAlreadyExists().");
+                result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create AddressServiceCollection component in ServiceOptionAlreadyExists().");
             }
             return result;
         }
@@ -203,12 +203,12 @@ namespace Welririx.Property
                 }
                 else
                 {
-                    result += new Result(this, 1L, ResultSeverity.Error, "Unable to Load ServiceOptions in ValidateServiceDefinition().");
+                    result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to Load ServiceOptions in ValidateServiceDefinition().");
                 }
             }
             else
             {
-                result += new Result(this, 0L, ResultSeverity.Error, "Unable to create ServiceOptionsCollection object in ValidateServiceDefinition().");
+                result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create ServiceOptionsCollection object in ValidateServiceDefinition().");
             }
             return result;
         }
@@ -291,7 +291,7 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            result += new Result(this, 1L, ResultSeverity.Error, "Unable to load ServiceFieldValues in ValidateServiceFieldValues().");
+                            result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to load ServiceFieldValues in ValidateServiceFieldValues().");
                         }
                         // bIsValueValid starts at the bool default, so if the load above failed
                         // this block is skipped by the IsSuccess check rather than reporting a bad
@@ -306,7 +306,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        result += new Result(this, 0, ResultSeverity.Error, "Unable to create ServiceFieldValues object in ValidateServiceFieldValues().");
+                        result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create ServiceFieldValues object in ValidateServiceFieldValues().");
                     }
                 }
                 else
@@ -325,18 +325,18 @@ namespace Welririx.Property
                         }
                         else
                         {
-                            result += new Result(this, 1L, ResultSeverity.Error, "Unable to Load ServiceField in ValidateServiceFieldValues().");
+                            result += new Result(this, AppletResultCodes.FAILEDOperation, ResultSeverity.Error, "Unable to Load ServiceField in ValidateServiceFieldValues().");
                         }
                     }
                     else
                     {
-                        result += new Result(this, 0, ResultSeverity.Error, "Unable to create ServiceField object in ValidateServiceFieldValues().");
+                        result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Unable to create ServiceField object in ValidateServiceFieldValues().");
                     }
                 }
             }
             else
             {
-                result += new Result(this, 0, ResultSeverity.Error, "Null object AddressService in CompList in ValidateServiceFieldValues().");
+                result += new Result(this, AppletResultCodes.NULLComponent, ResultSeverity.Error, "Null object AddressService in CompList in ValidateServiceFieldValues().");
             }
             return result;
         }
@@ -513,7 +513,7 @@ namespace Welririx.Property
                 CmdSwapView cmdWindObjects;
                 // The user control must be swapped in before its GroupArea can be found, so
                 // FindControl succeeds only after this call.
-                result += this.SwapView("uccServicePos", PagePath + "/AddressServicePositions.ascx", out cmdWindObjects);
+                result += this.SwapView("uccServicePos", PagePath + "/" + m_ADDRESSSERVICEPOSITIONSPage, out cmdWindObjects);
 
                 if (result.IsSuccess)
                 {
@@ -526,10 +526,10 @@ namespace Welririx.Property
                         string stMeterIdDefault = NullDefault.StringDefault;
                         string stMeterTypeDefault = NullDefault.StringDefault;
                         DateTime dtInstalledToDate = NullDefault.DateTimeDefault;
-                        string stRouteSequenceDefault = NullDefault.StringDefault;
+                        string stRouteIdDefault = NullDefault.StringDefault;
                         int iRouteOrderDefault = NullDefault.IntDefault;
                         bool boolCompound = false;
-                        int iUniqueKey = NullDefault.IntDefault;
+                        int iAssetKey = NullDefault.IntDefault;
 
                         // Meter lookups need a real address (key above 1) and a positive position;
                         // otherwise the defaults above are shown, including a blank meter type and
@@ -537,7 +537,7 @@ namespace Welririx.Property
                         if (p_objAddress != null && p_objAddress.AddressKey > 1 && p_iPositions > 0)
                         {
                             result += GetMeterDetails(p_eAssetType, p_iPositions, p_objAddress.AddressKey,
-                                                        out stMeterIdDefault, out stMeterTypeDefault, out dtInstalledToDate, out boolCompound, out iUniqueKey);
+                                                        out stMeterIdDefault, out stMeterTypeDefault, out dtInstalledToDate, out boolCompound, out iAssetKey);
                         }
                         // Route sequence and order apply only to metered connections, and are
                         // skipped if the meter lookup failed.
@@ -545,24 +545,24 @@ namespace Welririx.Property
                             p_objAddress != null && p_objAddress.AddressKey > 1 && p_iPositions > 0)
                         {
                             result += GetRouteAddressInfo(p_objAddress.AddressKey, p_iPositions,
-                                                            out stRouteSequenceDefault, out iRouteOrderDefault);
+                                                            out stRouteIdDefault, out iRouteOrderDefault);
                         }
                         if (result.IsSuccess)
                         {
                             result += SetControlsIDAndValues(ServicePos, stMeterIdDefault, stMeterTypeDefault, dtInstalledToDate,
-                                                        stRouteSequenceDefault, iRouteOrderDefault, p_iAddressServicePositionKey, boolCompound);
+                                                        stRouteIdDefault, iRouteOrderDefault, p_iAddressServicePositionKey, boolCompound);
                         }
                         if (result.IsSuccess)
                         {
                             // The readings grid is filtered by the meter type, install date and
-                            // unique key found above, so with no meter details it is driven by the
+                            // asset key found above, so with no meter details it is driven by the
                             // defaults.
-                            result += PopulateMeterReadingsGrid(p_eAssetType, stMeterTypeDefault, dtInstalledToDate, iUniqueKey, NullDefault.StringDefault);
+                            result += PopulateMeterReadingsGrid(p_eAssetType, stMeterTypeDefault, dtInstalledToDate, iAssetKey, NullDefault.StringDefault);
                         }
                     }
                     else
                     {
-                        result += new Result(this, 3L, ResultSeverity.Error, "Unable to find gaServicePos grouparea in RenderServicePositionSections().");
+                        result += new Result(this, AppletResultCodes.NOTFOUNDControl, ResultSeverity.Error, "Unable to find gaServicePos grouparea in RenderServicePositionSections().");
                     }
                 }
                 if (result.IsSuccess)
@@ -594,10 +594,10 @@ namespace Welririx.Property
             string stMeterIdDefault = NullDefault.StringDefault;
             string stMeterTypeDefault = NullDefault.StringDefault;
             DateTime dtInstalledToDate = NullDefault.DateTimeDefault;
-            string stRouteSequenceDefault = NullDefault.StringDefault;
+            string stRouteIdDefault = NullDefault.StringDefault;
             int iRouteOrderDefault = NullDefault.IntDefault;
             bool boolCompound = false;
-            int iUniqueKey = NullDefault.IntDefault;
+            int iAssetKey = NullDefault.IntDefault;
 
             // Columns are added only when the table has none, so the same table can be passed in
             // repeatedly and gains one row per call.
@@ -626,13 +626,13 @@ namespace Welririx.Property
             if (p_objAddress != null && p_objAddress.AddressKey > 1 && p_iPositions > 0)
             {
                 result += GetMeterDetails(p_eAssetType, p_iPositions, p_objAddress.AddressKey,
-                                            out stMeterIdDefault, out stMeterTypeDefault, out dtInstalledToDate, out boolCompound, out iUniqueKey);
+                                            out stMeterIdDefault, out stMeterTypeDefault, out dtInstalledToDate, out boolCompound, out iAssetKey);
             }
             if (result.IsSuccess && p_eAssetType.Equals(ServiceDefinitionAssetType.MeteredConnection) &&
                 p_objAddress != null && p_objAddress.AddressKey > 1 && p_iPositions > 0)
             {
                 result += GetRouteAddressInfo(p_objAddress.AddressKey, p_iPositions,
-                                                out stRouteSequenceDefault, out iRouteOrderDefault);
+                                                out stRouteIdDefault, out iRouteOrderDefault);
             }
 
             string stAddress = NullDefault.StringDefault;
@@ -649,7 +649,7 @@ namespace Welririx.Property
                                                                 p_bIsSubtractive,
                                                                 stMeterIdDefault,
                                                                 stMeterTypeDefault,
-                                                                stRouteSequenceDefault + " - " + iRouteOrderDefault.ToString(),
+                                                                stRouteIdDefault + " - " + iRouteOrderDefault.ToString(),
                                                                 dtInstalledToDate,
                                                                 boolCompound,
                                                                 uniqueKey
@@ -668,7 +668,7 @@ namespace Welririx.Property
                                                                 p_bIsSubtractive,
                                                                 stMeterIdDefault,
                                                                 stMeterTypeDefault,
-                                                                stRouteSequenceDefault + " - " + iRouteOrderDefault.ToString(),
+                                                                stRouteIdDefault + " - " + iRouteOrderDefault.ToString(),
                                                                 dtInstalledToDate,
                                                                 boolCompound,
                                                                 uniqueKey
@@ -701,7 +701,7 @@ namespace Welririx.Property
                 CmdSwapView cmdWindObjects;
                 // Unlike the popup, the control ID is decorated before swapping; the container is
                 // always added here, so p_dgAddressServices must not be null.
-                result += SwapView(GetDecoratedName(usrServicePositions.ID), PagePath + "/AddressServicePositionsGrid.ascx", out cmdWindObjects);
+                result += SwapView(GetDecoratedName(usrServicePositions.ID), PagePath + "/" + m_ADDRESSSERVICEPOSITIONSGRIDPage, out cmdWindObjects);
                 if (result.IsSuccess)
                 {
                     GroupArea ServicePos = FindControl(m_SERVICEPOSGroupArea) as GroupArea;
@@ -729,7 +729,7 @@ namespace Welririx.Property
                     }
                     else
                     {
-                        result += new Result(this, 3L, ResultSeverity.Error, "Unable to find gaServicePos grouparea in RenderServicePositionSections().");
+                        result += new Result(this, AppletResultCodes.NOTFOUNDControl, ResultSeverity.Error, "Unable to find gaServicePos grouparea in RenderServicePositionSections().");
                     }
                 }
 
