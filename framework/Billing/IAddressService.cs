@@ -6,20 +6,15 @@ using Welririx.Property;
 
 namespace Welririx.Billing
 {
-	/// <summary>The garbage and quantity fields of an address service, as the base interface casts reach them.</summary>
-	public interface IAddressServiceBase
-	{
-		IAddressGarbageFieldCollection AddressGarbageFields { get; }
-		IAddressQuantityFieldCollection AddressQuantityFields { get; }
-	}
-
 	/// <summary>
 	/// A service option attached to an address (Welririx.Billing.AddressService), with its
 	/// positions and, for garbage and quantity options, the quantities at the address. Key 1 or
 	/// less: not saved yet.
 	/// </summary>
-	public interface IAddressService : IAddressServiceBase, IComponent
+	public interface IAddressService : IComponent
 	{
+		IAddressGarbageFieldCollection AddressGarbageFields { get; }
+		IAddressQuantityFieldCollection AddressQuantityFields { get; }
 		int AddressServiceKey { get; set; }
 		IAddress Address { get; }
 		IServiceOptions ServiceOptions { get; }
@@ -72,15 +67,11 @@ namespace Welririx.Billing
 		Result CopyFrom(IAddressServicePosition source);
 	}
 
-	public interface IAddressGarbageFieldBase
+	/// <summary>A garbage field of an address service: its pickups and the quantity at the address (the sum of its items).</summary>
+	public interface IAddressGarbageField : IComponent
 	{
 		IGarbageField GarbageField { get; }
 		IAddressGarbageItemCollection AddressGarbageItems { get; }
-	}
-
-	/// <summary>A garbage field of an address service: its pickups and the quantity at the address (the sum of its items).</summary>
-	public interface IAddressGarbageField : IAddressGarbageFieldBase, IComponent
-	{
 		IAddressService AddressService { get; }
 		int NumberOfPickups { get; set; }
 		int QuantityAtAddress { get; set; }
@@ -93,15 +84,11 @@ namespace Welririx.Billing
 		Result Add(IAddressGarbageField field);
 	}
 
-	public interface IAddressGarbageItemBase
+	/// <summary>How many containers of a garbage item an address service has.</summary>
+	public interface IAddressGarbageItem : IComponent
 	{
 		IGarbageItem GarbageItem { get; }
 		int QuantityAtAddress { get; set; }
-	}
-
-	/// <summary>How many containers of a garbage item an address service has.</summary>
-	public interface IAddressGarbageItem : IAddressGarbageItemBase, IComponent
-	{
 		IAddressService AddressService { get; }
 	}
 
@@ -111,15 +98,11 @@ namespace Welririx.Billing
 		Result Add(IAddressGarbageItem item);
 	}
 
-	public interface IAddressQuantityFieldBase
+	/// <summary>A quantity field of an address service; its quantity is the sum of its items.</summary>
+	public interface IAddressQuantityField : IComponent
 	{
 		IQuantityField QuantityField { get; }
 		IAddressQuantityItemCollection AddressQuantityItems { get; }
-	}
-
-	/// <summary>A quantity field of an address service; its quantity is the sum of its items.</summary>
-	public interface IAddressQuantityField : IAddressQuantityFieldBase, IComponent
-	{
 		IAddressService AddressService { get; }
 		int QuantityAtAddress { get; set; }
 		Result CopyFrom(IAddressQuantityField source);
@@ -131,14 +114,10 @@ namespace Welririx.Billing
 		Result Add(IAddressQuantityField field);
 	}
 
-	public interface IAddressQuantityItemBase
+	public interface IAddressQuantityItem : IComponent
 	{
 		IQuantityItem QuantityItem { get; }
 		int QuantityAtAddress { get; set; }
-	}
-
-	public interface IAddressQuantityItem : IAddressQuantityItemBase, IComponent
-	{
 		IAddressService AddressService { get; }
 	}
 

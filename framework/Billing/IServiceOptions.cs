@@ -4,20 +4,15 @@ using Welririx.Core.Business;
 
 namespace Welririx.Billing
 {
-	/// <summary>The service fields of an option, as the base interface casts reach them.</summary>
-	public interface IServiceOptionsBase
-	{
-		IServiceField ServiceField1 { get; }
-		IServiceField ServiceField2 { get; }
-		IServiceField ServiceField3 { get; }
-	}
-
 	/// <summary>
 	/// A service option (Welririx.Billing.ServiceOptions): a service definition offered in one
 	/// district to one account class, with what it is billed by and its defaults.
 	/// </summary>
-	public interface IServiceOptions : IServiceOptionsBase, IComponent
+	public interface IServiceOptions : IComponent
 	{
+		IServiceField ServiceField1 { get; }
+		IServiceField ServiceField2 { get; }
+		IServiceField ServiceField3 { get; }
 		int ServiceOptionsKey { get; set; }
 		ServiceDefinition ServiceDefinition { get; }
 		CodeValue ServiceDistrict { get; }
@@ -44,15 +39,11 @@ namespace Welririx.Billing
 		Result LoadServices(string service, string districtCode, string classCode);
 	}
 
-	public interface IServiceFieldBase
+	/// <summary>A value an address service records for its option (key 1 or less: the option has no such field).</summary>
+	public interface IServiceField : IComponent
 	{
 		int ServiceFieldKey { get; set; }
 		string Title { get; set; }
-	}
-
-	/// <summary>A value an address service records for its option (key 1 or less: the option has no such field).</summary>
-	public interface IServiceField : IServiceFieldBase, IComponent
-	{
 		double DefaultValue { get; set; }
 		/// <summary>True when only the field's ServiceFieldValue rows are allowed.</summary>
 		bool IsValidateValue { get; set; }
@@ -71,17 +62,13 @@ namespace Welririx.Billing
 		Result Load();
 	}
 
-	public interface IGarbageFieldBase
+	/// <summary>A kind of garbage a garbage service option collects, in the containers its items name.</summary>
+	public interface IGarbageField : IComponent
 	{
 		int GarbageFieldKey { get; set; }
 		string Title { get; set; }
 		string Description { get; set; }
 		string Contents { get; set; }
-	}
-
-	/// <summary>A kind of garbage a garbage service option collects, in the containers its items name.</summary>
-	public interface IGarbageField : IGarbageFieldBase, IComponent
-	{
 	}
 
 	/// <summary>The garbage fields of the service option whose key ServiceOptions holds.</summary>
@@ -92,7 +79,8 @@ namespace Welririx.Billing
 		Result Load();
 	}
 
-	public interface IGarbageItemBase
+	/// <summary>A container of a garbage field, with the quantities an address may have.</summary>
+	public interface IGarbageItem : IComponent
 	{
 		int GarbageItemKey { get; set; }
 		double Capacity { get; set; }
@@ -103,33 +91,20 @@ namespace Welririx.Billing
 		int DefaultQuantity { get; set; }
 	}
 
-	/// <summary>A container of a garbage field, with the quantities an address may have.</summary>
-	public interface IGarbageItem : IGarbageItemBase, IComponent
-	{
-	}
-
-	public interface IGarbageItemCollectionBase
+	/// <summary>The items of the garbage field whose key GarbageField holds.</summary>
+	public interface IGarbageItemCollection : IEnumerable<IGarbageItem>, IComponent
 	{
 		int GarbageField { set; }
-	}
-
-	/// <summary>The items of the garbage field whose key GarbageField holds.</summary>
-	public interface IGarbageItemCollection : IGarbageItemCollectionBase, IEnumerable<IGarbageItem>, IComponent
-	{
 		int Count { get; }
 		Result Load();
 	}
 
-	public interface IQuantityFieldBase
+	/// <summary>A counted part of a quantity service option.</summary>
+	public interface IQuantityField : IComponent
 	{
 		int QuantityFieldKey { get; set; }
 		string Title { get; set; }
 		string Description { get; set; }
-	}
-
-	/// <summary>A counted part of a quantity service option.</summary>
-	public interface IQuantityField : IQuantityFieldBase, IComponent
-	{
 	}
 
 	public interface IQuantityFieldCollection : IEnumerable<IQuantityField>, IComponent
@@ -139,7 +114,7 @@ namespace Welririx.Billing
 		Result Load();
 	}
 
-	public interface IQuantityItemBase
+	public interface IQuantityItem : IComponent
 	{
 		int QuantityItemKey { get; set; }
 		string Title { get; set; }
@@ -151,17 +126,9 @@ namespace Welririx.Billing
 		int DefaultQuantity { get; set; }
 	}
 
-	public interface IQuantityItem : IQuantityItemBase, IComponent
-	{
-	}
-
-	public interface IQuantityItemCollectionBase
+	public interface IQuantityItemCollection : IEnumerable<IQuantityItem>, IComponent
 	{
 		int QuantityField { set; }
-	}
-
-	public interface IQuantityItemCollection : IQuantityItemCollectionBase, IEnumerable<IQuantityItem>, IComponent
-	{
 		int Count { get; }
 		Result Load();
 	}

@@ -13,7 +13,7 @@ namespace Welririx.Core.Business
 	/// reads the items whose column holds it. Add, Update and Delete act on every item.
 	/// </summary>
 	[Serializable]
-	public class ComponentCollection<T> : IComponent, IComponentCollection, IReadOnlyComponent, IEnumerable<T> where T : class
+	public class ComponentCollection<T> : IComponent, IReadOnlyComponent, IEnumerable<T> where T : class
 	{
 		private readonly List<T> m_items = new List<T>();
 		private readonly Component m_parent;
@@ -47,8 +47,6 @@ namespace Welririx.Core.Business
 			m_items.Add(item);
 			return Result.Success;
 		}
-
-		Result IComponentCollection.Add(IComponent component) { return Add((T)component); }
 
 		public void Remove(T item) { m_items.Remove(item); }
 

@@ -36,12 +36,6 @@ namespace Welririx.Core.Business
 		bool IsNullRec { get; }
 	}
 
-	/// <summary>A collection that takes components.</summary>
-	public interface IComponentCollection
-	{
-		Result Add(IComponent component);
-	}
-
 	/// <summary>A component read as a whole.</summary>
 	public interface IReadOnlyComponent
 	{
