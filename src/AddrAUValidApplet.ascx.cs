@@ -6,7 +6,6 @@ using Welririx.Core.Business;
 using Welririx.UI.Web;
 using Welririx.Property;
 using Welririx.UI.Web.Controls;
-using Page = Welririx.UI.Web.Controls.Page;
 using Welririx.UI.Web.Events;
 using Welririx.UI.Web.Secure;
 
